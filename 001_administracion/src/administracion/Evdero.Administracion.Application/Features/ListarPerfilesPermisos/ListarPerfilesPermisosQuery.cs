@@ -1,0 +1,3 @@
+namespace Evdero.Administracion.Application.Features.ListarPerfilesPermisos;
+
+public sealed record ListarPerfilesPermisosQuery;

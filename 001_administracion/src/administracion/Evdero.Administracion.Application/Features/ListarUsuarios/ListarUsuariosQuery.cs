@@ -1,0 +1,3 @@
+namespace Evdero.Administracion.Application.Features.ListarUsuarios;
+
+public sealed record ListarUsuariosQuery;

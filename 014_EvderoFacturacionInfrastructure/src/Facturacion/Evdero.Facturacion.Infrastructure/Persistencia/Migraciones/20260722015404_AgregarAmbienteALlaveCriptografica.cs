@@ -1,0 +1,667 @@
+using System;
+using System.Collections.Generic;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+
+#nullable disable
+
+namespace Evdero.Facturacion.Infrastructure.Persistencia.Migraciones
+{
+    /// <summary>
+    /// Migración pública que añade el ambiente a las llaves criptográficas fiscales.
+    /// </summary>
+    [DbContext(typeof(FacturacionDbContext))]
+    [Migration("20260722015404_AgregarAmbienteALlaveCriptografica")]
+    public class AgregarAmbienteALlaveCriptografica : Migration
+    {
+        /// <summary>
+        /// Sustituye el índice por tenant para permitir una llave activa por tenant y ambiente.
+        /// </summary>
+        /// <param name="migrationBuilder">Constructor de migración.</param>
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.DropIndex(
+                name: "IX_LlavesCriptograficas_TenantId",
+                table: "LlavesCriptograficas");
+
+            migrationBuilder.AddColumn<int>(
+                name: "Ambiente",
+                table: "LlavesCriptograficas",
+                type: "INTEGER",
+                nullable: false,
+                defaultValue: 1);
+
+            migrationBuilder.CreateIndex(
+                name: "IX_LlavesCriptograficas_TenantId_Ambiente",
+                table: "LlavesCriptograficas",
+                columns: new[] { "TenantId", "Ambiente" },
+                unique: true,
+                filter: "\"Estado\" = 1");
+        }
+
+        /// <summary>
+        /// Elimina el índice por tenant y ambiente junto con la columna de ambiente y restaura el índice por tenant.
+        /// </summary>
+        /// <param name="migrationBuilder">Constructor de migración.</param>
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.DropIndex(
+                name: "IX_LlavesCriptograficas_TenantId_Ambiente",
+                table: "LlavesCriptograficas");
+
+            migrationBuilder.DropColumn(
+                name: "Ambiente",
+                table: "LlavesCriptograficas");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_LlavesCriptograficas_TenantId",
+                table: "LlavesCriptograficas",
+                column: "TenantId",
+                unique: true,
+                filter: "\"Estado\" = 1");
+        }
+
+        /// <summary>
+        /// Construye el modelo de destino de la migración.
+        /// </summary>
+        /// <param name="modelBuilder">Constructor del modelo.</param>
+        protected override void BuildTargetModel(ModelBuilder modelBuilder)
+        {
+#pragma warning disable 612, 618
+            modelBuilder.HasAnnotation("ProductVersion", "10.0.9");
+
+            modelBuilder.Entity("Evdero.Facturacion.Domain.ComprobanteElectronico", b =>
+                {
+                    b.Property<byte[]>("Id")
+                        .HasColumnType("BLOB");
+
+                    b.Property<long>("ActualizadoEn")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<string>("ClaveNumerica")
+                        .IsRequired()
+                        .HasMaxLength(50)
+                        .HasColumnType("TEXT")
+                        .HasColumnName("ClaveNumerica");
+
+                    b.Property<long>("CreadoEn")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<byte[]>("CuentaId")
+                        .HasColumnType("BLOB");
+
+                    b.Property<int>("Estado")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("IntentosTransmision")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<string>("MotivoRechazo")
+                        .HasMaxLength(500)
+                        .HasColumnType("TEXT");
+
+                    b.Property<string>("NumeroConsecutivo")
+                        .IsRequired()
+                        .HasMaxLength(20)
+                        .HasColumnType("TEXT")
+                        .HasColumnName("NumeroConsecutivo");
+
+                    b.Property<int>("SituacionClave")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<byte[]>("SucursalId")
+                        .IsRequired()
+                        .HasColumnType("BLOB");
+
+                    b.Property<byte[]>("TenantId")
+                        .IsRequired()
+                        .HasColumnType("BLOB");
+
+                    b.Property<decimal?>("TipoCambio")
+                        .HasPrecision(18, 5)
+                        .HasColumnType("TEXT");
+
+                    b.Property<int>("TipoComprobante")
+                        .HasColumnType("INTEGER");
+
+                    b.ComplexProperty<Dictionary<string, object>>("Emisor", "Evdero.Facturacion.Domain.ComprobanteElectronico.Emisor#Emisor", b1 =>
+                        {
+                            b1.IsRequired();
+
+                            b1.Property<string>("CodigoActividadEconomica")
+                                .IsRequired()
+                                .HasMaxLength(6)
+                                .HasColumnType("TEXT")
+                                .HasColumnName("Emisor_CodigoActividadEconomica");
+
+                            b1.Property<string>("CorreoElectronico")
+                                .IsRequired()
+                                .HasMaxLength(160)
+                                .HasColumnType("TEXT")
+                                .HasColumnName("Emisor_CorreoElectronico");
+
+                            b1.Property<string>("NombreComercial")
+                                .HasMaxLength(100)
+                                .HasColumnType("TEXT")
+                                .HasColumnName("Emisor_NombreComercial");
+
+                            b1.Property<string>("NombreLegal")
+                                .IsRequired()
+                                .HasMaxLength(100)
+                                .HasColumnType("TEXT")
+                                .HasColumnName("Emisor_NombreLegal");
+
+                            b1.Property<string>("Telefono")
+                                .HasMaxLength(20)
+                                .HasColumnType("TEXT")
+                                .HasColumnName("Emisor_Telefono");
+
+                            b1.ComplexProperty<Dictionary<string, object>>("Identificacion", "Evdero.Facturacion.Domain.ComprobanteElectronico.Emisor#Emisor.Identificacion#IdentificacionTributaria", b2 =>
+                                {
+                                    b2.IsRequired();
+
+                                    b2.Property<string>("Numero")
+                                        .IsRequired()
+                                        .HasMaxLength(20)
+                                        .HasColumnType("TEXT")
+                                        .HasColumnName("Emisor_Identificacion_Numero");
+
+                                    b2.Property<int>("Tipo")
+                                        .HasColumnType("INTEGER")
+                                        .HasColumnName("Emisor_Identificacion_Tipo");
+                                });
+
+                            b1.ComplexProperty<Dictionary<string, object>>("Ubicacion", "Evdero.Facturacion.Domain.ComprobanteElectronico.Emisor#Emisor.Ubicacion#UbicacionFiscal", b2 =>
+                                {
+                                    b2.IsRequired();
+
+                                    b2.Property<string>("Barrio")
+                                        .HasMaxLength(160)
+                                        .HasColumnType("TEXT")
+                                        .HasColumnName("Emisor_Ubicacion_Barrio");
+
+                                    b2.Property<int>("Canton")
+                                        .HasColumnType("INTEGER")
+                                        .HasColumnName("Emisor_Ubicacion_Canton");
+
+                                    b2.Property<int>("Distrito")
+                                        .HasColumnType("INTEGER")
+                                        .HasColumnName("Emisor_Ubicacion_Distrito");
+
+                                    b2.Property<int>("Provincia")
+                                        .HasColumnType("INTEGER")
+                                        .HasColumnName("Emisor_Ubicacion_Provincia");
+                                });
+                        });
+
+                    b.ComplexProperty<Dictionary<string, object>>("InformacionReferencia", "Evdero.Facturacion.Domain.ComprobanteElectronico.InformacionReferencia#InformacionReferencia", b1 =>
+                        {
+                            b1.Property<int>("Codigo")
+                                .HasColumnType("INTEGER")
+                                .HasColumnName("Referencia_Codigo");
+
+                            b1.Property<DateOnly>("FechaEmisionReferencia")
+                                .HasColumnType("TEXT")
+                                .HasColumnName("Referencia_FechaEmision");
+
+                            b1.Property<string>("NumeroConsecutivoReferencia")
+                                .IsRequired()
+                                .HasMaxLength(20)
+                                .HasColumnType("TEXT")
+                                .HasColumnName("Referencia_NumeroConsecutivo");
+
+                            b1.Property<string>("Razon")
+                                .IsRequired()
+                                .HasMaxLength(180)
+                                .HasColumnType("TEXT")
+                                .HasColumnName("Referencia_Razon");
+
+                            b1.Property<int>("TipoDocumentoReferencia")
+                                .HasColumnType("INTEGER")
+                                .HasColumnName("Referencia_TipoDocumento");
+                        });
+
+                    b.ComplexProperty<Dictionary<string, object>>("Receptor", "Evdero.Facturacion.Domain.ComprobanteElectronico.Receptor#Receptor", b1 =>
+                        {
+                            b1.Property<string>("CorreoElectronico")
+                                .HasMaxLength(160)
+                                .HasColumnType("TEXT")
+                                .HasColumnName("Receptor_CorreoElectronico");
+
+                            b1.Property<string>("NombreLegal")
+                                .IsRequired()
+                                .HasMaxLength(100)
+                                .HasColumnType("TEXT")
+                                .HasColumnName("Receptor_NombreLegal");
+
+                            b1.Property<string>("Telefono")
+                                .HasMaxLength(20)
+                                .HasColumnType("TEXT")
+                                .HasColumnName("Receptor_Telefono");
+
+                            b1.ComplexProperty<Dictionary<string, object>>("Identificacion", "Evdero.Facturacion.Domain.ComprobanteElectronico.Receptor#Receptor.Identificacion#IdentificacionTributaria", b2 =>
+                                {
+                                    b2.Property<string>("Numero")
+                                        .IsRequired()
+                                        .HasMaxLength(20)
+                                        .HasColumnType("TEXT")
+                                        .HasColumnName("Receptor_Identificacion_Numero");
+
+                                    b2.Property<int>("Tipo")
+                                        .HasColumnType("INTEGER")
+                                        .HasColumnName("Receptor_Identificacion_Tipo");
+                                });
+
+                            b1.ComplexProperty<Dictionary<string, object>>("Ubicacion", "Evdero.Facturacion.Domain.ComprobanteElectronico.Receptor#Receptor.Ubicacion#UbicacionFiscal", b2 =>
+                                {
+                                    b2.Property<string>("Barrio")
+                                        .HasMaxLength(160)
+                                        .HasColumnType("TEXT")
+                                        .HasColumnName("Receptor_Ubicacion_Barrio");
+
+                                    b2.Property<int>("Canton")
+                                        .HasColumnType("INTEGER")
+                                        .HasColumnName("Receptor_Ubicacion_Canton");
+
+                                    b2.Property<int>("Distrito")
+                                        .HasColumnType("INTEGER")
+                                        .HasColumnName("Receptor_Ubicacion_Distrito");
+
+                                    b2.Property<int>("Provincia")
+                                        .HasColumnType("INTEGER")
+                                        .HasColumnName("Receptor_Ubicacion_Provincia");
+                                });
+                        });
+
+                    b.ComplexProperty<Dictionary<string, object>>("Resumen", "Evdero.Facturacion.Domain.ComprobanteElectronico.Resumen#ResumenFiscal", b1 =>
+                        {
+                            b1.IsRequired();
+
+                            b1.Property<decimal>("TotalComprobante")
+                                .HasPrecision(18, 4)
+                                .HasColumnType("TEXT")
+                                .HasColumnName("Resumen_TotalComprobante");
+
+                            b1.Property<decimal>("TotalDescuentos")
+                                .HasPrecision(18, 4)
+                                .HasColumnType("TEXT")
+                                .HasColumnName("Resumen_TotalDescuentos");
+
+                            b1.Property<decimal>("TotalImpuestoIva")
+                                .HasPrecision(18, 4)
+                                .HasColumnType("TEXT")
+                                .HasColumnName("Resumen_TotalImpuestoIva");
+
+                            b1.Property<decimal>("TotalImpuestosAdicionales")
+                                .HasPrecision(18, 4)
+                                .HasColumnType("TEXT")
+                                .HasColumnName("Resumen_TotalImpuestosAdicionales");
+
+                            b1.Property<decimal>("TotalVenta")
+                                .HasPrecision(18, 4)
+                                .HasColumnType("TEXT")
+                                .HasColumnName("Resumen_TotalVenta");
+
+                            b1.Property<decimal>("TotalVentaNeta")
+                                .HasPrecision(18, 4)
+                                .HasColumnType("TEXT")
+                                .HasColumnName("Resumen_TotalVentaNeta");
+
+                            b1.ComplexProperty<Dictionary<string, object>>("Mercancias", "Evdero.Facturacion.Domain.ComprobanteElectronico.Resumen#ResumenFiscal.Mercancias#TotalesPorCategoria", b2 =>
+                                {
+                                    b2.IsRequired();
+
+                                    b2.Property<decimal>("Exento")
+                                        .HasPrecision(18, 4)
+                                        .HasColumnType("TEXT")
+                                        .HasColumnName("Resumen_Mercancias_Exento");
+
+                                    b2.Property<decimal>("Gravado")
+                                        .HasPrecision(18, 4)
+                                        .HasColumnType("TEXT")
+                                        .HasColumnName("Resumen_Mercancias_Gravado");
+
+                                    b2.Property<decimal>("NoSujeto")
+                                        .HasPrecision(18, 4)
+                                        .HasColumnType("TEXT")
+                                        .HasColumnName("Resumen_Mercancias_NoSujeto");
+                                });
+
+                            b1.ComplexProperty<Dictionary<string, object>>("Servicios", "Evdero.Facturacion.Domain.ComprobanteElectronico.Resumen#ResumenFiscal.Servicios#TotalesPorCategoria", b2 =>
+                                {
+                                    b2.IsRequired();
+
+                                    b2.Property<decimal>("Exento")
+                                        .HasPrecision(18, 4)
+                                        .HasColumnType("TEXT")
+                                        .HasColumnName("Resumen_Servicios_Exento");
+
+                                    b2.Property<decimal>("Gravado")
+                                        .HasPrecision(18, 4)
+                                        .HasColumnType("TEXT")
+                                        .HasColumnName("Resumen_Servicios_Gravado");
+
+                                    b2.Property<decimal>("NoSujeto")
+                                        .HasPrecision(18, 4)
+                                        .HasColumnType("TEXT")
+                                        .HasColumnName("Resumen_Servicios_NoSujeto");
+                                });
+                        });
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ClaveNumerica")
+                        .IsUnique();
+
+                    b.HasIndex("TenantId", "NumeroConsecutivo")
+                        .IsUnique();
+
+                    b.ToTable("ComprobantesElectronicos");
+                });
+
+            modelBuilder.Entity("Evdero.Facturacion.Domain.ConsecutivoFiscal", b =>
+                {
+                    b.Property<byte[]>("Id")
+                        .HasColumnType("BLOB");
+
+                    b.Property<byte[]>("TerminalFiscalId")
+                        .IsRequired()
+                        .HasColumnType("BLOB");
+
+                    b.Property<int>("TipoDocumento")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<long>("UltimoConsecutivoUsado")
+                        .IsConcurrencyToken()
+                        .HasColumnType("INTEGER");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("TerminalFiscalId", "TipoDocumento")
+                        .IsUnique();
+
+                    b.ToTable("ConsecutivosFiscales");
+                });
+
+            modelBuilder.Entity("Evdero.Facturacion.Domain.ImpuestoAdicionalLinea", b =>
+                {
+                    b.Property<byte[]>("Id")
+                        .HasColumnType("BLOB");
+
+                    b.Property<int>("Codigo")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<byte[]>("LineaComprobanteId")
+                        .IsRequired()
+                        .HasColumnType("BLOB");
+
+                    b.Property<string>("Monto")
+                        .IsRequired()
+                        .HasColumnType("TEXT");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("LineaComprobanteId");
+
+                    b.ToTable("ImpuestosAdicionalesLinea");
+                });
+
+            modelBuilder.Entity("Evdero.Facturacion.Domain.LineaComprobante", b =>
+                {
+                    b.Property<byte[]>("Id")
+                        .HasColumnType("BLOB");
+
+                    b.Property<decimal>("Cantidad")
+                        .HasColumnType("TEXT");
+
+                    b.Property<string>("CodigoCabys")
+                        .IsRequired()
+                        .HasMaxLength(13)
+                        .HasColumnType("TEXT");
+
+                    b.Property<int>("CodigoTarifaIva")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<byte[]>("ComprobanteElectronicoId")
+                        .IsRequired()
+                        .HasColumnType("BLOB");
+
+                    b.Property<string>("Detalle")
+                        .IsRequired()
+                        .HasMaxLength(200)
+                        .HasColumnType("TEXT");
+
+                    b.Property<string>("MontoDescuento")
+                        .IsRequired()
+                        .HasColumnType("TEXT");
+
+                    b.Property<string>("MontoImpuestoIva")
+                        .IsRequired()
+                        .HasColumnType("TEXT");
+
+                    b.Property<string>("MontoTotal")
+                        .IsRequired()
+                        .HasColumnType("TEXT");
+
+                    b.Property<string>("MontoTotalLinea")
+                        .IsRequired()
+                        .HasColumnType("TEXT");
+
+                    b.Property<string>("NaturalezaDescuento")
+                        .HasMaxLength(80)
+                        .HasColumnType("TEXT");
+
+                    b.Property<int>("NumeroLinea")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<string>("PrecioUnitario")
+                        .IsRequired()
+                        .HasColumnType("TEXT");
+
+                    b.Property<string>("SubTotal")
+                        .IsRequired()
+                        .HasColumnType("TEXT");
+
+                    b.Property<decimal>("TasaIva")
+                        .HasPrecision(5, 2)
+                        .HasColumnType("TEXT");
+
+                    b.Property<string>("UnidadMedida")
+                        .IsRequired()
+                        .HasMaxLength(16)
+                        .HasColumnType("TEXT");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ComprobanteElectronicoId", "NumeroLinea")
+                        .IsUnique();
+
+                    b.ToTable("LineasComprobante");
+                });
+
+            modelBuilder.Entity("Evdero.Facturacion.Domain.LlaveCriptografica", b =>
+                {
+                    b.Property<byte[]>("Id")
+                        .HasColumnType("BLOB");
+
+                    b.Property<int>("Ambiente")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<long>("CreadaEn")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("Estado")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<DateOnly>("FechaVencimiento")
+                        .HasColumnType("TEXT");
+
+                    b.Property<string>("HuellaSha256")
+                        .IsRequired()
+                        .HasMaxLength(64)
+                        .HasColumnType("TEXT");
+
+                    b.Property<int>("Origen")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<byte[]>("TenantId")
+                        .IsRequired()
+                        .HasColumnType("BLOB");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("TenantId", "Ambiente")
+                        .IsUnique()
+                        .HasFilter("\"Estado\" = 1");
+
+                    b.ToTable("LlavesCriptograficas");
+                });
+
+            modelBuilder.Entity("Evdero.Facturacion.Domain.PuntoEmisionFiscal", b =>
+                {
+                    b.Property<byte[]>("Id")
+                        .HasColumnType("BLOB");
+
+                    b.Property<string>("CodigoSucursal")
+                        .IsRequired()
+                        .HasMaxLength(3)
+                        .HasColumnType("TEXT");
+
+                    b.Property<byte[]>("SucursalId")
+                        .IsRequired()
+                        .HasColumnType("BLOB");
+
+                    b.Property<byte[]>("TenantId")
+                        .IsRequired()
+                        .HasColumnType("BLOB");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("TenantId", "CodigoSucursal")
+                        .IsUnique();
+
+                    b.ToTable("PuntosEmisionFiscal");
+                });
+
+            modelBuilder.Entity("Evdero.Facturacion.Domain.TerminalFiscal", b =>
+                {
+                    b.Property<byte[]>("Id")
+                        .HasColumnType("BLOB");
+
+                    b.Property<byte[]>("CajaId")
+                        .IsRequired()
+                        .HasColumnType("BLOB");
+
+                    b.Property<string>("CodigoTerminal")
+                        .IsRequired()
+                        .HasMaxLength(5)
+                        .HasColumnType("TEXT");
+
+                    b.Property<byte[]>("PuntoEmisionFiscalId")
+                        .IsRequired()
+                        .HasColumnType("BLOB");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("PuntoEmisionFiscalId", "CodigoTerminal")
+                        .IsUnique();
+
+                    b.ToTable("TerminalesFiscales");
+                });
+
+            modelBuilder.Entity("Evdero.Facturacion.Domain.XmlComprobanteFirmado", b =>
+                {
+                    b.Property<byte[]>("Id")
+                        .HasColumnType("BLOB");
+
+                    b.Property<int>("AlgoritmoDigest")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<byte[]>("ComprobanteElectronicoId")
+                        .IsRequired()
+                        .HasColumnType("BLOB");
+
+                    b.Property<long>("FirmadoEn")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<string>("HuellaLlaveUtilizada")
+                        .IsRequired()
+                        .HasMaxLength(64)
+                        .HasColumnType("TEXT");
+
+                    b.Property<byte[]>("TenantId")
+                        .IsRequired()
+                        .HasColumnType("BLOB");
+
+                    b.Property<byte[]>("XmlFirmado")
+                        .IsRequired()
+                        .HasColumnType("BLOB");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ComprobanteElectronicoId")
+                        .IsUnique();
+
+                    b.ToTable("XmlsComprobantesFirmados");
+                });
+
+            modelBuilder.Entity("Evdero.Facturacion.Domain.ConsecutivoFiscal", b =>
+                {
+                    b.HasOne("Evdero.Facturacion.Domain.TerminalFiscal", null)
+                        .WithMany("Consecutivos")
+                        .HasForeignKey("TerminalFiscalId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+                });
+
+            modelBuilder.Entity("Evdero.Facturacion.Domain.ImpuestoAdicionalLinea", b =>
+                {
+                    b.HasOne("Evdero.Facturacion.Domain.LineaComprobante", null)
+                        .WithMany("ImpuestosAdicionales")
+                        .HasForeignKey("LineaComprobanteId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+                });
+
+            modelBuilder.Entity("Evdero.Facturacion.Domain.LineaComprobante", b =>
+                {
+                    b.HasOne("Evdero.Facturacion.Domain.ComprobanteElectronico", null)
+                        .WithMany("Lineas")
+                        .HasForeignKey("ComprobanteElectronicoId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+                });
+
+            modelBuilder.Entity("Evdero.Facturacion.Domain.TerminalFiscal", b =>
+                {
+                    b.HasOne("Evdero.Facturacion.Domain.PuntoEmisionFiscal", null)
+                        .WithMany("Terminales")
+                        .HasForeignKey("PuntoEmisionFiscalId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+                });
+
+            modelBuilder.Entity("Evdero.Facturacion.Domain.ComprobanteElectronico", b =>
+                {
+                    b.Navigation("Lineas");
+                });
+
+            modelBuilder.Entity("Evdero.Facturacion.Domain.LineaComprobante", b =>
+                {
+                    b.Navigation("ImpuestosAdicionales");
+                });
+
+            modelBuilder.Entity("Evdero.Facturacion.Domain.PuntoEmisionFiscal", b =>
+                {
+                    b.Navigation("Terminales");
+                });
+
+            modelBuilder.Entity("Evdero.Facturacion.Domain.TerminalFiscal", b =>
+                {
+                    b.Navigation("Consecutivos");
+                });
+#pragma warning restore 612, 618
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace Evdero.PuntoDeVenta.Domain;
+
+public enum Alineacion
+{
+    Izquierda = 0,
+    Centro = 1,
+    Derecha = 2,
+}

@@ -1,0 +1,7 @@
+namespace Evdero.PuntoDeVenta.Domain;
+
+public enum EstadoPago
+{
+    Activo = 1,
+    Anulado = 2,
+}

@@ -1,0 +1,7 @@
+namespace Evdero.PuntoDeVenta.Domain;
+
+public enum TipoCalculoImpuestoAdicional
+{
+    Porcentual = 0,
+    MontoFijoPorUnidad = 1,
+}

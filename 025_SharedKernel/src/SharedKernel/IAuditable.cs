@@ -1,0 +1,7 @@
+namespace Evdero.SharedKernel;
+
+public interface IAuditable
+{
+    DateTimeOffset CreadoEn { get; set; }
+    DateTimeOffset ActualizadoEn { get; set; }
+}

@@ -1,0 +1,3 @@
+namespace Evdero.SharedKernel;
+
+public interface IEventoDominio { DateTimeOffset OcurrioEn { get; } }
