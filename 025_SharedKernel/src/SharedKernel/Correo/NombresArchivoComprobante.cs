@@ -15,7 +15,7 @@ public static class NombresArchivoComprobante
     ];
 
     public static (string, string, string) Componer(
-        string etiquetaTipo, string? nombreComercial, DateTimeOffset fecha, string? consecutivo, bool desambiguar)
+        string etiquetaTipo, string? nombreComercial, DateTimeOffset fecha, string? consecutivo = null, bool desambiguar = false)
     {
         if (desambiguar && string.IsNullOrWhiteSpace(consecutivo))
             throw new ArgumentException(

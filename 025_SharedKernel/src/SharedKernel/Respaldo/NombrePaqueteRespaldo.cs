@@ -83,12 +83,12 @@ public static class NombrePaqueteRespaldo
             return false;
         }
 
-        if (nombre.Length < 22)
+        if (nombre.Length < 24)
         {
             return false;
         }
 
-        var marcaFecha = nombre.Substring(5, 17);
+        var marcaFecha = nombre.Substring(7, 17);
         if (!DateTime.TryParseExact(
                 marcaFecha,
                 "yyyy-MM-dd-HHmmss",

@@ -98,7 +98,7 @@ public sealed class ObtenerDesgloseCierreHandler
         decimal crc = 0, usd = 0;
         foreach (var mov in movimientosDelTurno.Where(m => m.EsEntrada == esEntrada))
         {
-            if (mov.Monto.Moneda == Moneda.Crc) crc += mov.Monto.Monto;
+            if (mov.Monto.Moneda == Moneda.CRC) crc += mov.Monto.Monto;
             else usd += mov.Monto.Monto;
         }
         return (Dinero.Crc(crc), Dinero.Usd(usd));

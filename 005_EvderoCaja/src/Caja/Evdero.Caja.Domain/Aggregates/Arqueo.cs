@@ -96,8 +96,8 @@ public sealed class ArqueoCaja : EntidadBase
         ULID? usuarioAutorizaId,
         DateTimeOffset fecha)
     {
-        if (contadoCrc.Moneda != Moneda.CrcFisico || esperadoCrc.Moneda != Moneda.CrcFisico ||
-            contadoUsd.Moneda != Moneda.UsdFisico || esperadoUsd.Moneda != Moneda.UsdFisico)
+        if (contadoCrc.Moneda != Moneda.CRC || esperadoCrc.Moneda != Moneda.CRC ||
+            contadoUsd.Moneda != Moneda.USD || esperadoUsd.Moneda != Moneda.USD)
             return Result.Fallido<ArqueoCaja>(
                 "CAJA.ARQUEO_MONEDA_INCORRECTA",
                 "Cada columna del arqueo debe venir en su moneda.");
@@ -118,8 +118,8 @@ public sealed class ArqueoCaja : EntidadBase
             // total declarado (propiedad de la raíz, no del cliente).
             foreach (var (moneda, esperadoTotal) in new[]
                      {
-                         (Moneda.CrcFisico, contadoCrc.Monto),
-                         (Moneda.UsdFisico, contadoUsd.Monto)
+                         (Moneda.CRC, contadoCrc.Monto),
+                         (Moneda.USD, contadoUsd.Monto)
                      })
             {
                 var sumaDenominaciones = denominaciones

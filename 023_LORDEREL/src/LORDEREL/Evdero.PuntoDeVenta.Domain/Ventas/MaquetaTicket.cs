@@ -33,7 +33,7 @@ public static class MaquetaTicket
 
     /// <summary>Símbolo de la moneda: <c>$</c> para dólares, <c>¢</c> para las demás.</summary>
     public static string SimboloMoneda(Moneda moneda)
-        => moneda == Moneda.Usd ? "$" : "¢";
+        => moneda == Moneda.USD ? "$" : "¢";
 
     /// <summary>
     /// Columnas de la fuente B equivalentes a <paramref name="columnasFuenteA"/>

@@ -84,7 +84,7 @@ public sealed class TurnoCaja : EntidadBase, IAuditable
         Ulid usuarioAperturaId, DateTimeOffset fechaApertura,
         Dinero? fondoTeoricoEsperadoCrc, Dinero? fondoTeoricoEsperadoUsd)
     {
-        if (fondoInicialCrc.Moneda != Moneda.Crc || fondoInicialUsd.Moneda != Moneda.Usd)
+        if (fondoInicialCrc.Moneda != Moneda.CRC || fondoInicialUsd.Moneda != Moneda.USD)
             return Result.Fallido<TurnoCaja>("CAJA.FONDO_MONEDA_INCORRECTA", "Cada fondo inicial debe venir en su moneda.");
         if (fondoInicialCrc.Monto < 0 || fondoInicialUsd.Monto < 0)
             return Result.Fallido<TurnoCaja>("CAJA.FONDO_NEGATIVO", "El fondo inicial no puede ser negativo.");

@@ -1,0 +1,17 @@
+using Evdero;
+
+// Evdero: punto de venta para restaurantes. Lee comandos de la entrada estandar, uno por linea
+// ("<Nombre> <json>"), y responde cada uno con una linea JSON.
+var carpetaDatos = args.SkipWhile(a => a != "--datos").Skip(1).FirstOrDefault()
+    ?? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Evdero");
+
+await using var proveedor = Composicion.Crear(carpetaDatos);
+await Composicion.IniciarAsync(proveedor, CancellationToken.None);
+
+var despachador = new Despachador(proveedor);
+while (Console.ReadLine() is { } linea)
+{
+    var respuesta = await despachador.EjecutarAsync(linea, CancellationToken.None);
+    if (respuesta is not null)
+        Console.WriteLine(respuesta);
+}
