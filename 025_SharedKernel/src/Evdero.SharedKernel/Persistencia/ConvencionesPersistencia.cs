@@ -5,14 +5,14 @@ namespace Evdero.SharedKernel.Persistencia;
 
 /// <summary>
 /// Convenciones de columna comunes a los DbContext de todos los modulos: <see cref="Ulid"/> como BLOB de 16 bytes,
-/// <see cref="DateTimeOffset"/> como INTEGER (milisegundos Unix, UTC) y <see cref="Dinero"/> como TEXT "monto|MONEDA".
+/// <see cref="DateTimeOffset"/> como INTEGER (ticks UTC) y <see cref="Dinero"/> como TEXT "monto|MONEDA".
 /// </summary>
 public static class ConvencionesPersistencia
 {
     public static void AplicarConvencionesEvdero(this ModelConfigurationBuilder configuracion)
     {
         configuracion.Properties<Ulid>().HaveConversion<UlidABytesConverter>();
-        configuracion.Properties<DateTimeOffset>().HaveConversion<DateTimeOffsetAMilisegundosConverter>();
+        configuracion.Properties<DateTimeOffset>().HaveConversion<DateTimeOffsetATicksConverter>();
         configuracion.Properties<Dinero>().HaveConversion<DineroToStringConverter>();
     }
 }
@@ -25,7 +25,10 @@ public sealed class UlidABytesConverter() : ValueConverter<Ulid, byte[]>(
     private static Ulid DesdeBytes(byte[] bytes) => Ulid.New(bytes);
 }
 
-/// <summary>Un <see cref="DateTimeOffset"/> como milisegundos Unix (UTC).</summary>
-public sealed class DateTimeOffsetAMilisegundosConverter() : ValueConverter<DateTimeOffset, long>(
-    fecha => fecha.ToUnixTimeMilliseconds(),
-    milisegundos => DateTimeOffset.FromUnixTimeMilliseconds(milisegundos));
+/// <summary>
+/// Un <see cref="DateTimeOffset"/> como sus ticks UTC: la migracion de Suscripciones suma 315360000000000 (365 dias
+/// en ticks) a una fecha guardada.
+/// </summary>
+public sealed class DateTimeOffsetATicksConverter() : ValueConverter<DateTimeOffset, long>(
+    fecha => fecha.UtcTicks,
+    ticks => new DateTimeOffset(ticks, TimeSpan.Zero));
