@@ -78,7 +78,7 @@ public sealed class Despachador(IServiceProvider proveedor)
             if (devuelto is Task tarea)
             {
                 await tarea;
-                devuelto = tarea.GetType().GetProperty("Result")?.GetValue(tarea);
+                devuelto = comando.Metodo.ReturnType.IsGenericType ? tarea.GetType().GetProperty("Result")!.GetValue(tarea) : null;
             }
 
             return Responder(devuelto);
@@ -92,12 +92,11 @@ public sealed class Despachador(IServiceProvider proveedor)
 
     private static string Responder(object? devuelto)
     {
-        if (devuelto is not Result resultado)
-            return JsonSerializer.Serialize(new { Exitoso = true }, Json);
-        if (resultado.EsFallido)
+        if (devuelto is Result { EsFallido: true } resultado)
             return Fallo(resultado.Error!.Codigo, resultado.Error.Mensaje);
 
-        var valor = resultado.GetType().GetProperty("Valor")?.GetValue(resultado);
+        // Un Result<T> responde su Valor; un handler que no devuelve Result, lo que devuelve.
+        var valor = devuelto is Result ? devuelto.GetType().GetProperty("Valor")?.GetValue(devuelto) : devuelto;
         return valor is null
             ? JsonSerializer.Serialize(new { Exitoso = true }, Json)
             : JsonSerializer.Serialize(new { Exitoso = true, Valor = valor }, Json);
