@@ -7,5 +7,11 @@ public static class Modulos
 {
     public static IReadOnlyList<Modulo> Todos { get; } =
     [
+        new Modulo("Facturacion", typeof(Evdero.Facturacion.Infrastructure.Persistencia.FacturacionDbContext),
+            [typeof(Evdero.Facturacion.Domain.ComprobanteElectronico).Assembly,
+             typeof(Evdero.Facturacion.Application.Puertos.IProveedorFiscal).Assembly,
+             typeof(Evdero.Facturacion.Infrastructure.Persistencia.FacturacionDbContext).Assembly],
+            Registrar: Evdero.Facturacion.Infrastructure.RegistroFacturacion.Registrar,
+            Configuraciones: [typeof(Evdero.Facturacion.Application.Configuracion.ConfiguracionFiscal)]),
     ];
 }

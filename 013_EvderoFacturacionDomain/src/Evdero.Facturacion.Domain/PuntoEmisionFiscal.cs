@@ -111,6 +111,20 @@ public sealed partial class PuntoEmisionFiscal : EntidadBase
             "No se pudo generar un código de terminal libre para esta sucursal tras varios intentos.");
     }
 
+    /// <summary>Reserva el siguiente consecutivo de la terminal fiscal indicada para el tipo de documento.</summary>
+    public Result<long> ObtenerSiguienteConsecutivo(ByteAether.Ulid.Ulid terminalFiscalId, TipoDocumentoFiscal tipo)
+    {
+        var terminal = _terminales.Find(t => t.Id == terminalFiscalId);
+        if (terminal is null)
+        {
+            return Result.Fallido<long>(
+                "FACTURACION.TERMINAL_FISCAL_NO_ENCONTRADA",
+                "La terminal fiscal no pertenece a este punto de emisión.");
+        }
+
+        return terminal.ObtenerOCrearConsecutivo(tipo).ObtenerSiguienteConsecutivo();
+    }
+
     [GeneratedRegex(@"^\d{3}$")]
     private static partial Regex FormatoCodigoSucursal();
 

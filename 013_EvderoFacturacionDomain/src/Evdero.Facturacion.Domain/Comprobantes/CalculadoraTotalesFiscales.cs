@@ -10,16 +10,16 @@ public static class CalculadoraTotalesFiscales {
     /// <summary>
     /// Calcula los 4 montos fiscales de una sola línea.
     /// Fórmulas (redondeo a 5 decimales en cada paso):
-    ///   SubTotal       = Cantidad × PrecioUnitario
-    ///   MontoTotal     = SubTotal − MontoDescuento
-    ///   IvaMonto       = MontoTotal × (TasaIva / 100)
-    ///   MontoTotalLinea = MontoTotal + IvaMonto + ImpuestosAdicionales
+    ///   MontoTotal     = Cantidad × PrecioUnitario
+    ///   SubTotal       = MontoTotal − MontoDescuento
+    ///   IvaMonto       = SubTotal × (TasaIva / 100)
+    ///   MontoTotalLinea = SubTotal + IvaMonto + ImpuestosAdicionales
     /// </summary>
     public static TotalesLineaFiscal CalcularLinea(LineaParaCalculoFiscal linea) {
-        decimal subTotal = Math.Round(linea.Cantidad * linea.PrecioUnitario, DecimalesFiscales, MidpointRounding.AwayFromZero);
-        decimal montoTotal = Math.Round(subTotal - linea.MontoDescuento, DecimalesFiscales, MidpointRounding.AwayFromZero);
-        decimal ivaMonto = Math.Round(montoTotal * (linea.TasaIva / 100m), DecimalesFiscales, MidpointRounding.AwayFromZero);
-        decimal montoTotalLinea = Math.Round(montoTotal + ivaMonto + linea.TotalImpuestosAdicionales, DecimalesFiscales, MidpointRounding.AwayFromZero);
+        decimal montoTotal = Math.Round(linea.Cantidad * linea.PrecioUnitario, DecimalesFiscales, MidpointRounding.AwayFromZero);
+        decimal subTotal = Math.Round(montoTotal - linea.MontoDescuento, DecimalesFiscales, MidpointRounding.AwayFromZero);
+        decimal ivaMonto = Math.Round(subTotal * (linea.TasaIva / 100m), DecimalesFiscales, MidpointRounding.AwayFromZero);
+        decimal montoTotalLinea = Math.Round(subTotal + ivaMonto + linea.TotalImpuestosAdicionales, DecimalesFiscales, MidpointRounding.AwayFromZero);
 
         return new TotalesLineaFiscal(subTotal, montoTotal, ivaMonto, montoTotalLinea);
     }

@@ -289,10 +289,10 @@ public sealed class GeneradorPdfComprobanteQuestPdf : IGeneradorPdfComprobante
 
     private static string TituloParaTipo(TipoDocumentoFiscal tipo) => tipo switch
     {
-        TipoDocumentoFiscal.FacturaElectronica => "FACTURA ELECTRÓNICA",
-        TipoDocumentoFiscal.TiqueteElectronico => "TIQUETE ELECTRÓNICO",
-        TipoDocumentoFiscal.NotaCreditoElectronica => "NOTA DE CRÉDITO ELECTRÓNICA",
-        TipoDocumentoFiscal.NotaDebitoElectronica => "NOTA DE DÉBITO ELECTRÓNICA",
+        TipoDocumentoFiscal.Factura => "FACTURA ELECTRÓNICA",
+        TipoDocumentoFiscal.Tiquete => "TIQUETE ELECTRÓNICO",
+        TipoDocumentoFiscal.NotaCredito => "NOTA DE CRÉDITO ELECTRÓNICA",
+        TipoDocumentoFiscal.NotaDebito => "NOTA DE DÉBITO ELECTRÓNICA",
         _ => tipo.ToString().ToUpperInvariant()
     };
 
@@ -320,9 +320,9 @@ public sealed class GeneradorPdfComprobanteQuestPdf : IGeneradorPdfComprobante
         MedioPagoFacturacion.Tarjeta => "Tarjeta",
         MedioPagoFacturacion.SinpeMovil => "SINPE Móvil",
         MedioPagoFacturacion.Cheque => "Cheque",
-        MedioPagoFacturacion.Transferencia => "Transferencia",
-        MedioPagoFacturacion.Terceros => "Terceros",
-        MedioPagoFacturacion.Plataformas => "Plataformas",
+        MedioPagoFacturacion.TransferenciaDeposito => "Transferencia",
+        MedioPagoFacturacion.RecaudadoTerceros => "Terceros",
+        MedioPagoFacturacion.PlataformasDigitales => "Plataformas",
         _ => "Otros"
     };
 

@@ -1,3 +1,4 @@
+using Evdero.Facturacion.Domain;
 using Evdero.Facturacion.Infrastructure.XmlFiscal.Generado.Tiquete;
 using DomainComprobante = Evdero.Facturacion.Domain.ComprobanteElectronico;
 using LineaDominio = Evdero.Facturacion.Domain.LineaComprobante;

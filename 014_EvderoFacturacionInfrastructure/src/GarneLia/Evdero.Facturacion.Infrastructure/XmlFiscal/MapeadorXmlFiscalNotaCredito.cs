@@ -11,7 +11,7 @@ public static partial class MapeadorXmlFiscal
         where TCodigoTarifaIva : struct, Enum
     {
         TDesglose xml = new();
-        ((dynamic)xml).TotalMontoImpuesto = desglose.MontoTotal;
+        ((dynamic)xml).TotalMontoImpuesto = desglose.TotalImpuesto;
 
         if (desglose.CodigoTarifaIva is { } codigoTarifaIva)
         {
@@ -21,7 +21,7 @@ public static partial class MapeadorXmlFiscal
         }
         else
         {
-            ((dynamic)xml).Codigo = ParseXmlEnum<TCodigoImpuesto>(desglose.CodigoAdicional!.Value.ACodigoFiscal());
+            ((dynamic)xml).Codigo = ParseXmlEnum<TCodigoImpuesto>(desglose.CodigoImpuestoAdicional!.Value.ACodigoFiscal());
         }
 
         return (TDesglose)(dynamic)xml;

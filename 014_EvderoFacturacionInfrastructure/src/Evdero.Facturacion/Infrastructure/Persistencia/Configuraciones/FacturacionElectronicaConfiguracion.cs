@@ -193,7 +193,7 @@ public sealed class TerminalFiscalConfiguration : IEntityTypeConfiguration<Termi
                 impresora.Property(i => i.PuertoUsb).HasMaxLength(32);
                 impresora.Property(i => i.DireccionIp).HasMaxLength(45);
                 impresora.Property(i => i.NombreImpresoraWindows).HasMaxLength(256);
-                impresora.Property(i => i.TipoConexion).HasDefaultValue(TipoConexionImpresora.Ninguna);
+                impresora.Property(i => i.TipoConexion).HasDefaultValue(TipoConexionImpresora.SinConfigurar);
                 impresora.Property(i => i.PuertoRed).HasDefaultValue(9100);
                 impresora.Property(i => i.ColumnasPapel).HasDefaultValue(42);
                 impresora.Property(i => i.AbrirCajonAlCobrarEfectivo).HasDefaultValue(true);
@@ -217,7 +217,7 @@ public sealed class ConsecutivoFiscalConfiguration : IEntityTypeConfiguration<Co
 
         builder.Property(c => c.TerminalFiscalId).HasDefaultValueSql("X'00000000000000000000000000000000'");
 
-        builder.Property(c => c.TipoDocumento).HasDefaultValue(TipoDocumentoFiscal.FacturaElectronica);
+        builder.Property(c => c.TipoDocumento).HasDefaultValue(TipoDocumentoFiscal.Factura);
 
         builder.HasIndex(c => new { c.TerminalFiscalId, c.TipoDocumento });
 

@@ -152,7 +152,7 @@ public sealed class PuntoEmisionFiscalRepository : IPuntoEmisionFiscalRepository
             }
             else
             {
-                throw new InvalidOperationException(resultado.ErrorMensaje);
+                throw new InvalidOperationException(resultado.Error!.Mensaje);
             }
         }
 

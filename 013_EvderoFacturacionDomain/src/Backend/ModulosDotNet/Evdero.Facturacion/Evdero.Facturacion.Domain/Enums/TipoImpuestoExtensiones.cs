@@ -7,7 +7,7 @@ namespace Evdero.Facturacion.Domain;
 /// </summary>
 public static class TipoImpuestoExtensiones
 {
-    public static TipoImpuesto DesdeCodigoTarifa(CodigoTarifaIva codigo) => codigo switch
+    public static TipoImpuesto DesdeCodigoTarifa(this CodigoTarifaIva codigo) => codigo switch
     {
         CodigoTarifaIva.Exento => TipoImpuesto.Exento,
         CodigoTarifaIva.NoSujeto => TipoImpuesto.NoSujeto,

@@ -21,7 +21,7 @@ public sealed class ComprobanteElectronico : EntidadBase, IAuditable
     public SituacionClave SituacionClave { get; private set; }
 
     public Emisor Emisor { get; private set; } = null!;
-    public Receptor Receptor { get; private set; } = null!;
+    public Receptor? Receptor { get; private set; }
 
     /// <summary>
     /// Solo NC/ND — indica qué comprobante corrige esta Nota.
@@ -254,7 +254,7 @@ public sealed class ComprobanteElectronico : EntidadBase, IAuditable
 
         if (!esDocumentoCorreccion)
         {
-            var lineaTransitoria = lineas.Find(l => l.CodigoTarifaIva is CodigoTarifaIva.TransitorioTarifa08 or CodigoTarifaIva.TransitorioExenta0);
+            var lineaTransitoria = lineas.Find(l => l.CodigoTarifaIva is CodigoTarifaIva.TransitorioCero or CodigoTarifaIva.TransitorioCuatro);
             if (lineaTransitoria is not null)
             {
                 return Result.Fallido<ComprobanteElectronico>(

@@ -71,7 +71,7 @@ public sealed class ComprobanteElectronicoRepository(FacturacionDbContext db) : 
     public Task<Ulid?> ObtenerIdPorCuentaAsync(Ulid tenantId, Ulid cuentaId, CancellationToken ct)
         => db.ComprobantesElectronicos
             .Where(c => c.TenantId == tenantId && c.CuentaId == cuentaId
-                && (c.TipoComprobante == TipoDocumentoFiscal.FacturaElectronica || c.TipoComprobante == TipoDocumentoFiscal.TiqueteElectronico))
+                && (c.TipoComprobante == TipoDocumentoFiscal.Factura || c.TipoComprobante == TipoDocumentoFiscal.Tiquete))
             .Select(c => (Ulid?)c.Id)
             .FirstOrDefaultAsync(ct);
 
@@ -83,17 +83,17 @@ public sealed class ComprobanteElectronicoRepository(FacturacionDbContext db) : 
     {
         var aceptados = await db.ComprobantesElectronicos
             .Where(c => c.TenantId == tenantId
-                && (c.TipoComprobante == TipoDocumentoFiscal.NotaCreditoElectronica || c.TipoComprobante == TipoDocumentoFiscal.NotaDebitoElectronica)
-                && c.Estado != EstadoComprobante.Rechazado
+                && (c.TipoComprobante == TipoDocumentoFiscal.NotaCredito || c.TipoComprobante == TipoDocumentoFiscal.NotaDebito)
+                && c.Estado != EstadoComprobante.RechazadoPorHacienda
                 && c.InformacionReferencia != null
                 && c.InformacionReferencia.Numero == claveNumericaOriginal)
             .Select(c => new { c.TipoComprobante, TotalComprobante = c.Resumen.TotalComprobante, c.Estado })
             .ToListAsync(ct);
 
         return new AjustesDeComprobante(
-            aceptados.Where(n => n.TipoComprobante == TipoDocumentoFiscal.NotaCreditoElectronica).Sum(n => n.TotalComprobante),
-            aceptados.Where(n => n.TipoComprobante == TipoDocumentoFiscal.NotaDebitoElectronica).Sum(n => n.TotalComprobante),
-            aceptados.Any(n => n.TipoComprobante == TipoDocumentoFiscal.NotaCreditoElectronica && n.Estado != EstadoComprobante.Aceptado));
+            aceptados.Where(n => n.TipoComprobante == TipoDocumentoFiscal.NotaCredito).Sum(n => n.TotalComprobante),
+            aceptados.Where(n => n.TipoComprobante == TipoDocumentoFiscal.NotaDebito).Sum(n => n.TotalComprobante),
+            aceptados.Any(n => n.TipoComprobante == TipoDocumentoFiscal.NotaCredito && n.Estado != EstadoComprobante.Aceptado));
     }
 
     public Task AgregarAsync(ComprobanteElectronico comprobante, CancellationToken ct)
@@ -114,7 +114,7 @@ public sealed class ComprobanteElectronicoRepository(FacturacionDbContext db) : 
     {
         // Vencidos primero (§7.8): el que lleva más tiempo sin firmar sale antes.
         return await ConIncludes(db.ComprobantesElectronicos)
-            .Where(c => c.TenantId == tenantId && c.Estado == EstadoComprobante.EnBorrador)
+            .Where(c => c.TenantId == tenantId && c.Estado == EstadoComprobante.Generado)
             .OrderBy(c => c.CreadoEn)
             .Take(limite)
             .ToListAsync(ct);
@@ -134,7 +134,7 @@ public sealed class ComprobanteElectronicoRepository(FacturacionDbContext db) : 
         if (pendientes.Count >= limite) return pendientes;
 
         var enResolucion = (await ConIncludes(db.ComprobantesElectronicos)
-            .Where(c => c.TenantId == tenantId && c.Estado == EstadoComprobante.EnResolucion)
+            .Where(c => c.TenantId == tenantId && c.Estado == EstadoComprobante.Error)
             .OrderBy(c => c.ActualizadoEn)
             .Take(TopeCandidatosEnError)
             .ToListAsync(ct))
@@ -157,7 +157,7 @@ public sealed class ComprobanteElectronicoRepository(FacturacionDbContext db) : 
     {
         // La consulta a Hacienda no lleva backoff (§7.8): se toman los transmitidos más antiguos.
         return await ConIncludes(db.ComprobantesElectronicos)
-            .Where(c => c.TenantId == tenantId && c.Estado == EstadoComprobante.Transmitido)
+            .Where(c => c.TenantId == tenantId && c.Estado == EstadoComprobante.Transmitiendo)
             .OrderBy(c => c.CreadoEn)
             .Take(limite)
             .ToListAsync(ct);
@@ -179,7 +179,7 @@ public sealed class ComprobanteElectronicoRepository(FacturacionDbContext db) : 
         // receptor y con el XML firmado guardado.
         return await db.ComprobantesElectronicos
             .Where(c => c.TenantId == tenantId
-                && c.Estado == EstadoComprobante.Transmitido
+                && c.Estado == EstadoComprobante.Transmitiendo
                 && !c.NotificacionPorPlazoVencidoEnviada
                 && c.TransmitidoEn != null && c.TransmitidoEn < transmitidoAntesDe
                 && c.Receptor != null
