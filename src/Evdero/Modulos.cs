@@ -1,3 +1,14 @@
+using Evdero.Administracion.Application.Configuracion;
+using Evdero.Administracion.Application.Features.CrearPermiso;
+using Evdero.Administracion.Application.Features.CrearUsuario;
+using Evdero.Administracion.Application.Features.SembrarPermisos;
+using Evdero.Administracion.Application.Puertos;
+using Evdero.Administracion.Domain;
+using Evdero.Administracion.Infrastructure.Persistencia;
+using Evdero.Administracion.Infrastructure.Sesion;
+using Evdero.SharedKernel.Sesion;
+using Microsoft.Extensions.DependencyInjection;
+
 namespace Evdero;
 
 /// <summary>
@@ -7,5 +18,21 @@ public static class Modulos
 {
     public static IReadOnlyList<Modulo> Todos { get; } =
     [
+        new Modulo("Administracion", typeof(AdministracionDbContext),
+            [typeof(Usuario).Assembly, typeof(CrearUsuarioHandler).Assembly, typeof(AdministracionDbContext).Assembly],
+            Registrar: s =>
+            {
+                // Una sola sesion por ejecucion: la que abre AutenticarUsuario es la que leen los demas modulos.
+                s.AddSingleton<ContextoSesionActual>();
+                s.AddSingleton<IGestorContextoSesion>(sp => sp.GetRequiredService<ContextoSesionActual>());
+                s.AddSingleton<IContextoSesion>(sp => sp.GetRequiredService<ContextoSesionActual>());
+            },
+            AlIniciar: async (sp, ct) =>
+            {
+                await sp.GetRequiredService<SembrarPermisosAdministracionHandler>().Handle(ct);
+                foreach (var (codigo, descripcion, modulo) in CatalogoPermisos.Definiciones)
+                    await sp.GetRequiredService<CrearPermisoHandler>().Handle(new CrearPermisoCommand(codigo, descripcion, modulo), ct);
+            },
+            Configuraciones: [typeof(ConfiguracionAdministracion)]),
     ];
 }

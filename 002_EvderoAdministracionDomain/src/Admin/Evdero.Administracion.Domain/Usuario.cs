@@ -18,7 +18,7 @@ public sealed class Usuario : EntidadBase, IAuditable
     /// Frase de elegida por el creador para mostrar el rol real del empleado
     /// </summary>
     public string NombreRolPersonalizado { get; private set; }
-    public byte[] FotoPerfil { get; private set; }
+    public byte[]? FotoPerfil { get; private set; }
     public Ulid? CreadoPorUsuarioId { get; private set; }
     public Ulid? SucursalPrincipalId { get; private set; }
     public int IntentosFallidos { get; private set; }

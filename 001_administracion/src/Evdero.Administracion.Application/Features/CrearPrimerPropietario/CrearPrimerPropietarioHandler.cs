@@ -84,7 +84,7 @@ public sealed class CrearPrimerPropietarioHandler
             comando.NombreCompleto,
             pinHasheado,
             NivelAutoridadPrimeroPorDefecto,
-            creadoPor: null,
+            creadoPorUsuarioId: null,
             estadoDeseado: EstadoUsuario.Activo);
 
         if (crearResultado.EsFallido) return Result.Fallido<UsuarioAutenticadoDto>(crearResultado.Error);

@@ -83,7 +83,7 @@ public sealed class CrearUsuarioHandler
             comando.NombreCompleto,
             pinHasheado,
             comando.NivelAutoridad,
-            creadoPor: ejecutor.Id,
+            creadoPorUsuarioId: ejecutor.Id,
             estadoDeseado: comando.EstadoDeseado,
             sucursalPrincipalId: comando.SucursalPrincipalId);
 

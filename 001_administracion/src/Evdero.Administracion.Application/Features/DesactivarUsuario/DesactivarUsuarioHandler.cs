@@ -36,7 +36,7 @@ public sealed class DesactivarUsuarioHandler(
             return Result.Fallido("ADMIN.ULTIMO_PROPIETARIO",
                 "No se puede desactivar al último propietario activo: la licencia quedaría sin dueño operativo.");
 
-        if (objetivo.Estado == EstadoUsuario.NoConfigurado)
+        if (objetivo.Estado == EstadoUsuario.Pendiente)
         {
             // No tiene credenciales: no pasa por transición, solo guarda la intención.
             objetivo.ActualizarEstadoDeseado(EstadoUsuario.Inactivo);

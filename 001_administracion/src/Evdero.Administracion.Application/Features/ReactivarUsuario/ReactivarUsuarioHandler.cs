@@ -43,7 +43,7 @@ public sealed class ReactivarUsuarioHandler
                 $"Solo se puede gestionar a usuarios de nivel de autoridad inferior.");
         }
 
-        if (usuario.Estado == EstadoUsuario.PendientePrimeraUtilizacion)
+        if (usuario.Estado == EstadoUsuario.Pendiente)
         {
             usuario.ActualizarEstadoDeseado(EstadoUsuario.Activo);
         }

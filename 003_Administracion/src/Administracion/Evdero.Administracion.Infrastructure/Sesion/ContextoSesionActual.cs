@@ -17,6 +17,7 @@ public sealed class ContextoSesionActual : IGestorContextoSesion, IContextoSesio
     private Ulid? _sucursalId;
     private Ulid? _cajaId;
 
+    public bool HaySesionActiva { get { lock (_candado) return _usuarioId is not null && _tenantId is not null; } }
     public Ulid? UsuarioId { get { lock (_candado) return _usuarioId; } }
     public Ulid? TenantId { get { lock (_candado) return _tenantId; } }
     public Ulid? SucursalId { get { lock (_candado) return _sucursalId; } }

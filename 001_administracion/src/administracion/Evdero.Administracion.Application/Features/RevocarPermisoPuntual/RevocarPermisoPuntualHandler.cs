@@ -30,7 +30,7 @@ public sealed class RevocarPermisoPuntualHandler(
             return Result.Fallido("ADMIN.PERMISO_NO_ENCONTRADO", "El permiso no existe.");
 
         objetivo.AjustarPermisoPuntual(
-            comando.PermisoId, TipoAjustePermiso.Quitar, ejecutor.Valor.Id);
+            comando.PermisoId, TipoAjustePermiso.Revocacion, ejecutor.Valor.Id);
 
         await usuarios.GuardarCambiosAsync(ct);
         return Result.Exitoso();

@@ -16,7 +16,7 @@ public sealed class UsuarioPermisoConfiguration : IEntityTypeConfiguration<Usuar
         builder.Property<Ulid>("UsuarioId").HasDefaultValueSql("X'00000000000000000000000000000000'");
         builder.Property(a => a.OtorgadoPorUsuarioId).HasDefaultValueSql("X'00000000000000000000000000000000'");
         builder.Property(a => a.PermisoId).HasDefaultValueSql("X'00000000000000000000000000000000'");
-        builder.Property(a => a.Tipo).HasDefaultValue(TipoAjustePermiso.Otorgado);
+        builder.Property(a => a.Tipo).HasDefaultValue(TipoAjustePermiso.Revocacion);
 
         builder.HasIndex("UsuarioId", "PermisoId");
     }

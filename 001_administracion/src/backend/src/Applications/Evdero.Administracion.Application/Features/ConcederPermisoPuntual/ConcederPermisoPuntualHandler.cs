@@ -62,7 +62,7 @@ public sealed class ConcederPermisoPuntualHandler
                 "No se puede conceder un permiso que no se posee o no se puede delegar.");
 
         objetivo.AjustarPermisoPuntual(
-            comando.PermisoId, Domain.TipoAjustePermiso.Concedido, ejecutor.Id);
+            comando.PermisoId, Domain.TipoAjustePermiso.Concesion, ejecutor.Id);
 
         await _usuarios.GuardarCambiosAsync(ct);
         return Result.Exitoso();
