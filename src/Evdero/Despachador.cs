@@ -81,6 +81,8 @@ public sealed class Despachador(IServiceProvider proveedor)
                 devuelto = comando.Metodo.ReturnType.IsGenericType ? tarea.GetType().GetProperty("Result")!.GetValue(tarea) : null;
             }
 
+            if (devuelto is Result<byte[]> { EsExitoso: true } bytes)
+                devuelto = Result.Exitoso(EscribirArchivo(nombre, bytes.Valor));
             return Responder(devuelto);
         }
         catch (Exception ex)
@@ -100,6 +102,16 @@ public sealed class Despachador(IServiceProvider proveedor)
         return valor is null
             ? JsonSerializer.Serialize(new { Exitoso = true }, Json)
             : JsonSerializer.Serialize(new { Exitoso = true, Valor = valor }, Json);
+    }
+
+    /// <summary>Un resultado en bytes (un PDF, un XML) queda como archivo en la carpeta de datos; se responde su ruta.</summary>
+    private string EscribirArchivo(string comando, byte[] contenido)
+    {
+        var carpeta = Directory.CreateDirectory(Path.Combine(proveedor.GetRequiredService<CarpetaDatos>().Ruta, "archivos")).FullName;
+        var extension = contenido.AsSpan().StartsWith("%PDF"u8) ? "pdf" : contenido.AsSpan(0, Math.Min(8, contenido.Length)).IndexOf((byte)'<') >= 0 ? "xml" : "bin";
+        var ruta = Path.Combine(carpeta, $"{comando}-{DateTime.UtcNow:yyyyMMddHHmmssfff}.{extension}");
+        File.WriteAllBytes(ruta, contenido);
+        return ruta;
     }
 
     private static string Fallo(string codigo, string mensaje) =>
