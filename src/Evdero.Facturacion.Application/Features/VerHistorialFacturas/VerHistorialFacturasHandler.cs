@@ -25,6 +25,9 @@ public sealed record GenerarPdfComprobanteQuery(Ulid ComprobanteId);
 /// <summary>El XML firmado de un comprobante.</summary>
 public sealed record DescargarXmlFirmadoQuery(Ulid ComprobanteId);
 
+/// <summary>El XML de la respuesta de Hacienda a un comprobante.</summary>
+public sealed record DescargarRespuestaHaciendaQuery(Ulid ComprobanteId);
+
 public sealed class VerHistorialFacturasHandler(IComprobanteElectronicoRepository comprobantes, IContextoSesion sesion)
 {
     public async Task<Result<IReadOnlyList<ComprobanteResumenDto>>> Handle(VerHistorialFacturasQuery query, CancellationToken ct)
@@ -83,5 +86,17 @@ public sealed class DescargarXmlFirmadoHandler(IXmlComprobanteFirmadoRepository 
         return await xmls.ObtenerXmlPorComprobanteAsync(tenant, query.ComprobanteId, ct) is { } xml
             ? Result.Exitoso(xml)
             : Result.Fallido<byte[]>("FACTURACION.XML_NO_FIRMADO", "El comprobante no tiene XML firmado.");
+    }
+}
+
+public sealed class DescargarRespuestaHaciendaHandler(IRespuestaHaciendaRepository respuestas, IContextoSesion sesion)
+{
+    public async Task<Result<byte[]>> Handle(DescargarRespuestaHaciendaQuery query, CancellationToken ct)
+    {
+        if (!sesion.HaySesionActiva || sesion.TenantId is not { } tenant)
+            return Result.Fallido<byte[]>("FACTURACION.SIN_SESION", "No hay una sesión activa.");
+        return await respuestas.ObtenerXmlPorComprobanteAsync(tenant, query.ComprobanteId, ct) is { } xml
+            ? Result.Exitoso(xml)
+            : Result.Fallido<byte[]>("FACTURACION.SIN_RESPUESTA_HACIENDA", "Hacienda todavía no ha respondido sobre este comprobante.");
     }
 }
