@@ -33,6 +33,7 @@ public sealed class AsignarPermisosUsuarioHandler(
         }
 
         usuario.AsignarPermisos(comando.PermisoIds, comando.NombreRolPersonalizado, ejecutor.Id);
+        usuario.RecortarDelegablesFueraDe(ServicioAutorizacion.ObtenerPermisosEfectivos(usuario));
         await usuarios.GuardarCambiosAsync(ct);
         return Result.Exitoso();
     }
