@@ -2,6 +2,7 @@ using Avalonia.Controls;
 using Avalonia.Controls.Presenters;
 using Avalonia.Controls.Primitives;
 using Avalonia.Controls.Templates;
+using Avalonia.Data;
 using Avalonia.Layout;
 using Avalonia.Styling;
 
@@ -25,18 +26,18 @@ public partial class CompiledStyles
                 new Setter(TemplatedControl.CornerRadiusProperty, DynamicResource("Radius.Medium")),
                 new Setter(TemplatedControl.PaddingProperty, DynamicResource("Spacing.PaddingBoton")),
                 new Setter(Layoutable.HeightProperty, DynamicResource("Size.AlturaBoton")),
-                new Setter(TemplatedControl.TemplateProperty, new FuncControlTemplate<Button>((boton, _) => new Border
+                new Setter(TemplatedControl.TemplateProperty, new FuncControlTemplate<Button>((_, _) => new Border
                 {
                     Name = "PART_Fondo",
-                    [!Border.BackgroundProperty] = boton[!TemplatedControl.BackgroundProperty],
-                    [!Border.CornerRadiusProperty] = boton[!TemplatedControl.CornerRadiusProperty],
-                    [!Decorator.PaddingProperty] = boton[!TemplatedControl.PaddingProperty],
+                    [!Border.BackgroundProperty] = new TemplateBinding(TemplatedControl.BackgroundProperty),
+                    [!Border.CornerRadiusProperty] = new TemplateBinding(TemplatedControl.CornerRadiusProperty),
+                    [!Decorator.PaddingProperty] = new TemplateBinding(TemplatedControl.PaddingProperty),
                     Child = new ContentPresenter
                     {
                         Name = "PART_ContentPresenter",
                         HorizontalAlignment = HorizontalAlignment.Center,
                         VerticalAlignment = VerticalAlignment.Center,
-                        [!ContentPresenter.ContentProperty] = boton[!ContentControl.ContentProperty],
+                        [!ContentPresenter.ContentProperty] = new TemplateBinding(ContentControl.ContentProperty),
                     },
                 })),
             },
