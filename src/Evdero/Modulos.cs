@@ -38,7 +38,8 @@ public static class Modulos
             [typeof(Evdero.Facturacion.Domain.ComprobanteElectronico).Assembly,
              typeof(Evdero.Facturacion.Application.Puertos.IProveedorFiscal).Assembly,
              typeof(Evdero.Facturacion.Infrastructure.Persistencia.FacturacionDbContext).Assembly],
-            Registrar: Evdero.Facturacion.Infrastructure.RegistroFacturacion.Registrar,
+            Registrar: Adaptadores.ModuloFacturacion.Registrar,
+            AlIniciar: Adaptadores.ModuloFacturacion.IniciarAsync,
             Configuraciones: [typeof(Evdero.Facturacion.Application.Configuracion.ConfiguracionFiscal)]),
     ];
 }

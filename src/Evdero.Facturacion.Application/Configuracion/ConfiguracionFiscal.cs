@@ -88,6 +88,9 @@ public sealed class ConfiguracionFiscal
     [OpcionConfiguracion(NivelConfiguracion.Preferencial, Descripcion = "Client id de ATV (pruebas)")]
     public string ClientIdPruebas { get; init; } = "api-stag";
 
+    [OpcionConfiguracion(NivelConfiguracion.Preferencial, Descripcion = "Segundos entre las pasadas de envío y consulta a Hacienda en segundo plano")]
+    public int SegundosEntreTrabajos { get; init; } = 60;
+
     [OpcionConfiguracion(NivelConfiguracion.Preferencial, Descripcion = "Segundos de la primera espera tras un envío fallido (se duplica en cada intento)")]
     public int EsperaBaseReintentoSegundos { get; init; } = 60;
 
