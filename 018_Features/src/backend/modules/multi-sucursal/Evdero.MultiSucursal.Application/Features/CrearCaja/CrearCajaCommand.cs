@@ -1,0 +1,5 @@
+using ByteAether.Ulid;
+
+namespace Evdero.MultiSucursal.Application.Features.CrearCaja;
+
+public sealed record CrearCajaCommand(Ulid SucursalId, string Nombre);

@@ -1,0 +1,3 @@
+namespace Evdero.MultiSucursal.Application.Features.CrearSucursal;
+
+public sealed record CrearSucursalCommand(string Nombre);

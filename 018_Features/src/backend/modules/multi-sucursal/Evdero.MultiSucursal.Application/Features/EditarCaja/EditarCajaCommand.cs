@@ -1,0 +1,5 @@
+using ByteAether.Ulid;
+
+namespace Evdero.MultiSucursal.Application.Features.EditarCaja;
+
+public sealed record EditarCajaCommand(Ulid CajaId, string NuevoNombre);
