@@ -24,7 +24,7 @@ public sealed class CuentaVinculada : EntidadBase, IAuditable
     /// Identificador de la cuenta de Google. Presente solo cuando la vinculación fue por Google; <c>null</c>
     /// cuando fue por correo.
     /// </summary>
-    public string IdGoogle { get; private set; }
+    public string? IdGoogle { get; private set; }
 
     /// <summary>Cómo vinculó la cuenta; determina si <see cref="IdGoogle"/> tiene valor.</summary>
     public MetodoVinculacion Metodo { get; private set; }
