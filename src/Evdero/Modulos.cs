@@ -7,5 +7,11 @@ public static class Modulos
 {
     public static IReadOnlyList<Modulo> Todos { get; } =
     [
+        new Modulo("Suscripciones", typeof(Suscripciones.Infrastructure.Persistencia.SuscripcionesDbContext),
+            [typeof(Suscripciones.Domain.CuentaVinculada).Assembly,
+             typeof(Suscripciones.Application.Configuracion.ConfiguracionSuscripciones).Assembly,
+             typeof(Suscripciones.Infrastructure.Persistencia.SuscripcionesDbContext).Assembly],
+            Registrar: Adaptadores.ProveedoresSuscripciones.Registrar,
+            Configuraciones: [typeof(Suscripciones.Application.Configuracion.ConfiguracionSuscripciones)]),
     ];
 }
