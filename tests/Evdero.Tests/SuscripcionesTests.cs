@@ -39,7 +39,7 @@ public sealed class SuscripcionesTests
         Assert.False(cuenta.GetProperty("LicenciaActiva").GetBoolean());
 
         await programa.Falla($$"""DesvincularCuenta {"TenantId":"{{tenant}}"}""", "SUSCRIPCIONES.SIN_SESION");
-        await programa.Exito($$"""CrearPrimerPropietario {"TenantId":"{{tenant}}","Correo":"{{Correo}}","NombreCompleto":"Ana Mora","Pin":"482916"}""");
+        await programa.Exito($$"""CrearPrimerPropietario {"TenantId":"{{tenant}}","Correo":"{{Correo}}","NombreCompleto":"Ana Mora","Pin":"4829"}""");
         await programa.Exito($$"""DesvincularCuenta {"TenantId":"{{tenant}}"}""");
         Assert.False((await programa.Enviar($$"""ObtenerCuentaVinculada {"TenantId":"{{tenant}}"}""")).TryGetProperty("Valor", out _));
         await programa.Falla($$"""DesvincularCuenta {"TenantId":"{{tenant}}"}""", "SUSCRIPCIONES.SIN_CUENTA_VINCULADA");
