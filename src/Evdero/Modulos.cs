@@ -37,5 +37,11 @@ public static class Modulos
         new Modulo("MultiSucursal", typeof(MultiSucursal.Infrastructure.Persistencia.MultiSucursalDbContext),
             [typeof(MultiSucursal.Domain.Sucursal).Assembly, typeof(MultiSucursal.Application.Features.CrearSucursal.CrearSucursalHandler).Assembly,
              typeof(MultiSucursal.Infrastructure.Persistencia.MultiSucursalDbContext).Assembly]),
+        new Modulo("Suscripciones", typeof(Suscripciones.Infrastructure.Persistencia.SuscripcionesDbContext),
+            [typeof(Suscripciones.Domain.CuentaVinculada).Assembly,
+             typeof(Suscripciones.Application.Configuracion.ConfiguracionSuscripciones).Assembly,
+             typeof(Suscripciones.Infrastructure.Persistencia.SuscripcionesDbContext).Assembly],
+            Registrar: Adaptadores.ProveedoresSuscripciones.Registrar,
+            Configuraciones: [typeof(Suscripciones.Application.Configuracion.ConfiguracionSuscripciones)]),
     ];
 }
