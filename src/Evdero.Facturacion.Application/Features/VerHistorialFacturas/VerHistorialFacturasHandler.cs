@@ -63,6 +63,7 @@ public sealed class VerComprobanteHandler(IComprobanteElectronicoRepository comp
 public sealed class GenerarPdfComprobanteHandler(
     IComprobanteElectronicoRepository comprobantes,
     IGeneradorPdfComprobante pdf,
+    ILogoSucursal logos,
     IProveedorConfiguracion configuracion,
     IContextoSesion sesion)
 {
@@ -73,7 +74,8 @@ public sealed class GenerarPdfComprobanteHandler(
             return Result.Fallido<byte[]>(comprobante.Error!);
         var c = comprobante.Valor;
         var cfg = configuracion.Obtener<ConfiguracionFiscal>(new ContextoConfiguracion(c.TenantId, c.SucursalId));
-        return Result.Exitoso(pdf.Generar(new DatosPdfComprobante(DetalleComprobanteDto.Desde(c), null, cfg.TextoAutorizacionLegal)));
+        var logo = await logos.ObtenerAsync(c.TenantId, c.SucursalId, ct);
+        return Result.Exitoso(pdf.Generar(new DatosPdfComprobante(DetalleComprobanteDto.Desde(c), logo, cfg.TextoAutorizacionLegal)));
     }
 }
 
