@@ -57,7 +57,7 @@ public sealed class SeleccionarPaisHandler
         var paisAnterior = valorPais?.ValorSerializado;
         if (valorPais is null)
             await valores.AgregarAsync(ValorConfiguracion.Crear(
-                tenantId, null, definicionPais.Id, codigoPais, esSecreto: false, usuarioId), ct);
+                tenantId, null, definicionPais.Id, codigoPais, esOverrideManualDeLey: false, usuarioId), ct);
         else
             valorPais.Actualizar(codigoPais, false, usuarioId);
 
@@ -65,7 +65,7 @@ public sealed class SeleccionarPaisHandler
         {
             await registros.AgregarAsync(RegistroCambioConfiguracion.Crear(
                 tenantId, "GLOBAL.PAIS", paisAnterior, codigoPais,
-                esSecreto: false, usuarioId, ahora), ct);
+                fueOverrideDeLey: false, usuarioId, ahora), ct);
         }
 
         // 2) Los valores de la plantilla: un valor ya existente se conserva. Lo que no tiene
@@ -90,10 +90,10 @@ public sealed class SeleccionarPaisHandler
 
             await valores.AgregarAsync(ValorConfiguracion.Crear(
                 tenantId, null, definicion.Id, valorPlantilla.ValorSerializado,
-                esSecreto: false, usuarioId), ct);
+                esOverrideManualDeLey: false, usuarioId), ct);
             await registros.AgregarAsync(RegistroCambioConfiguracion.Crear(
                 tenantId, valorPlantilla.ClaveOpcion, null, valorPlantilla.ValorSerializado,
-                esSecreto: false, usuarioId, ahora), ct);
+                fueOverrideDeLey: false, usuarioId, ahora), ct);
             aplicados++;
         }
 

@@ -6,4 +6,7 @@ namespace Evdero.Configuracion.Application.Puertos;
 public interface IInvalidadorCacheConfiguracion
 {
     void Invalidar(Ulid tenantId);
+
+    /// <summary>Invalida los de todos los tenants (p. ej. al importar una plantilla-país).</summary>
+    void InvalidarTodo();
 }

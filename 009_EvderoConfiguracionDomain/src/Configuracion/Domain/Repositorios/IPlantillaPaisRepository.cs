@@ -8,6 +8,8 @@ public interface IPlantillaPaisRepository
 {
     Task<PlantillaPais> ObtenerVigenteAsync(string codigoPais, DateTimeOffset fecha, CancellationToken ct);
 
+    Task<bool> ExisteAsync(string codigoPais, string version, CancellationToken ct);
+
     Task AgregarAsync(PlantillaPais plantilla, CancellationToken ct);
 
     Task GuardarCambiosAsync(CancellationToken ct);

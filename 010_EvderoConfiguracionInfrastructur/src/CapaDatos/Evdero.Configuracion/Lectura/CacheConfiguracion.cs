@@ -21,4 +21,6 @@ public sealed class CacheConfiguracion : IInvalidadorCacheConfiguracion
             if (clave.TenantId == tenantId)
                 _entradas.TryRemove(clave, out _);
     }
+
+    public void InvalidarTodo() => _entradas.Clear();
 }

@@ -16,6 +16,9 @@ public sealed class PlantillaPaisRepository : IPlantillaPaisRepository
             .OrderByDescending(p => p.VigenteDesde)
             .FirstOrDefaultAsync(ct);
 
+    public Task<bool> ExisteAsync(string codigoPais, string version, CancellationToken ct)
+        => _db.Plantillas.AnyAsync(p => p.CodigoPais == codigoPais && p.Version == version, ct);
+
     public Task AgregarAsync(PlantillaPais plantilla, CancellationToken ct)
     {
         _db.Plantillas.Add(plantilla);

@@ -11,12 +11,15 @@ public sealed class ImportarPlantillaHandler
 {
     private readonly IPlantillaPaisRepository _plantillas;
     private readonly IVerificadorFirmaPlantilla _verificador;
+    private readonly IInvalidadorCacheConfiguracion _cache;
 
     /// <summary>Crea el handler.</summary>
-    public ImportarPlantillaHandler(IPlantillaPaisRepository plantillas, IVerificadorFirmaPlantilla verificador)
+    public ImportarPlantillaHandler(IPlantillaPaisRepository plantillas, IVerificadorFirmaPlantilla verificador,
+        IInvalidadorCacheConfiguracion cache)
     {
         _plantillas = plantillas;
         _verificador = verificador;
+        _cache = cache;
     }
 
     /// <summary>Ejecuta la importación.</summary>
@@ -48,6 +51,12 @@ public sealed class ImportarPlantillaHandler
         }
 
         var plantilla = creada.Valor!;
+        if (await _plantillas.ExisteAsync(plantilla.CodigoPais, plantilla.Version, ct).ConfigureAwait(false))
+        {
+            return Result.Fallido<ResumenImportacionPlantilla>("CONFIG.PLANTILLA_YA_IMPORTADA",
+                $"La plantilla {plantilla.CodigoPais} {plantilla.Version} ya está importada.");
+        }
+
         foreach (var v in documento.Valores)
         {
             plantilla.DefinirValor(v.ClaveOpcion, v.ValorSerializado);
@@ -55,6 +64,7 @@ public sealed class ImportarPlantillaHandler
 
         await _plantillas.AgregarAsync(plantilla, ct).ConfigureAwait(false);
         await _plantillas.GuardarCambiosAsync(ct).ConfigureAwait(false);
+        _cache.InvalidarTodo();
 
         return Result.Exitoso(new ResumenImportacionPlantilla(plantilla.CodigoPais, plantilla.Version,
             plantilla.Valores.Count));

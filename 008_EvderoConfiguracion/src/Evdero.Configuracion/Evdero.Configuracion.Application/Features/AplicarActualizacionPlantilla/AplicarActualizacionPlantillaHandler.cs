@@ -77,14 +77,14 @@ public sealed class AplicarActualizacionPlantillaHandler
             var valorAnterior = valorActual?.ValorSerializado;
             if (valorActual is null)
             {
-                await _valores.AgregarAsync(ValorConfiguracion.Crear(tenantId, null, definicion.Id, valorPlantilla.ValorSerializado, esOverrideManualDeLey: false, usuarioConfiguradorId: usuarioId), ct);
+                await _valores.AgregarAsync(ValorConfiguracion.Crear(tenantId, null, definicion.Id, valorPlantilla.ValorSerializado, esOverrideManualDeLey: false, actualizadoPorUsuarioId: usuarioId), ct);
             }
             else
             {
                 valorActual.Actualizar(valorPlantilla.ValorSerializado, esOverrideManualDeLey: false, usuarioId);
             }
 
-            await _registros.AgregarAsync(RegistroCambioConfiguracion.Crear(tenantId, clave, valorAnterior, valorPlantilla.ValorSerializado, esOverrideManualDeLey: false, usuarioId, ahora), ct);
+            await _registros.AgregarAsync(RegistroCambioConfiguracion.Crear(tenantId, clave, valorAnterior, valorPlantilla.ValorSerializado, fueOverrideDeLey: false, usuarioId, ahora), ct);
             actualizados++;
         }
 

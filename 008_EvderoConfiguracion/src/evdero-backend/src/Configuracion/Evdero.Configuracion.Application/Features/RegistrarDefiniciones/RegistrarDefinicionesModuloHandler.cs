@@ -1,4 +1,4 @@
-using Evdero.Configuracion.Application.Servicios.MapeadorOpciones;
+using Evdero.Configuracion.Application.Servicios;
 using Evdero.Configuracion.Domain;
 using Evdero.Configuracion.Domain.Repositorios;
 using Evdero.SharedKernel;
