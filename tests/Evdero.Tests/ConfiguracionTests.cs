@@ -162,4 +162,127 @@ public sealed class ConfiguracionTests
         Assert.Equal(4m, Leer<ConfiguracionPrueba>(programa, tenant).Tasa);
         await programa.Falla(Importar(Plantilla("prueba-2", ahora, ("PRUEBA.TASA", "5"))), "CONFIG.PLANTILLA_YA_IMPORTADA");
     }
+
+    private const string Tenant = "01JD0000000000000000000001";
+    private const string Sucursal = "01JD00000000000000000000S1";
+
+    private static readonly string PrimerPropietario =
+        $$"""CrearPrimerPropietario {"TenantId":"{{Tenant}}","Correo":"ana.rojas@example.com","NombreCompleto":"Ana Rojas","Pin":"1234"}""";
+
+    private static string Establecer(string clave, string valor, string? sucursal = null) =>
+        $"EstablecerValor {Json(new { Clave = clave, ValorSerializado = valor, SucursalId = sucursal })}";
+
+    [Fact]
+    public async Task EstablecerValor_fija_el_valor_de_empresa_y_el_de_una_sucursal_que_QuitarSobrescrituraSucursal_devuelve_al_de_empresa()
+    {
+        await using var programa = await Iniciar();
+        await programa.Exito(RegistrarPrueba());
+        await programa.Falla(Establecer("PRUEBA.LIMITE", "5"), "CONFIG.SIN_SESION");
+        await programa.Exito(PrimerPropietario);
+        var tenant = Ulid.Parse(Tenant);
+        var sucursal = Ulid.Parse(Sucursal);
+
+        await programa.Exito(Establecer("PRUEBA.LIMITE", "5"));
+        var cambio = await programa.Exito(Establecer("PRUEBA.LIMITE", "9", Sucursal));
+        Assert.Equal(Sucursal, cambio.GetProperty("SucursalId").GetString());
+        Assert.Equal(5, Leer<ConfiguracionPrueba>(programa, tenant).Limite);
+        Assert.Equal(9, Leer<ConfiguracionPrueba>(programa, tenant, sucursal).Limite);
+        Assert.Equal(5, Leer<ConfiguracionPrueba>(programa, tenant, Ulid.New()).Limite);
+
+        var quitar = $"QuitarSobrescrituraSucursal {Json(new { Clave = "PRUEBA.LIMITE", SucursalId = Sucursal })}";
+        await programa.Exito(quitar);
+        Assert.Equal(5, Leer<ConfiguracionPrueba>(programa, tenant, sucursal).Limite);
+        await programa.Falla(quitar, "CONFIG.SOBRESCRITURA_NO_EXISTE");
+
+        await programa.Falla(Establecer("PRUEBA.SALUDO", "hola", Sucursal), "CONFIG.ALCANCE_INVALIDO");
+        await programa.Falla(Establecer("PRUEBA.LIMITE", "cinco"), "CONFIG.VALOR_INVALIDO");
+        await programa.Falla(Establecer("PRUEBA.NADA", "1"), "CONFIG.OPCION_NO_ENCONTRADA");
+    }
+
+    [Fact]
+    public async Task Un_valor_de_ley_distinto_de_la_plantilla_exige_CONFIG_OVERRIDE_NORMATIVO_y_el_permiso_de_la_opcion()
+    {
+        await using var programa = await Iniciar();
+        await programa.Exito(RegistrarPrueba());
+        await programa.Exito(Importar(Plantilla("ley-1", DateTimeOffset.UtcNow.AddMinutes(-5), ("PRUEBA.TASA", "13"), ("PRUEBA.FIJO", "2"))));
+        await programa.Exito(PrimerPropietario);
+        await programa.Exito("SeleccionarPais {\"CodigoPais\":\"cr\"}");
+        var luis = (await programa.Exito("""CrearUsuario {"NombreUsuario":"luis","NombreCompleto":"Luis Mora","Pin":"5678","NivelAutoridad":2}""")).GetString();
+        var permiso = Administracion.Domain.Permiso.Crear("ADMIN.EDITAR_USUARIO", "-", "-").Valor!.Id;
+        await programa.Exito($"AsignarPermisosUsuario {Json(new { UsuarioId = luis, PermisoIds = new[] { permiso }, NombreRolPersonalizado = "Cajero" })}");
+
+        Assert.False((await programa.Exito(Establecer("PRUEBA.TASA", "13"))).GetProperty("FueOverrideDeLey").GetBoolean());
+        Assert.True((await programa.Exito(Establecer("PRUEBA.TASA", "15"))).GetProperty("FueOverrideDeLey").GetBoolean());
+        await programa.Falla(Establecer("PRUEBA.FIJO", "3"), "CONFIG.OPCION_BLOQUEADA_POR_LEY");
+        Assert.Equal(15m, Leer<ConfiguracionPrueba>(programa, Ulid.Parse(Tenant)).Tasa);
+
+        await programa.Exito("CerrarSesion");
+        await programa.Exito($$"""AutenticarUsuario {"TenantId":"{{Tenant}}","NombreUsuario":"luis","Pin":"5678"}""");
+        await programa.Falla(Establecer("PRUEBA.TASA", "14"), "CONFIG.OVERRIDE_REQUIERE_PERMISO");
+        await programa.Falla(Establecer("PRUEBA.PROTEGIDA", "true"), "CONFIG.PERMISO_DENEGADO");
+        await programa.Exito(Establecer("PRUEBA.LIMITE", "3"));
+    }
+
+    [Fact]
+    public async Task SeleccionarPais_siembra_la_plantilla_y_las_diferencias_de_ley_se_detectan_y_se_aplican()
+    {
+        await using var programa = await Iniciar();
+        await programa.Exito(RegistrarPrueba());
+        await programa.Exito(Importar(Plantilla("ley-1", DateTimeOffset.UtcNow.AddMinutes(-5),
+            ("PRUEBA.TASA", "13"), ("PRUEBA.FIJO", "2"), ("PRUEBA.SALUDO", "hola"))));
+        await programa.Exito(PrimerPropietario);
+        await programa.Falla("DetectarDiferenciasPlantilla", "CONFIG.SIN_PAIS_SELECCIONADO");
+        await programa.Falla("SeleccionarPais {\"CodigoPais\":\"XX\"}", "CONFIG.PLANTILLA_NO_ENCONTRADA");
+
+        var resumen = await programa.Exito("SeleccionarPais {\"CodigoPais\":\"CR\"}");
+        Assert.Equal((1, 0, 2), (resumen.GetProperty("Aplicados").GetInt32(), resumen.GetProperty("Conservados").GetInt32(), resumen.GetProperty("SinDefinicion").GetInt32()));
+        var tenant = Ulid.Parse(Tenant);
+        Assert.Equal(("hola", "CR"), (Leer<ConfiguracionPrueba>(programa, tenant).Saludo, Leer<Configuracion.Application.Configuracion.ConfiguracionGlobal>(programa, tenant).Pais));
+
+        await programa.Exito(Establecer("PRUEBA.TASA", "15"));
+        var diferencias = (await programa.Exito("DetectarDiferenciasPlantilla")).EnumerateArray()
+            .ToDictionary(d => d.GetProperty("ClaveOpcion").GetString()!, d => d.GetProperty("ValorActual").ToString());
+        Assert.Equal(new Dictionary<string, string> { ["PRUEBA.TASA"] = "15", ["PRUEBA.FIJO"] = "" }, diferencias);
+
+        await programa.Falla("AplicarActualizacionPlantilla {\"ClavesConfirmadas\":[\"PRUEBA.LIMITE\"]}", "CONFIG.CLAVE_FUERA_DE_PLANTILLA");
+        var aplicados = await programa.Exito("AplicarActualizacionPlantilla {\"ClavesConfirmadas\":[\"PRUEBA.TASA\",\"PRUEBA.FIJO\"]}");
+        Assert.Equal(2, aplicados.GetProperty("Actualizados").GetInt32());
+        Assert.Equal((13m, 2), (Leer<ConfiguracionPrueba>(programa, tenant).Tasa, Leer<ConfiguracionPrueba>(programa, tenant).Fijo));
+        Assert.Equal(0, (await programa.Exito("DetectarDiferenciasPlantilla")).GetArrayLength());
+    }
+
+    [Fact]
+    public async Task EstablecerCredencial_guarda_el_secreto_cifrado_y_el_proveedor_de_credenciales_lo_devuelve_en_claro()
+    {
+        var carpeta = Path.Combine(Path.GetTempPath(), $"evdero-prueba-{Guid.NewGuid():N}");
+        var contexto = new ContextoConfiguracion(Ulid.Parse(Tenant));
+        await using (var programa = await Iniciar(carpeta))
+        {
+            await programa.Exito(RegistrarPrueba());
+            await programa.Exito(PrimerPropietario);
+            await programa.Exito($"EstablecerCredencial {Json(new { Clave = "PRUEBA.CLAVE_SERVICIO", ValorEnClaro = "s3creto" })}");
+            var guardado = Leer<ConfiguracionPrueba>(programa, contexto.TenantId).ClaveServicio;
+            Assert.NotEqual("", guardado);
+            Assert.DoesNotContain("s3creto", guardado);
+        }
+
+        // La clave de maquina queda en la carpeta de datos: otro arranque lee el secreto.
+        Assert.True(File.Exists(Path.Combine(carpeta, "machine.key")));
+        await using var otro = await Iniciar(carpeta);
+        using var alcance = otro.Servicios.CreateScope();
+        var credenciales = alcance.ServiceProvider.GetRequiredService<IProveedorCredenciales>();
+        Assert.Equal("s3creto", await credenciales.ObtenerAsync(contexto, "PRUEBA.CLAVE_SERVICIO", CancellationToken.None));
+        Assert.Null(await credenciales.ObtenerAsync(contexto, "PRUEBA.SALUDO", CancellationToken.None));
+    }
+
+    [Fact]
+    public async Task La_longitud_del_PIN_escrita_con_EstablecerValor_es_la_que_exige_CrearUsuario()
+    {
+        await using var programa = await Iniciar();
+        await programa.Exito(PrimerPropietario);
+
+        await programa.Exito(Establecer("ADMINISTRACION.LONGITUD_PIN", "6"));
+        await programa.Falla("""CrearUsuario {"NombreUsuario":"luis","NombreCompleto":"Luis Mora","Pin":"5678","NivelAutoridad":2}""", "ADMIN.PIN_INVALIDO");
+        await programa.Exito("""CrearUsuario {"NombreUsuario":"luis","NombreCompleto":"Luis Mora","Pin":"567890","NivelAutoridad":2}""");
+    }
 }
