@@ -7,13 +7,13 @@ namespace Evdero.Administracion.Application.Configuracion;
 /// </summary>
 public sealed class ConfiguracionAdministracion
 {
-    [OpcionConfiguracion(NivelConfiguracion.Sucursal)]
+    [OpcionConfiguracion(NivelConfiguracion.Preferencial, Alcance = AlcanceOpcion.Sucursal)]
     public int LongitudPin { get; init; } = 4;
 
-    [OpcionConfiguracion(NivelConfiguracion.Sucursal)]
+    [OpcionConfiguracion(NivelConfiguracion.Preferencial, Alcance = AlcanceOpcion.Sucursal)]
     public int IntentosFallidosMaximos { get; init; } = 5;
 
-    [OpcionConfiguracion(NivelConfiguracion.Sucursal)]
+    [OpcionConfiguracion(NivelConfiguracion.Preferencial, Alcance = AlcanceOpcion.Sucursal)]
     public int MinutosBloqueoPorIntentos { get; init; } = 5;
     public TimeSpan DuracionBloqueo => TimeSpan.FromMinutes(MinutosBloqueoPorIntentos);
 }
