@@ -76,17 +76,22 @@ public sealed class EmitirComprobanteHandler(
             Dinero.Crc(l.MontoServicio10))).ToList();
         var pagos = command.Pagos.Select(p => new DatosMedioPagoComprobante(p.Medio, Dinero.Crc(p.Monto))).ToList();
 
+        var fecha = DateOnly.FromDateTime(reloj.GetLocalNow().DateTime);
+        var emisor = EmisorDe(cfg);
+        Result<ComprobanteElectronico> Crear(NumeroConsecutivo numero) => tipo == TipoDocumentoFiscal.Factura
+            ? ComprobanteElectronico.CrearFactura(tenant, sucursal, command.CuentaId, numero, fecha, SituacionClave.Normal,
+                CodigoSeguridad(), cfg.NumeroIdentificacionEmisor, emisor, receptor!, lineas, null, pagos, command.MontoServicio10, command.EsServicioAlRestaurante)
+            : ComprobanteElectronico.CrearTiquete(tenant, sucursal, command.CuentaId, numero, fecha, SituacionClave.Normal,
+                CodigoSeguridad(), cfg.NumeroIdentificacionEmisor, emisor, null!, lineas, null, pagos, command.MontoServicio10, command.EsServicioAlRestaurante);
+
+        // Se valida antes de reservar el consecutivo, para no dejar huecos en la numeración.
+        var borrador = Crear(NumeroConsecutivoProvisional);
+        if (borrador.EsFallido)
+            return Result.Fallido<ComprobanteEmitidoDto>(borrador.Error!);
         var numero = await ReservarNumeroAsync(puntos, tenant, sucursal, caja, tipo, ct);
         if (numero.EsFallido)
             return Result.Fallido<ComprobanteEmitidoDto>(numero.Error!);
-
-        var fecha = DateOnly.FromDateTime(reloj.GetLocalNow().DateTime);
-        var emisor = EmisorDe(cfg);
-        var creado = tipo == TipoDocumentoFiscal.Factura
-            ? ComprobanteElectronico.CrearFactura(tenant, sucursal, command.CuentaId, numero.Valor, fecha, SituacionClave.Normal,
-                CodigoSeguridad(), cfg.NumeroIdentificacionEmisor, emisor, receptor!, lineas, null, pagos, command.MontoServicio10, command.EsServicioAlRestaurante)
-            : ComprobanteElectronico.CrearTiquete(tenant, sucursal, command.CuentaId, numero.Valor, fecha, SituacionClave.Normal,
-                CodigoSeguridad(), cfg.NumeroIdentificacionEmisor, emisor, null!, lineas, null, pagos, command.MontoServicio10, command.EsServicioAlRestaurante);
+        var creado = Crear(numero.Valor);
         if (creado.EsFallido)
             return Result.Fallido<ComprobanteEmitidoDto>(creado.Error!);
 
@@ -106,6 +111,8 @@ public sealed class EmitirComprobanteHandler(
 
         return Result.Exitoso(Dto(comprobante));
     }
+
+    internal static readonly NumeroConsecutivo NumeroConsecutivoProvisional = new(new string('0', 20));
 
     internal static ComprobanteEmitidoDto Dto(ComprobanteElectronico c) =>
         new(c.Id, c.TipoComprobante, c.ClaveNumerica.Valor, c.NumeroConsecutivo.Valor, c.Estado, c.Resumen.TotalComprobante);

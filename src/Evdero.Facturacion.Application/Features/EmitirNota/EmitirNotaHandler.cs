@@ -57,7 +57,7 @@ public sealed class EmitirNotaHandler(
                 original.Emisor.Identificacion.Numero, original.Emisor, original.Receptor!, referencia, lineas, null, null, servicio);
 
         // El tope se mide antes de reservar el consecutivo, para no dejar huecos en la numeración.
-        var borrador = Crear(new NumeroConsecutivo(new string('0', 20)));
+        var borrador = Crear(EmitirComprobanteHandler.NumeroConsecutivoProvisional);
         if (borrador.EsFallido)
             return Result.Fallido<ComprobanteEmitidoDto>(borrador.Error!);
         if (command.TipoNota == TipoDocumentoFiscal.NotaCredito)
