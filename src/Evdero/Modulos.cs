@@ -7,5 +7,10 @@ public static class Modulos
 {
     public static IReadOnlyList<Modulo> Todos { get; } =
     [
+        new Modulo("Crm", typeof(Crm.Infrastructure.Persistencia.CrmDbContext),
+            [typeof(Crm.Domain.Cliente).Assembly,
+             typeof(Crm.Application.Servicios.GuardiaCrm).Assembly,
+             typeof(Crm.Infrastructure.Persistencia.CrmDbContext).Assembly],
+            Configuraciones: [typeof(Crm.Application.Configuracion.ConfiguracionCrm)]),
     ];
 }

@@ -35,6 +35,7 @@ public sealed class ClienteConfiguration : IEntityTypeConfiguration<Cliente>
             ub.Property(u => u.Canton).HasColumnName("Ubicacion_Canton");
             ub.Property(u => u.Distrito).HasColumnName("Ubicacion_Distrito");
             ub.Property(u => u.Barrio).HasColumnName("Ubicacion_Barrio").HasMaxLength(160);
+            ub.Ignore(u => u.OtrasSenas);
         });
 
         builder.Property(c => c.NombreLegal).HasMaxLength(160).IsRequired();
