@@ -10,5 +10,6 @@ public static class CatalogoPermisos
     public static IReadOnlyList<(string Codigo, string Descripcion, string Modulo)> Definiciones { get; } =
     [
         ("CONFIG.OVERRIDE_NORMATIVO", "Cambiar un valor de configuracion definido por ley", "Configuracion"),
+        ("CRM.EDITAR_CLIENTE", "Crear y editar clientes", "Crm"),
     ];
 }

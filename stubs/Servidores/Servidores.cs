@@ -16,6 +16,7 @@ public static class Servidores
         ServidorHacienda.Mapear(app, carpeta);
         _ = carpeta;
         ServidorCuentaCentral.Mapear(app, carpeta);
+        ServidorContribuyentes.Mapear(app, carpeta);
         return app;
     }
 
