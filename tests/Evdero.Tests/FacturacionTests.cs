@@ -182,10 +182,10 @@ public sealed class FacturacionTests
     }
 
     /// <summary>El sustituto de ATV en este proceso, con tokens que vencen al segundo.</summary>
-    private static async Task<(WebApplication App, string Url, string Carpeta)> IniciarHaciendaAsync(int? puerto = null)
+    private static async Task<(WebApplication App, string Url, string Carpeta)> IniciarHaciendaAsync()
     {
         var carpeta = Path.Combine(Path.GetTempPath(), $"evdero-hacienda-{Guid.NewGuid():N}");
-        var app = Servidores.Crear(["--urls", $"http://127.0.0.1:{puerto ?? 0}", "--carpeta", carpeta, "--hacienda:segundosToken", "1"]);
+        var app = Servidores.Crear(["--urls", "http://127.0.0.1:0", "--carpeta", carpeta, "--hacienda:segundosToken", "1"]);
         await app.StartAsync();
         return (app, app.Services.GetRequiredService<IServer>().Features.Get<IServerAddressesFeature>()!.Addresses.First(), carpeta);
     }
@@ -242,18 +242,16 @@ public sealed class FacturacionTests
     public async Task Sin_Hacienda_el_envio_cuenta_un_intento_y_se_reintenta_cuando_vence_su_espera()
     {
         var (hacienda, url, _) = await IniciarHaciendaAsync();
-        var puerto = new Uri(url).Port;
-        await hacienda.DisposeAsync();
+        await using var _ = hacienda;
         await using var p = await IniciarListoParaEmitirAsync();
-        await ApuntarAHaciendaAsync(p, url);
+        await ApuntarAHaciendaAsync(p, "http://127.0.0.1:1"); // nadie escucha ahi
         var tiquete = (await p.Exito(Cuenta)).GetProperty("Id").GetString()!;
 
         Assert.Equal(1, (await p.Exito("EnviarComprobantesPendientes")).GetProperty("Fallidos").GetInt32());
         Assert.Equal("Error", await EstadoAsync(p, tiquete));
         Assert.Equal(0, (await p.Exito("EnviarComprobantesPendientes")).GetProperty("Procesados").GetInt32()); // espera de 1 s
 
-        var (otra, _, _) = await IniciarHaciendaAsync(puerto);
-        await using var __ = otra;
+        await ApuntarAHaciendaAsync(p, url);
         await Task.Delay(1100);
         Assert.Equal(0, (await p.Exito("EnviarComprobantesPendientes")).GetProperty("Fallidos").GetInt32());
         Assert.Equal("Transmitiendo", await EstadoAsync(p, tiquete));
