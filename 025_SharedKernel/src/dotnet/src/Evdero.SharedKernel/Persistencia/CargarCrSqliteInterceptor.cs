@@ -23,7 +23,7 @@ public sealed class CargarCrSqliteInterceptor : DbConnectionInterceptor
 
     private static void CargarSiHaceFalta(SqliteConnection conexion)
     {
-        if (!ExtensionCrSqlite.YaCargadaEn(conexion))
+        if (new SqliteConnectionStringBuilder(conexion.ConnectionString).Mode != SqliteOpenMode.ReadOnly && !ExtensionCrSqlite.YaCargadaEn(conexion))
         {
             ExtensionCrSqlite.CargarEn(conexion);
         }
