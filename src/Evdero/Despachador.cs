@@ -14,9 +14,10 @@ public sealed class CatalogoComandos
 {
     public CatalogoComandos(IEnumerable<Type> handlers)
     {
+        // Un handler con varios Handle (p. ej. Inactivar/Reactivar) da un comando por cada peticion.
         foreach (var handler in handlers)
+        foreach (var metodo in handler.GetMethods(BindingFlags.Public | BindingFlags.Instance).Where(m => m.Name == "Handle"))
         {
-            var metodo = handler.GetMethods(BindingFlags.Public | BindingFlags.Instance).First(m => m.Name == "Handle");
             var peticion = metodo.GetParameters().Select(p => p.ParameterType).FirstOrDefault(t => t != typeof(CancellationToken));
             var nombre = peticion is null ? Quitar(handler.Name, "Handler") : Quitar(Quitar(peticion.Name, "Command"), "Query");
             Comandos[nombre] = new ComandoRegistrado(handler, metodo, peticion);
