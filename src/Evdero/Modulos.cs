@@ -1,3 +1,5 @@
+using Microsoft.Extensions.DependencyInjection;
+
 namespace Evdero;
 
 /// <summary>
@@ -7,5 +9,9 @@ public static class Modulos
 {
     public static IReadOnlyList<Modulo> Todos { get; } =
     [
+        new Modulo("Inventario", typeof(Inventario.Infrastructure.Persistencia.InventarioDbContext),
+            [typeof(Inventario.Domain.ProductoVenta).Assembly, typeof(Inventario.Application.Servicios.GuardiaInventario).Assembly, typeof(Inventario.Infrastructure.ServiciosExternos.ClienteCabys).Assembly],
+            Registrar: s => s.AddHttpClient<Inventario.Application.Puertos.IProveedorCabys, Inventario.Infrastructure.ServiciosExternos.ClienteCabys>(),
+            Configuraciones: [typeof(Inventario.Application.Configuracion.ConfiguracionInventario)]),
     ];
 }

@@ -117,7 +117,7 @@ public sealed partial class ProductoVenta : EntidadBase, IAuditable
     public decimal CostoDirecto { get; private set; }
     public decimal CostoIndirecto { get; private set; }
     public decimal MargenGanancia { get; private set; }
-    public string ImagenPath { get; private set; }
+    public string? ImagenPath { get; private set; }
     public bool Activo { get; private set; }
     public bool EsCombo { get; private set; }
 

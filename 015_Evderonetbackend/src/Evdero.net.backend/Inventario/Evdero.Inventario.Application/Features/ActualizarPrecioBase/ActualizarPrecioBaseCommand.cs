@@ -1,5 +1,6 @@
 using ByteAether.Ulid;
+using Evdero.SharedKernel;
 
 namespace Evdero.Inventario.Application.Features.ActualizarPrecioBase;
 
-public sealed record ActualizarPrecioBaseCommand(Ulid ProductoId, decimal NuevoPrecioBase);
+public sealed record ActualizarPrecioBaseCommand(Ulid ProductoId, Dinero NuevoPrecioBase);

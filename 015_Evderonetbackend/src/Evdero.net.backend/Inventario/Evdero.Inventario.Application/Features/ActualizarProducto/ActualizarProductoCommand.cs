@@ -1,5 +1,6 @@
 using ByteAether.Ulid;
-using Evdero.Inventario.Domain.Enums;
+using Evdero.Inventario.Domain;
+using Evdero.SharedKernel;
 
 namespace Evdero.Inventario.Application.Features.ActualizarProducto;
 
@@ -10,14 +11,14 @@ public sealed record ActualizarProductoCommand(
     Ulid? CategoriaId,
     Ulid? SubcategoriaId,
     string? CodigoCabys,
-    string? CodigoTarifaIva,
+    CodigoTarifaIva CodigoTarifaIva,
     decimal TasaIva,
-    UnidadMedidaFiscal? UnidadMedidaFiscal,
-    decimal PrecioBase,
+    string UnidadMedidaFiscal,
+    Dinero PrecioBase,
     decimal CostoDirecto,
     decimal CostoIndirecto,
     decimal MargenGanancia,
-    UnidadVentaProducto UnidadVenta,
+    UnidadVenta UnidadVenta,
     bool EsEntradaPorDefecto,
     bool AplicaEnvioACocina,
-    int TiempoPreparacion);
+    TimeSpan? TiempoPreparacion);

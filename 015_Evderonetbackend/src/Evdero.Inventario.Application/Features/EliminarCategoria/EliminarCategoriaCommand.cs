@@ -1,0 +1,4 @@
+namespace Evdero.Inventario.Application.Features.EliminarCategoria;
+
+/// <summary>Elimina una categoría sin subcategorías ni productos.</summary>
+public sealed record EliminarCategoriaCommand(Ulid CategoriaId);
