@@ -9,5 +9,10 @@ public static class CatalogoPermisos
 {
     public static IReadOnlyList<(string Codigo, string Descripcion, string Modulo)> Definiciones { get; } =
     [
+        ("INVENTARIO.GESTIONAR_CATALOGO", "Gestionar categorías, subcategorías e impuestos adicionales del catálogo", "Inventario"),
+        ("INVENTARIO.CREAR_PRODUCTO", "Crear productos y combos del catálogo", "Inventario"),
+        ("INVENTARIO.EDITAR_PRODUCTO", "Editar productos y su precio base", "Inventario"),
+        ("INVENTARIO.ELIMINAR_PRODUCTO", "Eliminar productos del catálogo", "Inventario"),
+        ("INVENTARIO.INACTIVAR_PRODUCTO", "Inactivar y reactivar productos", "Inventario"),
     ];
 }
