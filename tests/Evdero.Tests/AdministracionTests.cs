@@ -200,7 +200,7 @@ public sealed class AdministracionTests
         // El primer propietario recibe todo el catalogo.
         var ana = (await p.Exito(PrimerPropietario())).GetProperty("UsuarioId").GetString();
         var matriz = (await p.Exito($$"""ObtenerMatrizPermisos {"UsuarioId":"{{ana}}"}""")).EnumerateArray().SelectMany(m => m.GetProperty("Permisos").EnumerateArray());
-        Assert.Equal(PermisosAdministracionCodigos.Length + 1, matriz.Count(d => d.GetProperty("Efectivo").GetBoolean()));
+        Assert.Equal(PermisosAdministracionCodigos.Length + CatalogoPermisos.Definiciones.Count + 1, matriz.Count(d => d.GetProperty("Efectivo").GetBoolean()));
     }
 
     [Fact]
