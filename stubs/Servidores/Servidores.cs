@@ -15,6 +15,7 @@ public static class Servidores
         app.MapGet("/", () => "Servidores sustitutos de Evdero");
         ServidorCabys.Mapear(app, carpeta);
         _ = carpeta;
+        ServidorCuentaCentral.Mapear(app, carpeta);
         return app;
     }
 
