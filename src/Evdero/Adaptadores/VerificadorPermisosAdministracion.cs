@@ -11,7 +11,8 @@ namespace Evdero.Adaptadores;
 /// </summary>
 public sealed class VerificadorPermisosAdministracion(
     ServicioAutorizacion autorizacion, IUsuarioRepository usuarios, IContextoSesion sesion)
-    : Inventario.Application.Puertos.IVerificadorPermisos
+    : Configuracion.Application.Puertos.IVerificadorPermisos,
+      Inventario.Application.Puertos.IVerificadorPermisos
 {
     public async Task<bool> TienePermisoAsync(Ulid usuarioId, string codigoPermiso, CancellationToken ct) =>
         sesion.TenantId is { } tenantId
