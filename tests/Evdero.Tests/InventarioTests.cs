@@ -159,11 +159,29 @@ public sealed class InventarioTests
     }
 
     [Fact]
+    public async Task BuscarCabys_encuentra_codigos_en_el_servidor_de_Hacienda_y_avisa_cuando_no_responde()
+    {
+        var servidores = await ServidoresDePrueba.IniciarAsync();
+        await using var p = await IniciarComoPropietarioAsync();
+        await p.Exito($$"""EstablecerValorDelSistema {"TenantId":"{{Tenant}}","Clave":"INVENTARIO.URL_API_CABYS","ValorSerializado":"{{servidores.Url}}/fe/cabys"}""");
+
+        var cafe = Assert.Single((await p.Exito("""BuscarCabys {"Termino":"café molido"}""")).EnumerateArray());
+        Assert.Equal("2391100000200", cafe.GetProperty("Codigo").GetString());
+        Assert.Equal(1m, cafe.GetProperty("Impuesto").GetDecimal());
+        Assert.Equal(0, (await p.Exito("""BuscarCabys {"Termino":"tornillos"}""")).GetArrayLength());
+        await p.Falla("""BuscarCabys {"Termino":"  "}""", "INVENTARIO.CABYS_TERMINO_VACIO");
+
+        await servidores.DisposeAsync();
+        await p.Falla("""BuscarCabys {"Termino":"cafe"}""", "INVENTARIO.CABYS_NO_DISPONIBLE");
+    }
+
+    [Fact]
     public async Task Sin_sesion_o_sin_permiso_el_catalogo_se_rechaza()
     {
         await using var p = await ProgramaDePrueba.IniciarAsync();
         await p.Falla("ListarCategorias", "INVENTARIO.SIN_SESION");
         await p.Falla("""CrearCategoria {"Nombre":"Bebidas","Orden":1}""", "INVENTARIO.SIN_SESION");
+        await p.Falla("""BuscarCabys {"Termino":"cafe"}""", "INVENTARIO.CABYS_SIN_SESION");
 
         await p.Exito($$"""CrearPrimerPropietario {"TenantId":"{{Tenant}}","Correo":"dueno@example.com","NombreCompleto":"Dueño del Local","Pin":"1234"}""");
         var mesero = Id(await p.Exito("""CrearUsuario {"NombreUsuario":"mesero","NombreCompleto":"Mesero de Turno","Pin":"4321","NivelAutoridad":5}"""));
