@@ -10,6 +10,7 @@ public static class CatalogoPermisos
     public static IReadOnlyList<(string Codigo, string Descripcion, string Modulo)> Definiciones { get; } =
     [
         ("CONFIG.OVERRIDE_NORMATIVO", "Cambiar un valor de configuracion definido por ley", "Configuracion"),
+        ("CRM.EDITAR_CLIENTE", "Crear y editar clientes", "Crm"),
         ("INVENTARIO.GESTIONAR_CATALOGO", "Gestionar categorías, subcategorías e impuestos adicionales del catálogo", "Inventario"),
         ("INVENTARIO.CREAR_PRODUCTO", "Crear productos y combos del catálogo", "Inventario"),
         ("INVENTARIO.EDITAR_PRODUCTO", "Editar productos y su precio base", "Inventario"),

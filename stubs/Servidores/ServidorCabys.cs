@@ -1,5 +1,5 @@
 // Sustituto de la consulta CABYS de Hacienda (GET /fe/cabys?q=...): busca el termino en la muestra del catalogo
-// de cabys.tsv (cada palabra en la descripcion, sin importar mayusculas ni tildes, o el codigo que empieza con
+// de Datos/cabys.tsv (cada palabra en la descripcion, sin importar mayusculas ni tildes, o el codigo que empieza con
 // el termino) y responde como la API: {"total":N,"cabys":[{"codigo","descripcion","impuesto"}]}.
 using System.Globalization;
 using System.Text;
@@ -10,7 +10,7 @@ public static class ServidorCabys
 {
     public static void Mapear(WebApplication app, string carpeta)
     {
-        var catalogo = File.ReadLines(Path.Combine(AppContext.BaseDirectory, "cabys.tsv"))
+        var catalogo = File.ReadLines(Path.Combine(AppContext.BaseDirectory, "Datos", "cabys.tsv"))
             .Where(l => l.Length > 0 && !l.StartsWith('#'))
             .Select(l => l.Split('\t'))
             .Select(c => new { codigo = c[0], descripcion = c[2], impuesto = decimal.Parse(c[1], CultureInfo.InvariantCulture) })
