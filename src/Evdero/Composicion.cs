@@ -48,7 +48,7 @@ public static class Composicion
         return servicios.BuildServiceProvider(new ServiceProviderOptions { ValidateScopes = true });
     }
 
-    /// <summary>Aplica las migraciones de cada modulo y luego su trabajo de arranque.</summary>
+    /// <summary>Aplica las migraciones de cada modulo, luego su trabajo de arranque y el respaldo si toca.</summary>
     public static async Task IniciarAsync(IServiceProvider proveedor, CancellationToken ct)
     {
         foreach (var modulo in Modulos.Todos.Where(m => m.DbContext is not null))
@@ -63,6 +63,9 @@ public static class Composicion
             using var alcance = proveedor.CreateScope();
             await modulo.AlIniciar!(alcance.ServiceProvider, ct);
         }
+
+        using (var alcance = proveedor.CreateScope())
+            await Respaldos.RespaldarSiTocaAsync(alcance.ServiceProvider, ct);
     }
 
     private static void RegistrarDbContext(IServiceCollection servicios, Type tipoContexto, string rutaBase)

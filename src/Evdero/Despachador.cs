@@ -90,7 +90,7 @@ public sealed class Despachador(IServiceProvider proveedor)
         }
     }
 
-    private static string Responder(object? devuelto)
+    internal static string Responder(object? devuelto)
     {
         if (devuelto is Result { EsFallido: true } resultado)
             return Fallo(resultado.Error!.Codigo, resultado.Error.Mensaje);

@@ -5,6 +5,15 @@ using Evdero;
 var carpetaDatos = args.SkipWhile(a => a != "--datos").Skip(1).FirstOrDefault()
     ?? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Evdero");
 
+// --restaurar <paquete>: la carpeta de datos toma el contenido del paquete antes de que nada abra la base.
+if (args.SkipWhile(a => a != "--restaurar").Skip(1).FirstOrDefault() is { } paquete)
+{
+    var restaurado = Respaldos.Restaurar(paquete, carpetaDatos);
+    Console.WriteLine(Despachador.Responder(restaurado));
+    if (restaurado.EsFallido)
+        return 1;
+}
+
 await using var proveedor = Composicion.Crear(carpetaDatos);
 await Composicion.IniciarAsync(proveedor, CancellationToken.None);
 
@@ -15,3 +24,4 @@ while (Console.ReadLine() is { } linea)
     if (respuesta is not null)
         Console.WriteLine(respuesta);
 }
+return 0;
