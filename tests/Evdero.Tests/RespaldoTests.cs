@@ -10,6 +10,7 @@ namespace Evdero.Tests;
 public sealed class RespaldoTests
 {
     private const string Tenant = "01JD0000000000000000000001";
+    private const string Ingreso = $$"""AutenticarUsuario {"TenantId":"{{Tenant}}","NombreUsuario":"ana","Pin":"1234"}""";
     private static readonly DateTimeOffset Ahora = new(2026, 6, 15, 12, 0, 0, TimeSpan.Zero);
 
     private sealed class Opciones(ConfiguracionRespaldo respaldo) : IProveedorConfiguracion
@@ -109,8 +110,9 @@ public sealed class RespaldoTests
         await ConPropietario(datos, opciones);
         await using (var p = await Iniciar(datos, opciones))
         {
-            await p.Exito($$"""AutenticarUsuario {"TenantId":"{{Tenant}}","NombreUsuario":"ana","Pin":"1234"}""");
+            await p.Exito(Ingreso);
             await p.Exito("""CrearUsuario {"NombreUsuario":"luis","NombreCompleto":"Luis Mora","Pin":"5678","NivelAutoridad":2}""");
+            Assert.Equal(2, (await p.Exito("ListarUsuarios")).GetArrayLength());
         }
         var siteId = (byte[])Consultar(datos, "SELECT crsql_site_id();")!;
 
@@ -119,8 +121,9 @@ public sealed class RespaldoTests
         Assert.True(restaurado.EsExitoso, restaurado.Error?.Mensaje);
         await using (var p = await Iniciar(datos, opciones))
         {
-            var usuarios = await p.Exito($$"""ListarUsuariosParaSeleccionar {"TenantId":"{{Tenant}}"}""");
-            Assert.Equal(["Ana Rojas"], usuarios.EnumerateArray().Select(u => u.GetProperty("NombreCompleto").GetString()));
+            await p.Exito(Ingreso);
+            var usuarios = await p.Exito("ListarUsuarios");
+            Assert.Equal(["ana"], usuarios.EnumerateArray().Select(u => u.GetProperty("NombreUsuario").GetString()));
         }
         Assert.NotEqual(siteId, (byte[])Consultar(datos, "SELECT crsql_site_id();")!);
     }
