@@ -15,6 +15,7 @@ public static class Servidores
         app.MapGet("/", () => "Servidores sustitutos de Evdero");
         _ = carpeta;
         ServidorCuentaCentral.Mapear(app, carpeta);
+        ServidorContribuyentes.Mapear(app, carpeta);
         return app;
     }
 

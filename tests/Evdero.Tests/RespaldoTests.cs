@@ -10,6 +10,8 @@ namespace Evdero.Tests;
 public sealed class RespaldoTests
 {
     private const string Tenant = "01JD0000000000000000000001";
+    private const string PrimerPropietario =
+        $$"""CrearPrimerPropietario {"TenantId":"{{Tenant}}","Correo":"ana@example.com","NombreCompleto":"Ana Rojas","Pin":"1234"}""";
     private const string Ingreso = $$"""AutenticarUsuario {"TenantId":"{{Tenant}}","NombreUsuario":"ana","Pin":"1234"}""";
     private static readonly DateTimeOffset Ahora = new(2026, 6, 15, 12, 0, 0, TimeSpan.Zero);
 
@@ -37,7 +39,7 @@ public sealed class RespaldoTests
     private static async Task ConPropietario(string datos, ConfiguracionRespaldo opciones)
     {
         await using var p = await Iniciar(datos, opciones);
-        await p.Exito($$"""CrearPrimerPropietario {"TenantId":"{{Tenant}}","Correo":"ana@example.com","NombreCompleto":"Ana Rojas","Pin":"1234"}""");
+        await p.Exito(PrimerPropietario);
     }
 
     private static string[] Paquetes(string destino) => Directory.GetFiles(destino, "*.llarbak").Order().ToArray();
@@ -65,21 +67,24 @@ public sealed class RespaldoTests
     public async Task Al_arrancar_respalda_si_el_ultimo_paquete_de_la_instalacion_es_viejo_o_no_hay_y_no_si_es_reciente()
     {
         var (datos, destino) = (Carpeta("datos"), Carpeta("respaldos"));
-        var opciones = new ConfiguracionRespaldo { CarpetaDestino = destino };
-        await ConPropietario(datos, opciones);
+        await using (var p = await ProgramaDePrueba.IniciarAsync(datos))
+        {
+            await p.Exito(PrimerPropietario);
+            await p.Exito($$"""EstablecerValor {"Clave":"RESPALDO.CARPETA_DESTINO","ValorSerializado":"{{destino}}"}""");
+        }
         Assert.False(Directory.Exists(destino));
 
-        await (await Iniciar(datos, opciones)).DisposeAsync();
+        await (await ProgramaDePrueba.IniciarAsync(datos)).DisposeAsync();
         var primero = Assert.Single(Paquetes(destino));
         Assert.True(NombrePaqueteRespaldo.PerteneceA(primero, Tenant, Terminal(datos)));
 
         var otraTerminal = Paquete(destino, datos, DateTimeOffset.UtcNow, "OTRA");
         File.Delete(primero);
         var viejo = Paquete(destino, datos, DateTimeOffset.UtcNow.AddDays(-2));
-        await (await Iniciar(datos, opciones)).DisposeAsync();
+        await (await ProgramaDePrueba.IniciarAsync(datos)).DisposeAsync();
         var nuevo = Assert.Single(Paquetes(destino).Except([otraTerminal, viejo]));
 
-        await (await Iniciar(datos, opciones)).DisposeAsync();
+        await (await ProgramaDePrueba.IniciarAsync(datos)).DisposeAsync();
         Assert.Equal(new[] { otraTerminal, viejo, nuevo }.Order(), Paquetes(destino));
     }
 
