@@ -13,6 +13,7 @@ public sealed class VerificadorPermisosAdministracion(
     ServicioAutorizacion autorizacion, IUsuarioRepository usuarios, IContextoSesion sesion)
     : Configuracion.Application.Puertos.IVerificadorPermisos
     , Crm.Application.Puertos.IVerificadorPermisos
+    , Inventario.Application.Puertos.IVerificadorPermisos
 {
     public async Task<bool> TienePermisoAsync(Ulid usuarioId, string codigoPermiso, CancellationToken ct) =>
         sesion.TenantId is { } tenantId
