@@ -31,7 +31,11 @@ public sealed record LineaEmision(
     string UnidadMedida = "Unid",
     decimal MontoDescuento = 0m,
     string? NaturalezaDescuento = null,
-    decimal MontoServicio10 = 0m);
+    decimal MontoServicio10 = 0m,
+    IReadOnlyList<ImpuestoAdicionalEmision>? ImpuestosAdicionales = null);
+
+/// <summary>Un impuesto adicional de una línea (además del IVA), en colones.</summary>
+public sealed record ImpuestoAdicionalEmision(CodigoImpuestoAdicional Codigo, decimal Monto);
 
 /// <summary>Un pago de la cuenta, en colones.</summary>
 public sealed record PagoEmision(MedioPagoFacturacion Medio, decimal Monto);
@@ -43,7 +47,8 @@ public sealed record ReceptorEmision(
     string NumeroIdentificacion,
     string? CorreoElectronico = null,
     string? Telefono = null,
-    string? CodigoActividadEconomica = null);
+    string? CodigoActividadEconomica = null,
+    UbicacionFiscal? Ubicacion = null);
 
 public sealed record ComprobanteEmitidoDto(Ulid Id, TipoDocumentoFiscal TipoComprobante, string ClaveNumerica, string NumeroConsecutivo, EstadoComprobante Estado, decimal TotalComprobante);
 
@@ -67,13 +72,11 @@ public sealed class EmitirComprobanteHandler(
 
         var cfg = configuracion.Obtener<ConfiguracionFiscal>(new ContextoConfiguracion(tenant, sucursal));
         var receptor = command.Receptor is { } r
-            ? new Receptor(r.NombreLegal, new IdentificacionTributaria(r.TipoIdentificacion, r.NumeroIdentificacion), null,
+            ? new Receptor(r.NombreLegal, new IdentificacionTributaria(r.TipoIdentificacion, r.NumeroIdentificacion), r.Ubicacion,
                 r.CorreoElectronico, r.Telefono, r.CodigoActividadEconomica)
             : null;
         var tipo = receptor is null ? TipoDocumentoFiscal.Tiquete : TipoDocumentoFiscal.Factura;
-        var lineas = command.Lineas.Select(l => new DatosLineaComprobante(l.CodigoCabys, l.Detalle, l.Cantidad, l.UnidadMedida,
-            Dinero.Crc(l.PrecioUnitario), Dinero.Crc(l.MontoDescuento), l.NaturalezaDescuento, l.CodigoTarifaIva, [],
-            Dinero.Crc(l.MontoServicio10))).ToList();
+        var lineas = command.Lineas.Select(DatosDe).ToList();
         var pagos = command.Pagos.Select(p => new DatosMedioPagoComprobante(p.Medio, Dinero.Crc(p.Monto))).ToList();
 
         var fecha = DateOnly.FromDateTime(reloj.GetLocalNow().DateTime);
@@ -111,6 +114,10 @@ public sealed class EmitirComprobanteHandler(
 
         return Result.Exitoso(Dto(comprobante));
     }
+
+    internal static DatosLineaComprobante DatosDe(LineaEmision l) => new(l.CodigoCabys, l.Detalle, l.Cantidad, l.UnidadMedida,
+        Dinero.Crc(l.PrecioUnitario), Dinero.Crc(l.MontoDescuento), l.NaturalezaDescuento, l.CodigoTarifaIva,
+        [.. (l.ImpuestosAdicionales ?? []).Select(i => (i.Codigo, Dinero.Crc(i.Monto)))], Dinero.Crc(l.MontoServicio10));
 
     internal static readonly NumeroConsecutivo NumeroConsecutivoProvisional = new(new string('0', 20));
 

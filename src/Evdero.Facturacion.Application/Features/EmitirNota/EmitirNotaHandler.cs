@@ -42,8 +42,7 @@ public sealed class EmitirNotaHandler(
 
         var referencia = new InformacionReferencia(TipoDocumentoReferenciaExtensiones.DesdeTipoComprobante(original.TipoComprobante),
             null, original.ClaveNumerica.Valor, original.CreadoEn, command.Codigo, null, command.Razon);
-        var lineas = command.Lineas?.Select(l => new DatosLineaComprobante(l.CodigoCabys, l.Detalle, l.Cantidad, l.UnidadMedida,
-                Dinero.Crc(l.PrecioUnitario), Dinero.Crc(l.MontoDescuento), l.NaturalezaDescuento, l.CodigoTarifaIva, [], Dinero.Crc(l.MontoServicio10))).ToList()
+        var lineas = command.Lineas?.Select(EmitirComprobanteHandler.DatosDe).ToList()
             ?? [.. original.Lineas.OrderBy(l => l.NumeroLinea).Select(l => new DatosLineaComprobante(l.CodigoCabys, l.Detalle, l.Cantidad,
                 l.UnidadMedida, l.PrecioUnitario, l.MontoDescuento, l.NaturalezaDescuento, l.CodigoTarifaIva,
                 [.. l.ImpuestosAdicionales.Select(i => (i.Codigo, i.Monto))], l.MontoServicio10))];
