@@ -38,16 +38,16 @@ public sealed class ObtenerDesgloseCierreHandler
     {
         var operador = await _guardia.AutorizarAsync("CAJA.VER_ESPERADO", ct);
         if (operador.EsFallido) return Result.Fallido<DesgloseCierreDto>(operador.Error);
-        var tieneMontos = await _permisos.TieneAsync(operador.Valor.ClaveOperador!, "CAJA.VER_ESPERADO", ct);
+        var tieneMontos = await _permisos.TienePermisoAsync(operador.Valor.UsuarioId, "CAJA.VER_ESPERADO", ct);
 
         var tenantId = operador.Valor.TenantId;
         var sucursalId = operador.Valor.SucursalId;
 
-        var turno = await _turnos.ObtenerAsync(tenantId, consulta.TurnoCajaId, ct);
+        var turno = await _turnos.ObtenerPorIdAsync(tenantId, consulta.TurnoCajaId, ct);
         if (turno is null) return Result.Fallido<DesgloseCierreDto>(CajaErrores.TurnoNoEncontrado);
         if (turno.SucursalId != sucursalId) return Result.Fallido<DesgloseCierreDto>(CajaErrores.RecursoAjeno);
 
-        var pagosTurno = await _pagos.ListarPorTurnoAsync(tenantId, turno.Id, ct);
+        var pagosTurno = await _pagos.ObtenerPagosActivosDelTurnoAsync(tenantId, turno.Id, ct);
 
         var ventasPorMedio = pagosTurno
             .GroupBy(p => p.Medio)
@@ -55,9 +55,9 @@ public sealed class ObtenerDesgloseCierreHandler
             .Select(g => new VentaPorMedioDto(g.Key, Dinero.Crc(g.Sum(p => p.MontoEquivalente.Monto))))
             .ToList();
 
-        var pasivosDelTurno = await _pasivos.ListarDelTurnoAsync(tenantId, turno.Id, ct);
+        var pasivosDelTurno = await _pasivos.ObtenerPorTurnoAsync(tenantId, turno.Id, ct);
         var pendienteServicio10Efectivo = SumarPendiente(pasivosDelTurno, BolsaServicio10.Efectivo);
-        var pendienteServicio10Banco = SumarPendiente(pasivosDelTurno, BolsaServicio10.Banco);
+        var pendienteServicio10Banco = SumarPendiente(pasivosDelTurno, BolsaServicio10.Tarjeta);
 
         var movimientosDelTurno = await _movimientos.ObtenerPorTurnoAsync(tenantId, turno.Id, ct);
         var (extraccionesCrc, extraccionesUsd) = SumarMovimientos(movimientosDelTurno, esEntrada: false);
@@ -69,7 +69,7 @@ public sealed class ObtenerDesgloseCierreHandler
 
         var dto = new DesgloseCierreDto(
             turno.Id,
-            turno.Moneda,
+            turno.FondoInicialCrc.Moneda,
             totalCobrado,
             ventasPorMedio,
             pendienteServicio10Efectivo,
@@ -78,7 +78,7 @@ public sealed class ObtenerDesgloseCierreHandler
             extraccionesUsd,
             aportesCrc,
             aportesUsd,
-            turno.FondoInicial ?? Dinero.CeroCrc,
+            turno.FondoInicialCrc,
             efectivoEsperado,
             tieneMontos);
 

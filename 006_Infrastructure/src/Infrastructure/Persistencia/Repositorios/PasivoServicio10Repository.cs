@@ -49,7 +49,7 @@ public sealed class PasivoServicio10Repository : IPasivoServicio10Repository
             .PasivosServicio10.AnyAsync(
                 p => p.TenantId == tenantId
                   && p.CuentaId == cuentaId
-                  && p.Estado != EstadoPasivoServicio10.Executed, ct);
+                  && p.Estado != EstadoPasivo10.Anulado, ct);
     }
 
     public Task AgregarAsync(PasivoServicio10 pasivo, CancellationToken ct)

@@ -41,7 +41,7 @@ public sealed class LiquidarServicio10Handler
         foreach (var pasivo in pasivos)
         {
             // Solo se liquidan los Devengados de la bolsa pedida.
-            if (pasivo.Estado != EstadoPasivo10.Devengado || pasivo.Bolsa != comando.Bolsa)
+            if (pasivo.Estado != EstadoPasivo10.Pendiente || pasivo.Bolsa != comando.Bolsa)
                 continue;
 
             var liquidacion = pasivo.Liquidar(operador.UsuarioId, ahora);

@@ -110,7 +110,7 @@ public sealed class CerrarTurnoHandler
             operador.Valor.TenantId,
             operador.Valor.SucursalId,
             turno.Id,
-            configuracionCaja.ArqueoCiego ? ModoConteo.Ciego : ModoConteo.EsperadoVisible,
+            configuracionCaja.ArqueoCiego ? ModoConteo.Ciego : ModoConteo.Abierto,
             comando.EfectivoContadoCrc,
             comando.EfectivoContadoUsd,
             esperadoCrc,
@@ -158,9 +158,9 @@ public sealed class CerrarTurnoHandler
         IReadOnlyList<PasivoServicio10> pasivosTurno = await _pasivos.ObtenerPorTurnoAsync(
             operador.Valor.TenantId, turno.Id, ct);
         IEnumerable<PasivoServicio10> saldosFondo = pasivosTurno
-            .Where(p => p.Estado is EstadoPasivo10.Abierto && p.Bolsa is BolsaServicio10.FondoServicio10);
+            .Where(p => p.Estado is EstadoPasivo10.Pendiente && p.Bolsa is BolsaServicio10.Efectivo);
         IEnumerable<PasivoServicio10> saldosReserva = pasivosTurno
-            .Where(p => p.Estado is EstadoPasivo10.Abierto && p.Bolsa is BolsaServicio10.ReservaServicio10);
+            .Where(p => p.Estado is EstadoPasivo10.Pendiente && p.Bolsa is BolsaServicio10.Tarjeta);
         Moneda monedaTurno = turno.FondoInicialCrc.Moneda;
         decimal saldoFondo = saldosFondo.Sum(p => p.Monto.Monto);
         decimal saldoReserva = saldosReserva.Sum(p => p.Monto.Monto);

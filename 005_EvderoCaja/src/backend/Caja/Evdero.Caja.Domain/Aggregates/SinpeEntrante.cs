@@ -69,7 +69,7 @@ public sealed class SinpeEntrante : EntidadBase
                 $"El monto a asignar (₡{monto.Monto:N2}) supera el disponible de este SINPE (₡{MontoDisponible.Monto:N2}).");
 
         MontoDisponible = Dinero.Crc(MontoDisponible.Monto - monto.Monto);
-        Estado = MontoDisponible.Monto <= 0 ? EstadoSinpeEntrante.Asignado : EstadoSinpeEntrante.Parcial;
+        Estado = MontoDisponible.Monto <= 0 ? EstadoSinpeEntrante.Asignado : EstadoSinpeEntrante.ParcialmenteAsignado;
         return Result.Exitoso();
     }
 }

@@ -1,0 +1,4 @@
+namespace Evdero.Caja.Application.Features.ListarMovimientos;
+
+/// <summary>Movimientos manuales de efectivo de un turno.</summary>
+public sealed record ListarMovimientosQuery(Ulid TurnoCajaId);

@@ -1,0 +1,486 @@
+using Evdero.Caja.Infrastructure.Persistencia;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+using Microsoft.EntityFrameworkCore.Storage.ValueConversion;
+using Evdero.Caja.Domain;
+
+#nullable disable
+
+namespace Evdero.Caja.Infrastructure.Persistencia.Migraciones
+{
+    [DbContext(typeof(CajaDbContext))]
+    [Migration("20260810012900_MarcarTurnosCajaComoCrr")]
+    partial class MarcarTurnosCajaComoCrr
+    {
+        /// <inheritdoc />
+        protected override void BuildTargetModel(ModelBuilder modelBuilder)
+        {
+#pragma warning disable 612, 618
+            modelBuilder
+                .HasAnnotation("ProductVersion", "10.0.9");
+
+            modelBuilder.Entity("Evdero.Caja.Domain.ArqueoCaja", b =>
+                {
+                    b.Property<byte[]>("Id")
+                        .HasColumnType("BLOB");
+
+                    b.Property<string>("DiferenciaCrc")
+                        .IsRequired()
+                        .HasColumnType("TEXT");
+
+                    b.Property<string>("DiferenciaUsd")
+                        .IsRequired()
+                        .HasColumnType("TEXT");
+
+                    b.Property<string>("EfectivoContadoCrc")
+                        .IsRequired()
+                        .HasColumnType("TEXT");
+
+                    b.Property<string>("EfectivoContadoUsd")
+                        .IsRequired()
+                        .HasColumnType("TEXT");
+
+                    b.Property<string>("EfectivoEsperadoCrc")
+                        .IsRequired()
+                        .HasColumnType("TEXT");
+
+                    b.Property<string>("EfectivoEsperadoUsd")
+                        .IsRequired()
+                        .HasColumnType("TEXT");
+
+                    b.Property<long>("Fecha")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("ModoConteo")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<byte[]>("SucursalId")
+                        .IsRequired()
+                        .HasColumnType("BLOB");
+
+                    b.Property<byte[]>("TenantId")
+                        .IsRequired()
+                        .HasColumnType("BLOB");
+
+                    b.Property<byte[]>("TurnoCajaId")
+                        .IsRequired()
+                        .HasColumnType("BLOB");
+
+                    b.Property<byte[]>("UsuarioArqueoId")
+                        .IsRequired()
+                        .HasColumnType("BLOB");
+
+                    b.Property<byte[]>("UsuarioAutorizaId")
+                        .HasColumnType("BLOB");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("TenantId", "TurnoCajaId");
+
+                    b.ToTable("ArqueosCaja", (string)null);
+                });
+
+            modelBuilder.Entity("Evdero.Caja.Domain.ArqueoDenominacion", b =>
+                {
+                    b.Property<byte[]>("Id")
+                        .HasColumnType("BLOB");
+
+                    b.Property<byte[]>("ArqueoCajaId")
+                        .IsRequired()
+                        .HasColumnType("BLOB");
+
+                    b.Property<int>("Cantidad")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("Moneda")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<decimal>("ValorDenominacion")
+                        .HasPrecision(12, 2)
+                        .HasColumnType("TEXT");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ArqueoCajaId", "Moneda", "ValorDenominacion")
+                        .IsUnique();
+
+                    b.ToTable("ArqueosDenominaciones", (string)null);
+                });
+
+            modelBuilder.Entity("Evdero.Caja.Domain.MovimientoCaja", b =>
+                {
+                    b.Property<byte[]>("Id")
+                        .HasColumnType("BLOB");
+
+                    b.Property<string>("ComprobanteGastoPath")
+                        .HasMaxLength(512)
+                        .HasColumnType("TEXT");
+
+                    b.Property<long>("Fecha")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<string>("Monto")
+                        .IsRequired()
+                        .HasColumnType("TEXT");
+
+                    b.Property<string>("Motivo")
+                        .IsRequired()
+                        .HasMaxLength(256)
+                        .HasColumnType("TEXT");
+
+                    b.Property<byte[]>("SucursalId")
+                        .IsRequired()
+                        .HasColumnType("BLOB");
+
+                    b.Property<byte[]>("TenantId")
+                        .IsRequired()
+                        .HasColumnType("BLOB");
+
+                    b.Property<int>("Tipo")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<byte[]>("TurnoCajaId")
+                        .IsRequired()
+                        .HasColumnType("BLOB");
+
+                    b.Property<byte[]>("UsuarioAutorizaId")
+                        .HasColumnType("BLOB");
+
+                    b.Property<byte[]>("UsuarioId")
+                        .IsRequired()
+                        .HasColumnType("BLOB");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("TenantId", "TurnoCajaId");
+
+                    b.ToTable("MovimientosCaja", (string)null);
+                });
+
+            modelBuilder.Entity("Evdero.Caja.Domain.PasivoServicio10", b =>
+                {
+                    b.Property<byte[]>("Id")
+                        .HasColumnType("BLOB");
+
+                    b.Property<int>("Bolsa")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<byte[]>("CuentaId")
+                        .IsRequired()
+                        .HasColumnType("BLOB");
+
+                    b.Property<int>("Estado")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<long>("FechaDevengo")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<long>("FechaLimiteLiquidacion")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<long?>("FechaLiquidacion")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<byte[]>("LiquidadoPorUsuarioId")
+                        .HasColumnType("BLOB");
+
+                    b.Property<string>("Monto")
+                        .IsRequired()
+                        .HasColumnType("TEXT");
+
+                    b.Property<byte[]>("SucursalId")
+                        .IsRequired()
+                        .HasColumnType("BLOB");
+
+                    b.Property<byte[]>("TenantId")
+                        .IsRequired()
+                        .HasColumnType("BLOB");
+
+                    b.Property<byte[]>("TurnoCajaId")
+                        .IsRequired()
+                        .HasColumnType("BLOB");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("TenantId", "CuentaId");
+
+                    b.HasIndex("TenantId", "Estado", "FechaLimiteLiquidacion");
+
+                    b.HasIndex("TenantId", "TurnoCajaId", "Estado");
+
+                    b.ToTable("PasivosServicio10", (string)null);
+                });
+
+            modelBuilder.Entity("Evdero.Caja.Domain.SinpeEntrante", b =>
+                {
+                    b.Property<byte[]>("Id")
+                        .HasColumnType("BLOB");
+
+                    b.Property<string>("Cedula")
+                        .HasMaxLength(32)
+                        .HasColumnType("TEXT");
+
+                    b.Property<int>("Estado")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<long>("FechaRecibido")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<string>("Monto")
+                        .IsRequired()
+                        .HasColumnType("TEXT");
+
+                    b.Property<string>("MontoDisponible")
+                        .IsRequired()
+                        .HasColumnType("TEXT");
+
+                    b.Property<string>("NombreRemitente")
+                        .HasMaxLength(128)
+                        .HasColumnType("TEXT");
+
+                    b.Property<string>("ReferenciaProveedor")
+                        .IsRequired()
+                        .HasMaxLength(128)
+                        .HasColumnType("TEXT");
+
+                    b.Property<byte[]>("SucursalId")
+                        .IsRequired()
+                        .HasColumnType("BLOB");
+
+                    b.Property<string>("Telefono")
+                        .IsRequired()
+                        .HasMaxLength(32)
+                        .HasColumnType("TEXT");
+
+                    b.Property<byte[]>("TenantId")
+                        .IsRequired()
+                        .HasColumnType("BLOB");
+
+                    b.Property<string>("TextoCrudo")
+                        .IsRequired()
+                        .HasMaxLength(1024)
+                        .HasColumnType("TEXT");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("TenantId", "ReferenciaProveedor")
+                        .IsUnique();
+
+                    b.HasIndex("TenantId", "Telefono");
+
+                    b.HasIndex("TenantId", "SucursalId", "Estado");
+
+                    b.ToTable("SinpesEntrantes", (string)null);
+                });
+
+            modelBuilder.Entity("Evdero.Caja.Domain.TipoCambio", b =>
+                {
+                    b.Property<byte[]>("Id")
+                        .HasColumnType("BLOB");
+
+                    b.Property<decimal>("Compra")
+                        .HasPrecision(10, 4)
+                        .HasColumnType("TEXT");
+
+                    b.Property<long>("Fecha")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<string>("Fuente")
+                        .IsRequired()
+                        .HasMaxLength(32)
+                        .HasColumnType("TEXT");
+
+                    b.Property<decimal>("Venta")
+                        .HasPrecision(10, 4)
+                        .HasColumnType("TEXT");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("Fecha");
+
+                    b.ToTable("TiposCambio", (string)null);
+                });
+
+            modelBuilder.Entity("Evdero.Caja.Domain.TotalPorMedio", b =>
+                {
+                    b.Property<byte[]>("Id")
+                        .HasColumnType("BLOB");
+
+                    b.Property<int>("MedioPago")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<string>("Total")
+                        .IsRequired()
+                        .HasColumnType("TEXT");
+
+                    b.Property<byte[]>("TurnoCajaId")
+                        .IsRequired()
+                        .HasColumnType("BLOB");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("TurnoCajaId", "MedioPago")
+                        .IsUnique();
+
+                    b.ToTable("TurnosTotalesPorMedio", (string)null);
+                });
+
+            modelBuilder.Entity("Evdero.Caja.Domain.TurnoCaja", b =>
+                {
+                    b.Property<byte[]>("Id")
+                        .HasColumnType("BLOB");
+
+                    b.Property<long>("ActualizadoEn")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("INTEGER")
+                        .HasDefaultValueSql("0");
+
+                    b.Property<byte[]>("CajaId")
+                        .IsRequired()
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("BLOB")
+                        .HasDefaultValueSql("X'00000000000000000000000000000000'");
+
+                    b.Property<bool>("ConformeApertura")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("INTEGER")
+                        .HasDefaultValue(false);
+
+                    b.Property<long>("CreadoEn")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("INTEGER")
+                        .HasDefaultValueSql("0");
+
+                    b.Property<string>("DiferenciaCrc")
+                        .HasColumnType("TEXT");
+
+                    b.Property<string>("DiferenciaUsd")
+                        .HasColumnType("TEXT");
+
+                    b.Property<string>("EfectivoContadoCrc")
+                        .HasColumnType("TEXT");
+
+                    b.Property<string>("EfectivoContadoUsd")
+                        .HasColumnType("TEXT");
+
+                    b.Property<string>("EfectivoEsperadoCrc")
+                        .HasColumnType("TEXT");
+
+                    b.Property<string>("EfectivoEsperadoUsd")
+                        .HasColumnType("TEXT");
+
+                    b.Property<int>("Estado")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("INTEGER")
+                        .HasDefaultValue(2);
+
+                    b.Property<long>("FechaApertura")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("INTEGER")
+                        .HasDefaultValueSql("0");
+
+                    b.Property<long?>("FechaCierre")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<string>("FondoInicialCrc")
+                        .IsRequired()
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("TEXT")
+                        .HasDefaultValueSql("'0'");
+
+                    b.Property<string>("FondoInicialUsd")
+                        .IsRequired()
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("TEXT")
+                        .HasDefaultValueSql("'0'");
+
+                    b.Property<string>("FondoSiguienteTurnoCrc")
+                        .HasColumnType("TEXT");
+
+                    b.Property<string>("FondoSiguienteTurnoUsd")
+                        .HasColumnType("TEXT");
+
+                    b.Property<string>("FondoTeoricoEsperadoCrc")
+                        .HasColumnType("TEXT");
+
+                    b.Property<string>("FondoTeoricoEsperadoUsd")
+                        .HasColumnType("TEXT");
+
+                    b.Property<string>("NumeroTurno")
+                        .IsRequired()
+                        .ValueGeneratedOnAdd()
+                        .HasMaxLength(64)
+                        .HasColumnType("TEXT")
+                        .HasDefaultValue("");
+
+                    b.Property<byte[]>("SucursalId")
+                        .IsRequired()
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("BLOB")
+                        .HasDefaultValueSql("X'00000000000000000000000000000000'");
+
+                    b.Property<byte[]>("TenantId")
+                        .IsRequired()
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("BLOB")
+                        .HasDefaultValueSql("X'00000000000000000000000000000000'");
+
+                    b.Property<decimal>("TipoCambioApertura")
+                        .ValueGeneratedOnAdd()
+                        .HasPrecision(10, 4)
+                        .HasColumnType("TEXT")
+                        .HasDefaultValueSql("'0'");
+
+                    b.Property<byte[]>("UsuarioAperturaId")
+                        .IsRequired()
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("BLOB")
+                        .HasDefaultValueSql("X'00000000000000000000000000000000'");
+
+                    b.Property<byte[]>("UsuarioCierreId")
+                        .HasColumnType("BLOB");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("CajaId")
+                        .HasFilter("\"Estado\" IN (1, 3)");
+
+                    b.HasIndex("TenantId", "NumeroTurno");
+
+                    b.HasIndex("TenantId", "SucursalId", "Estado");
+
+                    b.ToTable("TurnosCaja", (string)null);
+                });
+
+            modelBuilder.Entity("Evdero.Caja.Domain.ArqueoDenominacion", b =>
+                {
+                    b.HasOne("Evdero.Caja.Domain.ArqueoCaja", null)
+                        .WithMany("Denominaciones")
+                        .HasForeignKey("ArqueoCajaId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+                });
+
+            modelBuilder.Entity("Evdero.Caja.Domain.TotalPorMedio", b =>
+                {
+                    b.HasOne("Evdero.Caja.Domain.TurnoCaja", null)
+                        .WithMany("TotalesPorMedio")
+                        .HasForeignKey("TurnoCajaId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+                });
+
+            modelBuilder.Entity("Evdero.Caja.Domain.ArqueoCaja", b =>
+                {
+                    b.Navigation("Denominaciones");
+                });
+
+            modelBuilder.Entity("Evdero.Caja.Domain.TurnoCaja", b =>
+                {
+                    b.Navigation("TotalesPorMedio");
+                });
+#pragma warning restore 612, 618
+        }
+    }
+}
