@@ -3,7 +3,8 @@ using Evdero.SharedKernel;
 namespace Evdero.Caja.Domain.Repositorios;
 
 /// <summary>
-/// Fila del listado de turnos de una sucursal.
+/// Fila del listado de turnos de una sucursal. El fondo teórico esperado es el que dejó el cierre anterior de la
+/// caja; <c>ConformeApertura</c> dice si el fondo inicial declarado coincide con él.
 /// </summary>
 public sealed record TurnoResumenDto(
     Ulid Id,
@@ -14,6 +15,9 @@ public sealed record TurnoResumenDto(
     DateTimeOffset? FechaCierre,
     Dinero FondoInicialCrc,
     Dinero FondoInicialUsd,
+    Dinero? FondoTeoricoEsperadoCrc,
+    Dinero? FondoTeoricoEsperadoUsd,
+    bool ConformeApertura,
     Dinero? DiferenciaCrc,
     Dinero? DiferenciaUsd);
 

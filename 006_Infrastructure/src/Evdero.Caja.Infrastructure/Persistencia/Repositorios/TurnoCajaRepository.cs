@@ -54,7 +54,7 @@ public sealed class TurnoCajaRepository(CajaDbContext db) : ITurnoCajaRepository
             .OrderByDescending(t => t.FechaApertura)
             .Take(filtro.Limite)
             .Select(t => new TurnoResumenDto(t.Id, t.NumeroTurno, t.CajaId, t.Estado, t.FechaApertura, t.FechaCierre,
-                t.FondoInicialCrc, t.FondoInicialUsd, t.DiferenciaCrc, t.DiferenciaUsd))
+                t.FondoInicialCrc, t.FondoInicialUsd, t.FondoTeoricoEsperadoCrc, t.FondoTeoricoEsperadoUsd, t.ConformeApertura, t.DiferenciaCrc, t.DiferenciaUsd))
             .ToListAsync(ct);
     }
 }
