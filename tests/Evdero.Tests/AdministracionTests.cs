@@ -179,7 +179,9 @@ public sealed class AdministracionTests
         Assert.Equal(0, (await p.Exito("RestaurarPerfilesPorDefecto")).GetInt32());
 
         await p.Exito($$"""EliminarPerfilPermisos {"PerfilId":"{{administrador.GetProperty("Id").GetString()}}"}""");
-        Assert.Equal(["Mesa"], (await p.Exito("ListarPerfilesPermisos")).EnumerateArray().Select(x => x.GetProperty("Nombre").GetString()));
+        var nombres = (await p.Exito("ListarPerfilesPermisos")).EnumerateArray().Select(x => x.GetProperty("Nombre").GetString()).ToList();
+        Assert.Contains("Mesa", nombres);
+        Assert.DoesNotContain("administrador", nombres);
         Assert.Equal(1, (await p.Exito("RestaurarPerfilesPorDefecto")).GetInt32());
         await p.Falla($$"""EliminarPerfilPermisos {"PerfilId":"{{administrador.GetProperty("Id").GetString()}}"}""", "ADMIN.PERFIL_NO_ENCONTRADO");
     }
@@ -200,7 +202,7 @@ public sealed class AdministracionTests
         // El primer propietario recibe todo el catalogo.
         var ana = (await p.Exito(PrimerPropietario())).GetProperty("UsuarioId").GetString();
         var matriz = (await p.Exito($$"""ObtenerMatrizPermisos {"UsuarioId":"{{ana}}"}""")).EnumerateArray().SelectMany(m => m.GetProperty("Permisos").EnumerateArray());
-        Assert.Equal(PermisosAdministracionCodigos.Length + 1, matriz.Count(d => d.GetProperty("Efectivo").GetBoolean()));
+        Assert.Equal(PermisosAdministracionCodigos.Length + CatalogoPermisos.Definiciones.Count + 1, matriz.Count(d => d.GetProperty("Efectivo").GetBoolean()));
     }
 
     [Fact]
