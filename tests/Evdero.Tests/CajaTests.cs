@@ -10,16 +10,16 @@ namespace Evdero.Tests;
 public sealed class CajaTests
 {
     private const string Tenant = "01JD0000000000000000000001";
-    private const string Sucursal = "01JD00000000000000000000A1";
-    private const string CajaId = "01JD00000000000000000000C1";
+    private string _sucursal = "01JD00000000000000000000A1";
+    private string _caja = "01JD00000000000000000000C1";
     private const string Cuenta = "01JD00000000000000000000K1";
 
     private static string Crc(decimal monto) => $$"""{"Monto":{{monto}},"Moneda":"CRC"}""";
 
     private static string Usd(decimal monto) => $$"""{"Monto":{{monto}},"Moneda":"USD"}""";
 
-    private static string Abrir(decimal crc, decimal usd = 0) =>
-        $$"""AbrirTurno {"CajaId":"{{CajaId}}","FondoInicialCrc":{{Crc(crc)}},"FondoInicialUsd":{{Usd(usd)}}}""";
+    private string Abrir(decimal crc, decimal usd = 0) =>
+        $$"""AbrirTurno {"CajaId":"{{_caja}}","FondoInicialCrc":{{Crc(crc)}},"FondoInicialUsd":{{Usd(usd)}}}""";
 
     private static string Cerrar(string turno, decimal contadoCrc, decimal siguienteCrc = 0) =>
         $$"""CerrarTurno {"TurnoCajaId":"{{turno}}","EfectivoContadoCrc":{{Crc(contadoCrc)}},"EfectivoContadoUsd":{{Usd(0)}},"FondoSiguienteTurnoCrc":{{Crc(siguienteCrc)}},"FondoSiguienteTurnoUsd":{{Usd(0)}}}""";
@@ -27,21 +27,23 @@ public sealed class CajaTests
     private static string Movimiento(string turno, string tipo, decimal crc, string? autoriza = null) =>
         $$"""RegistrarMovimiento {"TurnoCajaId":"{{turno}}","Tipo":"{{tipo}}","Monto":{{Crc(crc)}},"Motivo":"Prueba"{{(autoriza is null ? "" : $",\"UsuarioAutorizaId\":\"{autoriza}\"")}}}""";
 
-    private static string Sinpe(string referencia, decimal monto, string telefono = "88887777") =>
-        $$"""RegistrarSinpeEntrante {"TenantId":"{{Tenant}}","SucursalId":"{{Sucursal}}","Monto":{{monto}},"Telefono":"{{telefono}}","ReferenciaProveedor":"{{referencia}}","TextoCrudo":"Recibio {{monto}}","FechaRecibido":"2026-12-10T18:00:00Z"}""";
+    private string Sinpe(string referencia, decimal monto, string telefono = "88887777") =>
+        $$"""RegistrarSinpeEntrante {"TenantId":"{{Tenant}}","SucursalId":"{{_sucursal}}","Monto":{{monto}},"Telefono":"{{telefono}}","ReferenciaProveedor":"{{referencia}}","TextoCrudo":"Recibio {{monto}}","FechaRecibido":"2026-12-10T18:00:00Z"}""";
 
-    private static string Cobro(string turno) =>
-        $$"""RegistrarCobro {"TenantId":"{{Tenant}}","SucursalId":"{{Sucursal}}","TurnoCajaId":"{{turno}}","CuentaId":"{{Cuenta}}","TotalServicio10":{{Crc(1000)}},"Pagos":[{"Medio":"Efectivo","MontoEquivalente":{{Crc(6000)}}},{"Medio":"Tarjeta","MontoEquivalente":{{Crc(4000)}}}],"FechaCobro":"2026-12-10T12:00:00Z"}""";
+    private string Cobro(string turno) =>
+        $$"""RegistrarCobro {"TenantId":"{{Tenant}}","SucursalId":"{{_sucursal}}","TurnoCajaId":"{{turno}}","CuentaId":"{{Cuenta}}","TotalServicio10":{{Crc(1000)}},"Pagos":[{"Medio":"Efectivo","MontoEquivalente":{{Crc(6000)}}},{"Medio":"Tarjeta","MontoEquivalente":{{Crc(4000)}}}],"FechaCobro":"2026-12-10T12:00:00Z"}""";
 
     private static decimal Monto(JsonElement dinero) => dinero.GetProperty("Monto").GetDecimal();
 
-    /// <summary>El programa con el propietario en sesion, la sucursal y la caja seleccionadas.</summary>
-    private static async Task<ProgramaDePrueba> IniciarEnCajaAsync()
+    /// <summary>El programa con el propietario en sesion y una sucursal y una caja nuevas seleccionadas.</summary>
+    private async Task<ProgramaDePrueba> IniciarEnCajaAsync()
     {
         var p = await ProgramaDePrueba.IniciarAsync();
         await p.Exito($$"""CrearPrimerPropietario {"TenantId":"{{Tenant}}","Correo":"ana.rojas@example.com","NombreCompleto":"Ana Rojas","Pin":"1234"}""");
-        await p.Exito($$"""ActualizarSucursal {"SucursalId":"{{Sucursal}}"}""");
-        await p.Exito($$"""SeleccionarCaja {"CajaId":"{{CajaId}}"}""");
+        _sucursal = (await p.Exito("""CrearSucursal {"Nombre":"Central"}""")).GetString()!;
+        _caja = (await p.Exito($$"""CrearCaja {"SucursalId":"{{_sucursal}}","Nombre":"Caja 1"}""")).GetString()!;
+        await p.Exito($$"""ActualizarSucursal {"SucursalId":"{{_sucursal}}"}""");
+        await p.Exito($$"""SeleccionarCaja {"CajaId":"{{_caja}}"}""");
         return p;
     }
 
@@ -116,14 +118,14 @@ public sealed class CajaTests
         await p.Falla(Abrir(1000), "CAJA.SIN_SESION");
         await p.Exito($$"""CrearPrimerPropietario {"TenantId":"{{Tenant}}","Correo":"ana.rojas@example.com","NombreCompleto":"Ana Rojas","Pin":"1234"}""");
         await p.Falla(Abrir(1000), "CAJA.SIN_SUCURSAL");
-        await p.Exito($$"""ActualizarSucursal {"SucursalId":"{{Sucursal}}"}""");
+        await p.Exito($$"""ActualizarSucursal {"SucursalId":"{{_sucursal}}"}""");
         await p.Falla("ObtenerTurnoActual", "CAJA.SIN_CAJA");
 
         var luis = (await p.Exito("""CrearUsuario {"NombreUsuario":"luis","NombreCompleto":"Luis Mora","Pin":"5678","NivelAutoridad":2}""")).GetString();
         var verEsperado = Administracion.Domain.Permiso.Crear("CAJA.VER_ESPERADO", "-", "-").Valor!.Id;
         await p.Exito($$"""AsignarPermisosUsuario {"UsuarioId":"{{luis}}","PermisoIds":["{{verEsperado}}"],"NombreRolPersonalizado":"Cajero"}""");
         await p.Exito($$"""AutenticarUsuario {"TenantId":"{{Tenant}}","NombreUsuario":"luis","Pin":"5678"}""");
-        await p.Exito($$"""ActualizarSucursal {"SucursalId":"{{Sucursal}}"}""");
+        await p.Exito($$"""ActualizarSucursal {"SucursalId":"{{_sucursal}}"}""");
         await p.Falla(Abrir(1000), "CAJA.PERMISO_DENEGADO");
         await p.Exito("ListarTurnos {}");
     }
