@@ -9,6 +9,13 @@ public static class CatalogoPermisos
 {
     public static IReadOnlyList<(string Codigo, string Descripcion, string Modulo)> Definiciones { get; } =
     [
+        ("CONFIG.OVERRIDE_NORMATIVO", "Cambiar un valor de configuracion definido por ley", "Configuracion"),
+        ("CRM.EDITAR_CLIENTE", "Crear y editar clientes", "Crm"),
+        ("INVENTARIO.GESTIONAR_CATALOGO", "Gestionar categorías, subcategorías e impuestos adicionales del catálogo", "Inventario"),
+        ("INVENTARIO.CREAR_PRODUCTO", "Crear productos y combos del catálogo", "Inventario"),
+        ("INVENTARIO.EDITAR_PRODUCTO", "Editar productos y su precio base", "Inventario"),
+        ("INVENTARIO.ELIMINAR_PRODUCTO", "Eliminar productos del catálogo", "Inventario"),
+        ("INVENTARIO.INACTIVAR_PRODUCTO", "Inactivar y reactivar productos", "Inventario"),
         ("CAJA.ABRIR_TURNO", "Abrir turnos de caja", "Caja"),
         ("CAJA.CERRAR_TURNO", "Cerrar turnos de caja con su arqueo", "Caja"),
         ("CAJA.REABRIR_TURNO", "Reabrir turnos cerrados", "Caja"),

@@ -13,8 +13,10 @@ public static class Servidores
         var app = WebApplication.CreateBuilder(args).Build();
         var carpeta = Directory.CreateDirectory(app.Configuration["carpeta"] ?? Path.Combine(Path.GetTempPath(), "evdero-servidores")).FullName;
         app.MapGet("/", () => "Servidores sustitutos de Evdero");
+        ServidorCabys.Mapear(app, carpeta);
         _ = carpeta;
         ServidorCuentaCentral.Mapear(app, carpeta);
+        ServidorContribuyentes.Mapear(app, carpeta);
         return app;
     }
 

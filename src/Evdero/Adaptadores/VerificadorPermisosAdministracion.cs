@@ -11,7 +11,10 @@ namespace Evdero.Adaptadores;
 /// </summary>
 public sealed class VerificadorPermisosAdministracion(
     ServicioAutorizacion autorizacion, IUsuarioRepository usuarios, IContextoSesion sesion)
-    : Evdero.Caja.Application.Puertos.IVerificadorPermisos
+    : Configuracion.Application.Puertos.IVerificadorPermisos
+    , Crm.Application.Puertos.IVerificadorPermisos
+    , Inventario.Application.Puertos.IVerificadorPermisos
+    , Caja.Application.Puertos.IVerificadorPermisos
 {
     public async Task<bool> TienePermisoAsync(Ulid usuarioId, string codigoPermiso, CancellationToken ct) =>
         sesion.TenantId is { } tenantId
