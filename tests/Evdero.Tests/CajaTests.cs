@@ -180,6 +180,17 @@ public sealed class CajaTests
     }
 
     [Fact]
+    public async Task El_conteo_es_abierto_cuando_la_sucursal_desactiva_el_arqueo_ciego()
+    {
+        await using var p = await IniciarEnCajaAsync();
+        var turno = (await p.Exito(Abrir(50000))).GetString()!;
+        await p.Exito($$"""EstablecerValor {"Clave":"CAJA.ARQUEO_CIEGO","ValorSerializado":"false","SucursalId":"{{_sucursal}}"}""");
+
+        await p.Exito(Cerrar(turno, 50000));
+        Assert.Equal(ModoConteo.Abierto, (await EnBase(p, db => db.Arqueos.SingleAsync())).ModoConteo);
+    }
+
+    [Fact]
     public async Task Un_SINPE_se_registra_una_vez_por_referencia_y_no_se_asigna_mas_de_lo_que_queda()
     {
         await using var p = await IniciarEnCajaAsync();
