@@ -63,5 +63,9 @@ public static class Modulos
             [typeof(Inventario.Domain.ProductoVenta).Assembly, typeof(Inventario.Application.Servicios.GuardiaInventario).Assembly, typeof(Inventario.Infrastructure.ServiciosExternos.ClienteCabys).Assembly],
             Registrar: s => s.AddHttpClient<Inventario.Application.Puertos.IProveedorCabys, Inventario.Infrastructure.ServiciosExternos.ClienteCabys>(),
             Configuraciones: [typeof(Inventario.Application.Configuracion.ConfiguracionInventario)]),
+        new Modulo("Caja", typeof(Evdero.Caja.Infrastructure.Persistencia.CajaDbContext),
+            [typeof(Evdero.Caja.Domain.TurnoCaja).Assembly, typeof(Evdero.Caja.Application.Servicios.GuardiaCaja).Assembly,
+             typeof(Evdero.Caja.Infrastructure.Persistencia.CajaDbContext).Assembly],
+            Configuraciones: [typeof(Evdero.Caja.Application.Configuracion.ConfiguracionCaja)]),
     ];
 }
