@@ -14,6 +14,7 @@ public sealed class VerificadorPermisosAdministracion(
     : Configuracion.Application.Puertos.IVerificadorPermisos
     , Crm.Application.Puertos.IVerificadorPermisos
     , Inventario.Application.Puertos.IVerificadorPermisos
+    , Caja.Application.Puertos.IVerificadorPermisos
 {
     public async Task<bool> TienePermisoAsync(Ulid usuarioId, string codigoPermiso, CancellationToken ct) =>
         sesion.TenantId is { } tenantId
