@@ -111,6 +111,7 @@ public sealed class Despachador(IServiceProvider proveedor)
         var opciones = new JsonSerializerOptions
         {
             PropertyNameCaseInsensitive = true,
+            IncludeFields = true,
             Encoder = System.Text.Encodings.Web.JavaScriptEncoder.UnsafeRelaxedJsonEscaping,
         };
         opciones.Converters.Add(new JsonStringEnumConverter());
