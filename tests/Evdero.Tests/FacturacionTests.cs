@@ -18,6 +18,7 @@ namespace Evdero.Tests;
 public sealed class FacturacionTests
 {
     private const string Tenant = "01JD0000000000000000000001";
+    private const string LogoPng = "iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAIAAACQd1PeAAAADElEQVR4nGP4z8AAAAMBAQDJ/pLvAAAAAElFTkSuQmCC";
 
     private const string Cuenta = """
         EmitirComprobante {"CuentaId":"01JD0000000000000000000010","Lineas":[
@@ -37,8 +38,10 @@ public sealed class FacturacionTests
     {
         var p = await ProgramaDePrueba.IniciarAsync();
         await p.Exito($$"""CrearPrimerPropietario {"TenantId":"{{Tenant}}","Correo":"ana.rojas@example.com","NombreCompleto":"Ana Rojas","Pin":"1234"}""");
-        await p.Exito("""ActualizarSucursal {"SucursalId":"01JD0000000000000000000002"}""");
-        await p.Exito("""SeleccionarCaja {"CajaId":"01JD0000000000000000000003"}""");
+        var sucursal = (await p.Exito("""CrearSucursal {"Nombre":"Central"}""")).GetString();
+        await p.Exito($$"""ActualizarSucursal {"SucursalId":"{{sucursal}}"}""");
+        await p.Exito($$"""ActualizarLogoSucursal {"SucursalId":"{{sucursal}}","Logo":"{{LogoPng}}"}""");
+        await p.Exito($$"""SeleccionarCaja {"CajaId":"{{(await p.Exito($$$"""CrearCaja {"SucursalId":"{{{sucursal}}}","Nombre":"Caja 1"}""")).GetString()}}"}""");
         return p;
     }
 
@@ -179,6 +182,7 @@ public sealed class FacturacionTests
         Assert.StartsWith(Path.Combine(p.Carpeta, "archivos"), pdf);
         using var documento = PdfSharp.Pdf.IO.PdfReader.Open(pdf, PdfSharp.Pdf.IO.PdfDocumentOpenMode.Import);
         Assert.Equal(1, documento.PageCount);
+        Assert.Contains("/Subtype/Image", System.Text.Encoding.Latin1.GetString(File.ReadAllBytes(pdf))); // el logo de la sucursal
     }
 
     /// <summary>El sustituto de ATV en este proceso, con tokens que vencen al segundo.</summary>
