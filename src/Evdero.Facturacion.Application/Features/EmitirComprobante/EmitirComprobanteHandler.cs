@@ -70,6 +70,9 @@ public sealed class EmitirComprobanteHandler(
         if (await comprobantes.ObtenerIdPorCuentaAsync(tenant, command.CuentaId, ct) is { } existente)
             return await FirmarYDevolverAsync((await comprobantes.ObtenerPorIdAsync(tenant, existente, ct))!, ct);
 
+        if ((await puntos.ObtenerPorSucursalAsync(tenant, sucursal, ct))?.Terminales.Any(t => t.TerminalId == caja) != true)
+            return Result.Fallido<ComprobanteEmitidoDto>(TerminalNoRegistrada.Codigo, TerminalNoRegistrada.Mensaje);
+
         var cfg = configuracion.Obtener<ConfiguracionFiscal>(new ContextoConfiguracion(tenant, sucursal));
         var receptor = command.Receptor is { } r
             ? new Receptor(r.NombreLegal, new IdentificacionTributaria(r.TipoIdentificacion, r.NumeroIdentificacion), r.Ubicacion,
@@ -119,6 +122,9 @@ public sealed class EmitirComprobanteHandler(
         Dinero.Crc(l.PrecioUnitario), Dinero.Crc(l.MontoDescuento), l.NaturalezaDescuento, l.CodigoTarifaIva,
         [.. (l.ImpuestosAdicionales ?? []).Select(i => (i.Codigo, Dinero.Crc(i.Monto)))], Dinero.Crc(l.MontoServicio10));
 
+    internal static readonly ErrorDominio TerminalNoRegistrada =
+        new("FACTURACION.TERMINAL_NO_REGISTRADA", "Esta caja no está registrada como terminal fiscal.");
+
     internal static readonly NumeroConsecutivo NumeroConsecutivoProvisional = new(new string('0', 20));
 
     internal static ComprobanteEmitidoDto Dto(ComprobanteElectronico c) =>
@@ -131,7 +137,7 @@ public sealed class EmitirComprobanteHandler(
         var punto = await puntos.ObtenerPorSucursalAsync(tenant, sucursal, ct);
         var terminal = punto?.Terminales.FirstOrDefault(t => t.TerminalId == caja);
         if (punto is null || terminal is null)
-            return Result.Fallido<NumeroConsecutivo>("FACTURACION.TERMINAL_NO_REGISTRADA", "Esta caja no está registrada como terminal fiscal.");
+            return Result.Fallido<NumeroConsecutivo>(TerminalNoRegistrada);
 
         var consecutivo = await puntos.ObtenerSiguienteConsecutivoAsync(terminal.Id, tipo, ct);
         return NumeroConsecutivo.Crear(punto.CodigoSucursal, terminal.CodigoTerminal, tipo, consecutivo);
