@@ -15,8 +15,8 @@ public sealed class CatalogoComandos
     public CatalogoComandos(IEnumerable<Type> handlers)
     {
         foreach (var handler in handlers)
+        foreach (var metodo in handler.GetMethods(BindingFlags.Public | BindingFlags.Instance).Where(m => m.Name == "Handle"))
         {
-            var metodo = handler.GetMethods(BindingFlags.Public | BindingFlags.Instance).First(m => m.Name == "Handle");
             var peticion = metodo.GetParameters().Select(p => p.ParameterType).FirstOrDefault(t => t != typeof(CancellationToken));
             var nombre = peticion is null ? Quitar(handler.Name, "Handler") : Quitar(Quitar(peticion.Name, "Command"), "Query");
             Comandos[nombre] = new ComandoRegistrado(handler, metodo, peticion);

@@ -1,3 +1,5 @@
+using Microsoft.Extensions.DependencyInjection;
+
 namespace Evdero;
 
 /// <summary>
@@ -7,5 +9,12 @@ public static class Modulos
 {
     public static IReadOnlyList<Modulo> Todos { get; } =
     [
+        new Modulo("PuntoDeVenta", typeof(Evdero.PuntoDeVenta.Infrastructure.Persistencia.PosDbContext),
+            [typeof(Evdero.PuntoDeVenta.Domain.Cuenta).Assembly, typeof(Evdero.PuntoDeVenta.Application.Servicios.GuardiaPos).Assembly,
+                typeof(Evdero.PuntoDeVenta.Infrastructure.Persistencia.PosDbContext).Assembly],
+            Registrar: s => s.AddSingleton<Func<Evdero.PuntoDeVenta.Application.Puertos.ConfiguracionImpresoraDto,
+                Evdero.SharedKernel.Result<Evdero.PuntoDeVenta.Application.Puertos.IImpresoraTicket>>>(
+                Evdero.PuntoDeVenta.Infrastructure.Impresion.FabricaImpresoraTicket.Crear),
+            Configuraciones: [typeof(Evdero.PuntoDeVenta.Application.Configuracion.ConfiguracionPos)]),
     ];
 }

@@ -1,4 +1,3 @@
-using Evdero.PuntoDeVenta.Domain.Agregados;
 using ByteAether.Ulid;
 
 namespace Evdero.PuntoDeVenta.Domain.Repositorios;

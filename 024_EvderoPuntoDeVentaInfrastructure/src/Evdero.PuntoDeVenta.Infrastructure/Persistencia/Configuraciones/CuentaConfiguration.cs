@@ -26,7 +26,7 @@ public sealed class CuentaConfiguration : IEntityTypeConfiguration<Cuenta>
         builder.Property(c => c.CreadoEn).HasDefaultValueSql("0");
 
         builder.Property(c => c.AplicaServicioGlobal).HasDefaultValue(false);
-        builder.Property(c => c.Estado).HasDefaultValue(EstadoCuenta.Abierta);
+        builder.Property(c => c.Estado).HasDefaultValue(EstadoCuenta.Anulada);
 
         builder.Property(c => c.NombrePersonalizado).HasMaxLength(128);
         builder.Property(c => c.Alias).HasMaxLength(128);

@@ -33,7 +33,7 @@ public sealed class LineaCuentaConfiguration : IEntityTypeConfiguration<LineaCue
         builder.Property(l => l.CreadoEn)
             .HasDefaultValueSql("0");
 
-        builder.Property(l => l.Estado).HasDefaultValue(EstadoLinea.Agregada);
+        builder.Property(l => l.Estado).HasDefaultValue(EstadoLinea.Anulada);
         builder.Property(l => l.Cantidad)
             .HasDefaultValueSql("'0'");
         builder.Property(l => l.TasaIva)

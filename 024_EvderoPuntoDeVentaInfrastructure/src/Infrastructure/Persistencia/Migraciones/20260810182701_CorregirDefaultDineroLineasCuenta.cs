@@ -7,8 +7,6 @@ using Microsoft.EntityFrameworkCore;
 namespace Evdero.PuntoDeVenta.Infrastructure.Persistencia.Migraciones
 {
     /// <inheritdoc />
-    [DbContext(typeof(PosDbContext))]
-    [Migration("20260810182701_CorregirDefaultDineroLineasCuenta")]
     public partial class CorregirDefaultDineroLineasCuenta : Migration
     {
         /// <inheritdoc />

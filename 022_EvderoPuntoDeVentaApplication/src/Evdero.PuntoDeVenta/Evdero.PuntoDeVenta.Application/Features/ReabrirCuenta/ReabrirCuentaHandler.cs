@@ -36,10 +36,10 @@ public sealed class ReabrirCuentaHandler
         if (cuentaResult.EsFallido) return Result.Fallido<CuentaReabiertaEvento>(cuentaResult.Error);
 
         var cuenta = cuentaResult.Valor;
-        if (cuenta.Estado != EstadoCuenta.Pagada)
+        if (cuenta.Estado != EstadoCuenta.Cerrada)
             return Result.Fallido<CuentaReabiertaEvento>("POS.CUENTA_NO_CERRADA", "Solo una cuenta cerrada puede reabrirse.");
 
-        var turnoActualId = await _turnos.ObtenerTurnoAbiertoIdAsync(operador.TenantId, operador.SucursalId, ct);
+        var turnoActualId = await _turnos.ObtenerTurnoAbiertoIdAsync(operador.TenantId, operador.CajaId, ct);
         if (turnoActualId is null || cuenta.TurnoCajaId != turnoActualId)
             return Result.Fallido<CuentaReabiertaEvento>(
                 "POS.TURNO_DISTINTO",
@@ -54,7 +54,7 @@ public sealed class ReabrirCuentaHandler
         var totalAnulado = new Dinero(0m, cuenta.MonedaCuenta);
         foreach (var pago in pagos)
         {
-            if (pago.Estado == EstadoPago.Registrado) { pago.Anular(); totalAnulado += pago.MontoEquivalente; }
+            if (pago.Estado == EstadoPago.Activo) { pago.Anular(); totalAnulado += pago.MontoEquivalente; }
         }
 
         await _cuentas.GuardarCambiosAsync(ct);

@@ -12,13 +12,13 @@ public sealed class CuentaRepository : ICuentaRepository
     public CuentaRepository(PosDbContext db) => _db = db;
 
     public Task<Cuenta?> ObtenerConLineasAsync(Ulid tenantId, Ulid cuentaId, CancellationToken ct)
-        => _db.Cuentas.Include(c => c.Lineas)
+        => _db.Cuentas.Include(c => c.Lineas).ThenInclude(l => l.ImpuestosAdicionales)
                       .FirstOrDefaultAsync(c => c.TenantId == tenantId && c.Id == cuentaId, ct);
 
     public Task<bool> TieneSubcuentasAbiertasAsync(Ulid tenantId, Ulid cuentaId, CancellationToken ct)
         => _db.Cuentas.AnyAsync(c => c.TenantId == tenantId
                                   && c.CuentaPadreId == cuentaId
-                                  && c.Estado == (int)CuentaEstado.Abierta, ct);
+                                  && c.Estado == EstadoCuenta.Abierta, ct);
 
     public async Task<IReadOnlyList<Cuenta>> ListarSubcuentasAsync(Ulid tenantId, Ulid cuentaPadreId, CancellationToken ct)
         => await _db.Cuentas.Include(c => c.Lineas)
@@ -26,21 +26,21 @@ public sealed class CuentaRepository : ICuentaRepository
                             .ToListAsync(ct);
 
     public async Task<IReadOnlyList<Cuenta>> ListarAbiertasAsync(Ulid tenantId, Ulid sucursalId, CancellationToken ct)
-        => await _db.Cuentas.Include(c => c.Lineas)
+        => await _db.Cuentas.Include(c => c.Lineas).ThenInclude(l => l.ImpuestosAdicionales)
                             .Where(c => c.TenantId == tenantId && c.SucursalId == sucursalId
-                                     && c.Estado == (int)CuentaEstado.Abierta)
+                                     && c.Estado == EstadoCuenta.Abierta)
                             .ToListAsync(ct);
 
     public async Task<IReadOnlyList<Cuenta>> ListarCerradasConLineasPorClienteAsync(Ulid tenantId, Ulid clienteId, CancellationToken ct)
         => await _db.Cuentas.Include(c => c.Lineas)
                             .Where(c => c.TenantId == tenantId && c.ClienteId == clienteId
-                                     && c.Estado == (int)CuentaEstado.Cerrada)
+                                     && c.Estado == EstadoCuenta.Cerrada)
                             .OrderByDescending(c => c.CerradaEn)
                             .ToListAsync(ct);
 
     public Task<bool> ExisteCuentaAbiertaParaMesaAsync(Ulid tenantId, Ulid mesaId, CancellationToken ct)
         => _db.Cuentas.AnyAsync(c => c.TenantId == tenantId && c.MesaId == mesaId
-                                  && c.Estado == (int)CuentaEstado.Abierta, ct);
+                                  && c.Estado == EstadoCuenta.Abierta, ct);
 
     public async Task<long> ObtenerSiguienteConsecutivoAsync(Ulid tenantId, Ulid sucursalId, CancellationToken ct)
     {

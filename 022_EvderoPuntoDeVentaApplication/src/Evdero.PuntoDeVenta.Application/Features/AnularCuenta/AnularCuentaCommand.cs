@@ -1,0 +1,3 @@
+namespace Evdero.PuntoDeVenta.Application.Features.AnularCuenta;
+
+public sealed record AnularCuentaCommand(Ulid CuentaId);

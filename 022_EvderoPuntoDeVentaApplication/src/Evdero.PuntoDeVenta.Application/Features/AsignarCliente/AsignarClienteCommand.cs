@@ -1,0 +1,3 @@
+namespace Evdero.PuntoDeVenta.Application.Features.AsignarCliente;
+
+public sealed record AsignarClienteCommand(Ulid CuentaId, Ulid ClienteId);

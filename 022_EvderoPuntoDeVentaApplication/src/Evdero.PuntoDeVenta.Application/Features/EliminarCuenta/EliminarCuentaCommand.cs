@@ -1,0 +1,3 @@
+namespace Evdero.PuntoDeVenta.Application.Features.EliminarCuenta;
+
+public sealed record EliminarCuentaCommand(Ulid CuentaId);

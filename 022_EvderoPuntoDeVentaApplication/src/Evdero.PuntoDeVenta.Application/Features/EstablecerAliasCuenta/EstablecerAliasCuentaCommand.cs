@@ -1,0 +1,3 @@
+namespace Evdero.PuntoDeVenta.Application.Features.EstablecerAliasCuenta;
+
+public sealed record EstablecerAliasCuentaCommand(Ulid CuentaId, string? Alias);

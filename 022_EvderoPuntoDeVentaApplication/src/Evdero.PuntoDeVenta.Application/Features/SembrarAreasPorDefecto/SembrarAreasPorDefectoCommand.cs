@@ -1,0 +1,3 @@
+namespace Evdero.PuntoDeVenta.Application.Features.SembrarAreasPorDefecto;
+
+public sealed record SembrarAreasPorDefectoCommand(Ulid TenantId, Ulid SucursalId);
