@@ -13,6 +13,7 @@ public static class Servidores
         var app = WebApplication.CreateBuilder(args).Build();
         var carpeta = Directory.CreateDirectory(app.Configuration["carpeta"] ?? Path.Combine(Path.GetTempPath(), "evdero-servidores")).FullName;
         app.MapGet("/", () => "Servidores sustitutos de Evdero");
+        ServidorImpresora.Mapear(app, carpeta);
         _ = carpeta;
         return app;
     }
