@@ -81,6 +81,11 @@ public sealed class Despachador(IServiceProvider proveedor)
                 devuelto = comando.Metodo.ReturnType.IsGenericType ? tarea.GetType().GetProperty("Result")!.GetValue(tarea) : null;
             }
 
+            if (devuelto is Result { EsExitoso: true } exitoso)
+                foreach (var reaccion in alcance.ServiceProvider.GetServices<Reaccion>().Where(r => r.Comando == nombre))
+                    if (await reaccion.Ejecutar(alcance.ServiceProvider, exitoso, ct) is { EsFallido: true } fallida)
+                        return Responder(fallida);
+
             return Responder(devuelto);
         }
         catch (Exception ex)
