@@ -9,5 +9,14 @@ public static class CatalogoPermisos
 {
     public static IReadOnlyList<(string Codigo, string Descripcion, string Modulo)> Definiciones { get; } =
     [
+        ("POS.GESTIONAR_SALON", "Configurar las áreas y mesas del salón", "PuntoDeVenta"),
+        ("POS.AGREGAR_ITEM", "Abrir cuentas, agregar productos y cambiar sus líneas", "PuntoDeVenta"),
+        ("POS.MODIFICAR_PRECIO", "Cambiar el precio de una línea de cuenta", "PuntoDeVenta"),
+        ("POS.ANULAR_ITEM", "Anular una línea de cuenta", "PuntoDeVenta"),
+        ("POS.ANULAR_CUENTA", "Anular una cuenta sin cobrarla", "PuntoDeVenta"),
+        ("POS.APLICAR_DESCUENTO", "Aplicar descuentos y el servicio a una cuenta o línea", "PuntoDeVenta"),
+        ("POS.DIVIDIR_CUENTA", "Generar subcuentas, mover y dividir líneas", "PuntoDeVenta"),
+        ("POS.COBRAR", "Cobrar una cuenta", "PuntoDeVenta"),
+        ("POS.REABRIR_CUENTA", "Reabrir una cuenta cobrada en el turno abierto", "PuntoDeVenta"),
     ];
 }

@@ -40,9 +40,15 @@ public static class Modulos
         new Modulo("PuntoDeVenta", typeof(Evdero.PuntoDeVenta.Infrastructure.Persistencia.PosDbContext),
             [typeof(Evdero.PuntoDeVenta.Domain.Cuenta).Assembly, typeof(Evdero.PuntoDeVenta.Application.Servicios.GuardiaPos).Assembly,
                 typeof(Evdero.PuntoDeVenta.Infrastructure.Persistencia.PosDbContext).Assembly],
-            Registrar: s => s.AddSingleton<Func<Evdero.PuntoDeVenta.Application.Puertos.ConfiguracionImpresoraDto,
-                Evdero.SharedKernel.Result<Evdero.PuntoDeVenta.Application.Puertos.IImpresoraTicket>>>(
-                Evdero.PuntoDeVenta.Infrastructure.Impresion.FabricaImpresoraTicket.Crear),
+            Registrar: s =>
+            {
+                s.AddSingleton<Func<Evdero.PuntoDeVenta.Application.Puertos.ConfiguracionImpresoraDto,
+                    Evdero.SharedKernel.Result<Evdero.PuntoDeVenta.Application.Puertos.IImpresoraTicket>>>(
+                    Evdero.PuntoDeVenta.Infrastructure.Impresion.FabricaImpresoraTicket.Crear);
+                // Una sucursal nueva recibe el salon por defecto.
+                s.AddSingleton(new Reaccion("CrearSucursal", (sp, r, ct) => sp.GetRequiredService<Evdero.PuntoDeVenta.Application.Features.SembrarAreasPorDefecto.SembrarAreasPorDefectoHandler>()
+                    .Handle(new(sp.GetRequiredService<IContextoSesion>().TenantId!.Value, ((Evdero.SharedKernel.Result<Ulid>)r).Valor), ct)));
+            },
             Configuraciones: [typeof(Evdero.PuntoDeVenta.Application.Configuracion.ConfiguracionPos)]),
     ];
 }

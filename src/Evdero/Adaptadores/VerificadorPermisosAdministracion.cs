@@ -11,6 +11,7 @@ namespace Evdero.Adaptadores;
 /// </summary>
 public sealed class VerificadorPermisosAdministracion(
     ServicioAutorizacion autorizacion, IUsuarioRepository usuarios, IContextoSesion sesion)
+    : PuntoDeVenta.Application.Puertos.IVerificadorPermisos
 {
     public async Task<bool> TienePermisoAsync(Ulid usuarioId, string codigoPermiso, CancellationToken ct) =>
         sesion.TenantId is { } tenantId
