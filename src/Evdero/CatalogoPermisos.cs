@@ -9,6 +9,8 @@ public static class CatalogoPermisos
 {
     public static IReadOnlyList<(string Codigo, string Descripcion, string Modulo)> Definiciones { get; } =
     [
+        ("CONFIG.OVERRIDE_NORMATIVO", "Cambiar un valor de configuracion definido por ley", "Configuracion"),
+        ("CRM.EDITAR_CLIENTE", "Crear y editar clientes", "Crm"),
         ("POS.GESTIONAR_SALON", "Configurar las áreas y mesas del salón", "PuntoDeVenta"),
         ("POS.AGREGAR_ITEM", "Abrir cuentas, agregar productos y cambiar sus líneas", "PuntoDeVenta"),
         ("POS.MODIFICAR_PRECIO", "Cambiar el precio de una línea de cuenta", "PuntoDeVenta"),

@@ -37,18 +37,32 @@ public static class Modulos
         new Modulo("MultiSucursal", typeof(MultiSucursal.Infrastructure.Persistencia.MultiSucursalDbContext),
             [typeof(MultiSucursal.Domain.Sucursal).Assembly, typeof(MultiSucursal.Application.Features.CrearSucursal.CrearSucursalHandler).Assembly,
              typeof(MultiSucursal.Infrastructure.Persistencia.MultiSucursalDbContext).Assembly]),
-        new Modulo("PuntoDeVenta", typeof(Evdero.PuntoDeVenta.Infrastructure.Persistencia.PosDbContext),
-            [typeof(Evdero.PuntoDeVenta.Domain.Cuenta).Assembly, typeof(Evdero.PuntoDeVenta.Application.Servicios.GuardiaPos).Assembly,
-                typeof(Evdero.PuntoDeVenta.Infrastructure.Persistencia.PosDbContext).Assembly],
-            Registrar: s =>
-            {
-                s.AddSingleton<Func<Evdero.PuntoDeVenta.Application.Puertos.ConfiguracionImpresoraDto,
-                    Evdero.SharedKernel.Result<Evdero.PuntoDeVenta.Application.Puertos.IImpresoraTicket>>>(
-                    Evdero.PuntoDeVenta.Infrastructure.Impresion.FabricaImpresoraTicket.Crear);
-                // Una sucursal nueva recibe el salon por defecto.
-                s.AddSingleton(new Reaccion("CrearSucursal", (sp, r, ct) => sp.GetRequiredService<Evdero.PuntoDeVenta.Application.Features.SembrarAreasPorDefecto.SembrarAreasPorDefectoHandler>()
-                    .Handle(new(sp.GetRequiredService<IContextoSesion>().TenantId!.Value, ((Evdero.SharedKernel.Result<Ulid>)r).Valor), ct)));
-            },
-            Configuraciones: [typeof(Evdero.PuntoDeVenta.Application.Configuracion.ConfiguracionPos)]),
+        new Modulo("Suscripciones", typeof(Suscripciones.Infrastructure.Persistencia.SuscripcionesDbContext),
+            [typeof(Suscripciones.Domain.CuentaVinculada).Assembly,
+             typeof(Suscripciones.Application.Configuracion.ConfiguracionSuscripciones).Assembly,
+             typeof(Suscripciones.Infrastructure.Persistencia.SuscripcionesDbContext).Assembly],
+            Registrar: Adaptadores.ProveedoresSuscripciones.Registrar,
+            Configuraciones: [typeof(Suscripciones.Application.Configuracion.ConfiguracionSuscripciones)]),
+        new Modulo("Configuracion", typeof(Configuracion.Infrastructure.Persistencia.ConfiguracionDbContext),
+            [typeof(Configuracion.Domain.DefinicionOpcion).Assembly,
+             typeof(Configuracion.Application.ClavesConfiguracion).Assembly,
+             typeof(Configuracion.Infrastructure.Persistencia.ConfiguracionDbContext).Assembly],
+            Registrar: Adaptadores.ModuloConfiguracion.Registrar,
+            AlIniciar: Adaptadores.ModuloConfiguracion.IniciarAsync,
+            Configuraciones: [typeof(Configuracion.Application.Configuracion.ConfiguracionGlobal),
+                typeof(Configuracion.Application.Configuracion.ConfiguracionDiagnostico),
+                typeof(SharedKernel.Configuracion.ConfiguracionActualizaciones),
+                typeof(SharedKernel.Configuracion.ConfiguracionRespaldo),
+                typeof(SharedKernel.Configuracion.ConfiguracionSincronizacion)]),
+        new Modulo("Crm", typeof(Crm.Infrastructure.Persistencia.CrmDbContext),
+            [typeof(Crm.Domain.Cliente).Assembly,
+             typeof(Crm.Application.Servicios.GuardiaCrm).Assembly,
+             typeof(Crm.Infrastructure.Persistencia.CrmDbContext).Assembly],
+            Configuraciones: [typeof(Crm.Application.Configuracion.ConfiguracionCrm)]),
+        new Modulo("PuntoDeVenta", typeof(PuntoDeVenta.Infrastructure.Persistencia.PosDbContext),
+            [typeof(PuntoDeVenta.Domain.Cuenta).Assembly, typeof(PuntoDeVenta.Application.Servicios.GuardiaPos).Assembly,
+             typeof(PuntoDeVenta.Infrastructure.Persistencia.PosDbContext).Assembly],
+            Registrar: Adaptadores.ModuloPuntoDeVenta.Registrar,
+            Configuraciones: [typeof(PuntoDeVenta.Application.Configuracion.ConfiguracionPos)]),
     ];
 }

@@ -15,6 +15,8 @@ public static class Servidores
         app.MapGet("/", () => "Servidores sustitutos de Evdero");
         ServidorImpresora.Mapear(app, carpeta);
         _ = carpeta;
+        ServidorCuentaCentral.Mapear(app, carpeta);
+        ServidorContribuyentes.Mapear(app, carpeta);
         return app;
     }
 

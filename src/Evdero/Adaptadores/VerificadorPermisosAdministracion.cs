@@ -11,7 +11,9 @@ namespace Evdero.Adaptadores;
 /// </summary>
 public sealed class VerificadorPermisosAdministracion(
     ServicioAutorizacion autorizacion, IUsuarioRepository usuarios, IContextoSesion sesion)
-    : PuntoDeVenta.Application.Puertos.IVerificadorPermisos
+    : Configuracion.Application.Puertos.IVerificadorPermisos
+    , Crm.Application.Puertos.IVerificadorPermisos
+    , PuntoDeVenta.Application.Puertos.IVerificadorPermisos
 {
     public async Task<bool> TienePermisoAsync(Ulid usuarioId, string codigoPermiso, CancellationToken ct) =>
         sesion.TenantId is { } tenantId
