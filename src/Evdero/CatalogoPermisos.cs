@@ -11,6 +11,11 @@ public static class CatalogoPermisos
     [
         ("CONFIG.OVERRIDE_NORMATIVO", "Cambiar un valor de configuracion definido por ley", "Configuracion"),
         ("CRM.EDITAR_CLIENTE", "Crear y editar clientes", "Crm"),
+        ("INVENTARIO.GESTIONAR_CATALOGO", "Gestionar categorías, subcategorías e impuestos adicionales del catálogo", "Inventario"),
+        ("INVENTARIO.CREAR_PRODUCTO", "Crear productos y combos del catálogo", "Inventario"),
+        ("INVENTARIO.EDITAR_PRODUCTO", "Editar productos y su precio base", "Inventario"),
+        ("INVENTARIO.ELIMINAR_PRODUCTO", "Eliminar productos del catálogo", "Inventario"),
+        ("INVENTARIO.INACTIVAR_PRODUCTO", "Inactivar y reactivar productos", "Inventario"),
         ("POS.GESTIONAR_SALON", "Configurar las áreas y mesas del salón", "PuntoDeVenta"),
         ("POS.AGREGAR_ITEM", "Abrir cuentas, agregar productos y cambiar sus líneas", "PuntoDeVenta"),
         ("POS.MODIFICAR_PRECIO", "Cambiar el precio de una línea de cuenta", "PuntoDeVenta"),

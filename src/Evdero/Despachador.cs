@@ -14,6 +14,7 @@ public sealed class CatalogoComandos
 {
     public CatalogoComandos(IEnumerable<Type> handlers)
     {
+        // Un handler con varios Handle (p. ej. Inactivar/Reactivar) da un comando por cada peticion.
         foreach (var handler in handlers)
         foreach (var metodo in handler.GetMethods(BindingFlags.Public | BindingFlags.Instance).Where(m => m.Name == "Handle"))
         {
