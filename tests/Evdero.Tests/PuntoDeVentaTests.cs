@@ -22,6 +22,18 @@ public sealed class PuntoDeVentaTests
 
     private static string Id(JsonElement e) => e.GetProperty("Id").GetString()!;
 
+    /// <summary>Un producto del catálogo de Inventario, gravado al 13 %; devuelve su id.</summary>
+    private static async Task<string> Producto(ProgramaDePrueba p, string codigo, string nombre, int precio, bool servicio = true) =>
+        (await p.Exito($$$"""CrearProducto {"Codigo":"{{{codigo}}}","Nombre":"{{{nombre}}}","CodigoCabys":"2391100000100","CodigoTarifaIva":"TarifaGeneral","TasaIva":13,"UnidadMedidaFiscal":"Unid","PrecioBase":{"Monto":{{{precio}}},"Moneda":"CRC"},"AplicaServicio10":{{{(servicio ? "true" : "false")}}},"UnidadVenta":"Unidad"}""")).GetString()!;
+
+    private static async Task<string> Agregar(ProgramaDePrueba p, string cuenta, string producto, decimal cantidad = 1) =>
+        (await p.Exito($$"""AgregarLinea {"CuentaId":"{{cuenta}}","ProductoVentaId":"{{producto}}","Cantidad":{{cantidad}},"PermitirApilar":true}""")).GetString()!;
+
+    private static async Task<JsonElement> Totales(ProgramaDePrueba p, string cuenta) =>
+        await p.Exito($$"""ObtenerTotalesCuenta {"CuentaId":"{{cuenta}}"}""");
+
+    private static decimal Monto(JsonElement cuenta, string total) => cuenta.GetProperty("Totales").GetProperty(total).GetDecimal();
+
     [Fact]
     public async Task Sin_sesion_sin_sucursal_o_sin_permiso_el_POS_no_opera()
     {
@@ -90,5 +102,99 @@ public sealed class PuntoDeVentaTests
         await p.Exito($$"""EliminarArea {"AreaServicioId":"{{patio}}"}""");
         Assert.Equal(3, (await p.Exito("ListarSalon")).GetArrayLength());
         await p.Falla($$"""AbrirCuenta {"MesaId":"{{mesa}}"}""", "POS.MESA_NO_ENCONTRADA");
+    }
+
+    [Fact]
+    public async Task Una_cuenta_toma_productos_del_catalogo_y_sus_totales_llevan_iva_impuestos_adicionales_descuento_y_servicio()
+    {
+        var (p, _) = await ConSucursalAsync();
+        await using var _p = p;
+        var casado = await Producto(p, "CAS", "Casado", 4000);
+        var cerveza = await Producto(p, "CER", "Cerveza", 1000);
+        await p.Exito($$"""AgregarImpuestoAdicionalProducto {"ProductoId":"{{cerveza}}","Codigo":"SelectivoConsumo","TipoCalculo":"Porcentual","Valor":10}""");
+        var agua = await Producto(p, "AGU", "Agua", 500, servicio: false);
+        var mesa = Id(Area(await p.Exito("ListarSalon"), "Salón").GetProperty("Mesas")[0]);
+
+        var cuenta = (await p.Exito($$"""AbrirCuenta {"MesaId":"{{mesa}}"}""")).GetString()!;
+        var lineaCasado = await Agregar(p, cuenta, casado);
+        Assert.Equal(lineaCasado, await Agregar(p, cuenta, casado)); // se apila sobre la misma línea
+        await Agregar(p, cuenta, cerveza, 2);
+        var lineaAgua = await Agregar(p, cuenta, agua);
+        await p.Exito($$"""InactivarProducto {"ProductoId":"{{agua}}"}""");
+        await p.Falla($$"""AgregarLinea {"CuentaId":"{{cuenta}}","ProductoVentaId":"{{agua}}","Cantidad":1,"PermitirApilar":true}""", "POS.PRODUCTO_NO_DISPONIBLE");
+
+        // 2 casados 8000 + 2 cervezas 2000 (+10 % selectivo) + agua 500 sin servicio.
+        var t = await Totales(p, cuenta);
+        Assert.Equal((10500m, 1365m, 200m, 1000m, 13065m),
+            (Monto(t, "SubTotal"), Monto(t, "SumaIva"), Monto(t, "SumaImpuestosAdicionales"), Monto(t, "SumaServicio"), Monto(t, "GranTotal")));
+        Assert.Equal([2m, 2m, 1m], t.GetProperty("Lineas").EnumerateArray().Select(l => l.GetProperty("Cantidad").GetDecimal()));
+
+        await p.Exito($$"""AplicarDescuentoGlobal {"CuentaId":"{{cuenta}}","Porcentaje":10}""");
+        t = await Totales(p, cuenta);
+        Assert.Equal((1050m, 900m, 11758.5m), (Monto(t, "SumaDescuentos"), Monto(t, "SumaServicio"), Monto(t, "GranTotal")));
+        await p.Falla($$$"""AplicarDescuentoGlobal {"CuentaId":"{{{cuenta}}}","Porcentaje":10,"Monto":{"Monto":5,"Moneda":"CRC"}}""", "POS.DESCUENTO_AMBIGUO");
+        await p.Exito($$"""AplicarDescuentoGlobal {"CuentaId":"{{cuenta}}","Porcentaje":null}""");
+
+        // Cambios de una línea: cantidad, nombre, precio con IVA, descuento propio, servicio propio; anular otra.
+        await p.Exito($$"""ModificarCantidad {"CuentaId":"{{cuenta}}","LineaId":"{{lineaCasado}}","NuevaCantidad":3}""");
+        await p.Exito($$"""RenombrarLinea {"CuentaId":"{{cuenta}}","LineaId":"{{lineaCasado}}","NuevoNombre":"Casado de pollo"}""");
+        await p.Exito($$$"""ModificarPrecioLinea {"CuentaId":"{{{cuenta}}}","LineaId":"{{{lineaCasado}}}","NuevoPrecioConIva":{"Monto":5650,"Moneda":"CRC"}}""");
+        await p.Exito($$"""AplicarDescuentoLinea {"CuentaId":"{{cuenta}}","LineaId":"{{lineaCasado}}","Porcentaje":50}""");
+        await p.Exito($$"""AplicarServicioLinea {"CuentaId":"{{cuenta}}","LineaId":"{{lineaCasado}}","AplicaServicio":false}""");
+        await p.Exito($$"""AnularLinea {"CuentaId":"{{cuenta}}","LineaId":"{{lineaAgua}}"}""");
+        await p.Falla($$"""AnularLinea {"CuentaId":"{{cuenta}}","LineaId":"{{lineaAgua}}"}""", "POS.LINEA_ANULADA");
+        await p.Falla($$"""ModificarCantidad {"CuentaId":"{{cuenta}}","LineaId":"{{lineaCasado}}","NuevaCantidad":0}""", "POS.CANTIDAD_INVALIDA");
+        t = await Totales(p, cuenta);
+        var lineaT = t.GetProperty("Lineas")[0];
+        Assert.Equal(("Casado de pollo", 5000m, 5650m), (lineaT.GetProperty("NombreProducto").GetString(),
+            lineaT.GetProperty("PrecioBase").GetProperty("Monto").GetDecimal(), lineaT.GetProperty("PrecioVenta").GetDecimal()));
+        Assert.Equal(2, t.GetProperty("Lineas").GetArrayLength());
+        // Casado: 15000 - 50 % = 7500, IVA 975, sin servicio; cervezas: 2000 + IVA 260 + 200 servicio + 200 selectivo.
+        Assert.Equal((200m, 11135m), (Monto(t, "SumaServicio"), Monto(t, "GranTotal")));
+        await p.Exito($$"""AplicarServicioGlobal {"CuentaId":"{{cuenta}}","AplicaServicio":false}""");
+        Assert.Equal(0m, Monto(await Totales(p, cuenta), "SumaServicio"));
+
+        var cliente = "01JD00000000000000000000C1";
+        await p.Exito($$"""EstablecerAliasCuenta {"CuentaId":"{{cuenta}}","Alias":" Ventana "}""");
+        await p.Exito($$"""AsignarCliente {"CuentaId":"{{cuenta}}","ClienteId":"{{cliente}}"}""");
+        await p.Exito("""AbrirCuenta {"Nombre":"Para llevar"}""");
+        var abiertas = await p.Exito("ListarCuentasAbiertas");
+        var deMesa = abiertas.EnumerateArray().Single(c => c.GetProperty("Id").GetString() == cuenta);
+        Assert.Equal((mesa, "Ventana", cliente, 10935m), (deMesa.GetProperty("MesaId").GetString(), deMesa.GetProperty("Alias").GetString(),
+            deMesa.GetProperty("ClienteId").GetString(), deMesa.GetProperty("GranTotal").GetDecimal()));
+        Assert.Equal("Para llevar", abiertas.EnumerateArray().Single(c => c.GetProperty("Id").GetString() != cuenta).GetProperty("NombrePersonalizado").GetString());
+    }
+
+    [Fact]
+    public async Task Una_cuenta_se_divide_en_subcuentas_y_se_anula_o_elimina_con_ellas()
+    {
+        var (p, _) = await ConSucursalAsync();
+        await using var _p = p;
+        var casado = await Producto(p, "CAS", "Casado", 4000);
+        var cerveza = await Producto(p, "CER", "Cerveza", 1000);
+        var cuenta = (await p.Exito("""AbrirCuenta {"Nombre":"Mesa larga"}""")).GetString()!;
+        var lineaCasado = await Agregar(p, cuenta, casado, 3);
+        var lineaCerveza = await Agregar(p, cuenta, cerveza, 2);
+
+        var ana = (await p.Exito($$"""GenerarSubcuenta {"CuentaPadreId":"{{cuenta}}","Nombre":"Ana"}""")).GetString()!;
+        var luis = (await p.Exito($$"""GenerarSubcuenta {"CuentaPadreId":"{{cuenta}}","Nombre":"Luis"}""")).GetString()!;
+        await p.Falla($$"""GenerarSubcuenta {"CuentaPadreId":"{{ana}}"}""", "POS.SUBCUENTA_DE_SUBCUENTA");
+        var separada = (await p.Exito($$"""DividirLinea {"CuentaId":"{{cuenta}}","LineaId":"{{lineaCasado}}","CantidadASeparar":1}""")).GetString()!;
+        await p.Falla($$"""DividirLinea {"CuentaId":"{{cuenta}}","LineaId":"{{lineaCasado}}","CantidadASeparar":2}""", "POS.DIVISION_INVALIDA");
+        await p.Exito($$"""MoverLinea {"CuentaOrigenId":"{{cuenta}}","CuentaDestinoId":"{{ana}}","LineaId":"{{separada}}"}""");
+        await p.Exito($$"""MoverLineas {"Movimientos":[{"CuentaOrigenId":"{{cuenta}}","CuentaDestinoId":"{{luis}}","LineaId":"{{lineaCerveza}}"},{"CuentaOrigenId":"{{cuenta}}","CuentaDestinoId":"{{luis}}","LineaId":"{{lineaCasado}}"}]}""");
+        // Un lote con un movimiento imposible no mueve nada.
+        await p.Falla($$"""MoverLineas {"Movimientos":[{"CuentaOrigenId":"{{luis}}","CuentaDestinoId":"{{ana}}","LineaId":"{{lineaCerveza}}"},{"CuentaOrigenId":"{{luis}}","CuentaDestinoId":"{{ana}}","LineaId":"{{separada}}"}]}""", "POS.LINEA_NO_ENCONTRADA");
+
+        var cantidades = (await p.Exito("ListarCuentasAbiertas")).EnumerateArray()
+            .ToDictionary(c => c.GetProperty("Id").GetString()!, c => c.GetProperty("GranTotal").GetDecimal());
+        Assert.Equal((0m, 4520m + 400m, 9040m + 800m + 2260m + 200m), (cantidades[cuenta], cantidades[ana], cantidades[luis]));
+
+        await p.Falla($$"""AnularCuenta {"CuentaId":"{{cuenta}}"}""", "POS.SUBCUENTAS_ABIERTAS");
+        await p.Exito($$"""AnularCuenta {"CuentaId":"{{ana}}"}""");
+        await p.Falla($$"""AgregarLinea {"CuentaId":"{{ana}}","ProductoVentaId":"{{casado}}","Cantidad":1,"PermitirApilar":true}""", "POS.CUENTA_NO_ABIERTA");
+        await p.Exito($$"""EliminarCuenta {"CuentaId":"{{cuenta}}"}""");
+        Assert.Equal(0, (await p.Exito("ListarCuentasAbiertas")).GetArrayLength());
+        await p.Falla($$"""ObtenerTotalesCuenta {"CuentaId":"{{luis}}"}""", "POS.CUENTA_NO_ENCONTRADA");
     }
 }

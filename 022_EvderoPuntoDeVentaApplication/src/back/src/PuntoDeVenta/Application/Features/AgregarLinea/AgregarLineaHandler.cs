@@ -49,6 +49,10 @@ public sealed class AgregarLineaHandler
             return Result.Fallido<Ulid>("POS.PRODUCTO_NO_DISPONIBLE", "El producto no existe o no está disponible para la venta.");
         if (comando.PermitirApilar)
         {
+            // Apilar no pasa por Cuenta.AgregarLinea: una cuenta cerrada o anulada no admite más cantidad.
+            var abierta = cuenta.Valor.ExigirAbierta();
+            if (abierta.EsFallido)
+                return Result.Fallido<Ulid>(abierta.Error);
             var apilable = cuenta.Valor.BuscarLineaApilable(
                 producto.ProductoVentaId, producto.Nombre, producto.PrecioBase, producto.AplicaServicio10);
             if (apilable is not null)
