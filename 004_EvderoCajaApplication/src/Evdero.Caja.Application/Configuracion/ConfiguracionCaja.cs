@@ -27,7 +27,7 @@ public sealed class ConfiguracionCaja
     /// del operador: por encima de este monto una diferencia no se cierra a
     /// solas. Por debajo, queda bajo la política de la sucursal.
     /// </summary>
-    [OpcionConfiguracion(NivelConfiguracion.Sucursal,
+    [OpcionConfiguracion(NivelConfiguracion.Preferencial, Alcance = AlcanceOpcion.Sucursal,
         Descripcion = "Umbral de diferencia de arqueo que exige autorización")]
     public Dinero UmbralDiferenciaArqueo { get; init; } = Dinero.Crc(1000m);
 
@@ -36,7 +36,7 @@ public sealed class ConfiguracionCaja
     /// exige autorización de supervisor como contraparte independiente. Va en
     /// su propia opción para poder ajustarla sin tocar la del arqueo.
     /// </summary>
-    [OpcionConfiguracion(NivelConfiguracion.Sucursal,
+    [OpcionConfiguracion(NivelConfiguracion.Preferencial, Alcance = AlcanceOpcion.Sucursal,
         Descripcion = "Umbral de movimiento de efectivo que exige autorización")]
     public Dinero UmbralAutorizacionMovimiento { get; init; } =
         Dinero.Crc(20_000m);
@@ -45,7 +45,7 @@ public sealed class ConfiguracionCaja
     /// Indica si el arqueo se hace a ciegas: el cajero cuenta sin ver el
     /// esperado, para no cerrar contra el número.
     /// </summary>
-    [OpcionConfiguracion(NivelConfiguracion.Sucursal,
+    [OpcionConfiguracion(NivelConfiguracion.Preferencial, Alcance = AlcanceOpcion.Sucursal,
         Descripcion = "El arqueo se hace a ciegas (sin ver el esperado)")]
     public bool ArqueoCiego { get; init; } = true;
 
