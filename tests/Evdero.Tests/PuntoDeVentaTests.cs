@@ -197,4 +197,67 @@ public sealed class PuntoDeVentaTests
         Assert.Equal(0, (await p.Exito("ListarCuentasAbiertas")).GetArrayLength());
         await p.Falla($$"""ObtenerTotalesCuenta {"CuentaId":"{{luis}}"}""", "POS.CUENTA_NO_ENCONTRADA");
     }
+
+    private static string Pago(string medio, decimal monto, string moneda = "CRC", decimal? equivalenteCrc = null) =>
+        $$"""{"MedioPago":"{{medio}}","Monto":{"Monto":{{monto}},"Moneda":"{{moneda}}"}{{(equivalenteCrc is { } e ? $",\"MontoEquivalente\":{{\"Monto\":{e},\"Moneda\":\"CRC\"}}" : "")}}}""";
+
+    private static string Cobrar(string cuenta, params string[] pagos) => $$"""CobrarCuenta {"CuentaId":"{{cuenta}}","Pagos":[{{string.Join(",", pagos)}}]}""";
+
+    [Fact]
+    public async Task Cobrar_en_colones_y_dolares_registra_el_10_en_caja_y_reabrir_lo_anula()
+    {
+        var (p, sucursal) = await ConSucursalAsync();
+        await using var _p = p;
+        var caja = (await p.Exito($$"""CrearCaja {"SucursalId":"{{sucursal}}","Nombre":"Caja 1"}""")).GetString()!;
+        await p.Exito($$"""SeleccionarCaja {"CajaId":"{{caja}}"}""");
+        var casado = await Producto(p, "CAS", "Casado", 4000);
+        var cerveza = await Producto(p, "CER", "Cerveza", 1000);
+        var agua = await Producto(p, "AGU", "Agua", 500, servicio: false);
+        var mesa = Id(Area(await p.Exito("ListarSalon"), "Salón").GetProperty("Mesas")[0]);
+        var cuenta = (await p.Exito($$"""AbrirCuenta {"MesaId":"{{mesa}}"}""")).GetString()!;
+        await Agregar(p, cuenta, casado, 2);
+        var lineaCerveza = await Agregar(p, cuenta, cerveza, 2);
+        await Agregar(p, cuenta, agua);
+        await p.Exito($$"""AplicarDescuentoGlobal {"CuentaId":"{{cuenta}}","Porcentaje":10}""");
+        var ana = (await p.Exito($$"""GenerarSubcuenta {"CuentaPadreId":"{{cuenta}}","Nombre":"Ana"}""")).GetString()!;
+        await p.Exito($$"""MoverLinea {"CuentaOrigenId":"{{cuenta}}","CuentaDestinoId":"{{ana}}","LineaId":"{{lineaCerveza}}"}""");
+        await p.Exito($$"""AsignarCliente {"CuentaId":"{{ana}}","ClienteId":"01JD00000000000000000000C1"}""");
+
+        await p.Falla(Cobrar(ana, Pago("Efectivo", 5000)), "POS.SIN_TURNO_ABIERTO");
+        var turno = (await p.Exito($$$"""AbrirTurno {"CajaId":"{{{caja}}}","FondoInicialCrc":{"Monto":50000,"Moneda":"CRC"},"FondoInicialUsd":{"Monto":0,"Moneda":"USD"}}""")).GetString()!;
+        await p.Falla(Cobrar(ana), "POS.SIN_PAGOS");
+        await p.Falla(Cobrar(ana, Pago("Efectivo", 2000)), "POS.PAGO_INSUFICIENTE");
+        await p.Falla(Cobrar(ana, Pago("Efectivo", 10, "USD")), "POS.PAGO_SIN_EQUIVALENTE");
+
+        // Ana: 2 cervezas sin el descuento de la madre: 2000 + IVA 260 + servicio 200 + ... = 2460; paga con tarjeta.
+        var cobroAna = await p.Exito(Cobrar(ana, Pago("Tarjeta", 2460)));
+        Assert.Equal((2460m, 200m), (cobroAna.GetProperty("Totales").GetProperty("GranTotal").GetDecimal(), cobroAna.GetProperty("Totales").GetProperty("SumaServicio").GetDecimal()));
+        // La madre: 8500 - 10 % = 7650, IVA 994.5, servicio 720 (el agua no lleva) = 9364.5; 5000 colones y 10 dólares.
+        var cobro = await p.Exito(Cobrar(cuenta, Pago("Efectivo", 5000), Pago("Efectivo", 10, "USD", 5000)));
+        Assert.Equal((9364.5m, 635.5m), (cobro.GetProperty("Totales").GetProperty("GranTotal").GetDecimal(), cobro.GetProperty("Vuelto").GetProperty("Monto").GetDecimal()));
+        await p.Falla($$"""AgregarLinea {"CuentaId":"{{cuenta}}","ProductoVentaId":"{{casado}}","Cantidad":1,"PermitirApilar":false}""", "POS.CUENTA_NO_ABIERTA");
+
+        // Caja: los pasivos del 10 % por bolsa, y el efectivo esperado con los pagos en su moneda.
+        var desglose = await p.Exito($$"""ObtenerDesgloseCierre {"TurnoCajaId":"{{turno}}"}""");
+        Assert.Equal((720m, 200m, 12460m), (MontoDe(desglose, "PendienteServicio10Efectivo"), MontoDe(desglose, "PendienteServicio10Tarjeta"), MontoDe(desglose, "TotalCobrado")));
+        var esperado = await p.Exito($$"""ObtenerEsperado {"TurnoCajaId":"{{turno}}"}""");
+        Assert.Equal((55000m, 10m), (MontoDe(esperado, "EfectivoCrc"), MontoDe(esperado, "EfectivoUsd")));
+        Assert.Equal(ana, (await p.Exito("""ListarPedidosCliente {"ClienteId":"01JD00000000000000000000C1"}"""))[0].GetProperty("CuentaId").GetString());
+
+        // Reabrir anula sus pagos y sus pasivos; con la cuenta abierta el turno no cierra.
+        var reapertura = await p.Exito($$"""ReabrirCuenta {"CuentaId":"{{cuenta}}"}""");
+        Assert.Equal(10000m, reapertura.GetProperty("TotalAnulado").GetProperty("Monto").GetDecimal());
+        await p.Falla($$"""ReabrirCuenta {"CuentaId":"{{cuenta}}"}""", "POS.CUENTA_NO_CERRADA");
+        desglose = await p.Exito($$"""ObtenerDesgloseCierre {"TurnoCajaId":"{{turno}}"}""");
+        Assert.Equal((0m, 200m, 2460m), (MontoDe(desglose, "PendienteServicio10Efectivo"), MontoDe(desglose, "PendienteServicio10Tarjeta"), MontoDe(desglose, "TotalCobrado")));
+        Assert.Equal(50000m, MontoDe(await p.Exito($$"""ObtenerEsperado {"TurnoCajaId":"{{turno}}"}"""), "EfectivoCrc"));
+        var cerrar = $$$"""CerrarTurno {"TurnoCajaId":"{{{turno}}}","EfectivoContadoCrc":{"Monto":50000,"Moneda":"CRC"},"EfectivoContadoUsd":{"Monto":0,"Moneda":"USD"},"FondoSiguienteTurnoCrc":{"Monto":0,"Moneda":"CRC"},"FondoSiguienteTurnoUsd":{"Monto":0,"Moneda":"USD"}}""";
+        await p.Falla(cerrar, "CAJA.CUENTAS_ABIERTAS_PENDIENTES");
+        await p.Exito(Cobrar(cuenta, Pago("Tarjeta", 9364.5m)));
+        await p.Exito(cerrar);
+        // Una cuenta cobrada en un turno ya cerrado no se reabre desde el POS.
+        await p.Falla($$"""ReabrirCuenta {"CuentaId":"{{cuenta}}"}""", "POS.TURNO_DISTINTO");
+    }
+
+    private static decimal MontoDe(JsonElement dto, string campo) => dto.GetProperty(campo).GetProperty("Monto").GetDecimal();
 }
