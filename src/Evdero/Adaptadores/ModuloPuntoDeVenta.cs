@@ -26,8 +26,7 @@ public static class ModuloPuntoDeVenta
         servicios.AddSingleton(new Reaccion("CobrarCuenta", async (sp, cobro, ct) =>
             await sp.GetRequiredService<RegistrarCobroHandler>().Handle(ACobroCaja(((Result<CuentaCobradaEvento>)cobro).Valor!), ct)));
         servicios.AddSingleton(new Reaccion("ReabrirCuenta", async (sp, reapertura, ct) =>
-            await sp.GetRequiredService<RevertirCobroHandler>().Handle(
-                new RevertirCobroCommand(((Result<CuentaReabiertaEvento>)reapertura).Valor!.TenantId, ((Result<CuentaReabiertaEvento>)reapertura).Valor!.CuentaId), ct)));
+            await sp.GetRequiredService<RevertirCobroHandler>().Handle(ARevertirCaja(((Result<CuentaReabiertaEvento>)reapertura).Valor!), ct)));
     }
 
     private static RegistrarCobroCommand ACobroCaja(CuentaCobradaEvento cobro) => new(
@@ -35,4 +34,6 @@ public static class ModuloPuntoDeVenta
         new Dinero(cobro.Totales.SumaServicio, cobro.Moneda),
         [.. cobro.Pagos.Select(p => new PagoCobro((MedioPagoCaja)p.MedioPago, p.MontoEquivalente))],
         cobro.OcurrioEn);
+
+    private static RevertirCobroCommand ARevertirCaja(CuentaReabiertaEvento reapertura) => new(reapertura.TenantId, reapertura.CuentaId);
 }
