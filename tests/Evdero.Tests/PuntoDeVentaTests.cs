@@ -221,7 +221,8 @@ public sealed class PuntoDeVentaTests
         await p.Exito($$"""AplicarDescuentoGlobal {"CuentaId":"{{cuenta}}","Porcentaje":10}""");
         var ana = (await p.Exito($$"""GenerarSubcuenta {"CuentaPadreId":"{{cuenta}}","Nombre":"Ana"}""")).GetString()!;
         await p.Exito($$"""MoverLinea {"CuentaOrigenId":"{{cuenta}}","CuentaDestinoId":"{{ana}}","LineaId":"{{lineaCerveza}}"}""");
-        await p.Exito($$"""AsignarCliente {"CuentaId":"{{ana}}","ClienteId":"01JD00000000000000000000C1"}""");
+        var cliente = (await p.Exito("""CrearCliente {"Identificacion":{"Tipo":"Fisica","Numero":"114520789"},"NombreLegal":"Ana Rojas"}""")).GetString()!;
+        await p.Exito($$"""AsignarCliente {"CuentaId":"{{ana}}","ClienteId":"{{cliente}}"}""");
 
         await p.Falla(Cobrar(ana, Pago("Efectivo", 5000)), "POS.SIN_TURNO_ABIERTO");
         var turno = (await p.Exito($$$"""AbrirTurno {"CajaId":"{{{caja}}}","FondoInicialCrc":{"Monto":50000,"Moneda":"CRC"},"FondoInicialUsd":{"Monto":0,"Moneda":"USD"}}""")).GetString()!;
@@ -242,7 +243,7 @@ public sealed class PuntoDeVentaTests
         Assert.Equal((720m, 200m, 12460m), (MontoDe(desglose, "PendienteServicio10Efectivo"), MontoDe(desglose, "PendienteServicio10Tarjeta"), MontoDe(desglose, "TotalCobrado")));
         var esperado = await p.Exito($$"""ObtenerEsperado {"TurnoCajaId":"{{turno}}"}""");
         Assert.Equal((55000m, 10m), (MontoDe(esperado, "EfectivoCrc"), MontoDe(esperado, "EfectivoUsd")));
-        Assert.Equal(ana, (await p.Exito("""ListarPedidosCliente {"ClienteId":"01JD00000000000000000000C1"}"""))[0].GetProperty("CuentaId").GetString());
+        Assert.Equal(ana, (await p.Exito($$"""ListarPedidosCliente {"ClienteId":"{{cliente}}"}"""))[0].GetProperty("CuentaId").GetString());
 
         // Reabrir anula sus pagos y sus pasivos; con la cuenta abierta el turno no cierra.
         var reapertura = await p.Exito($$"""ReabrirCuenta {"CuentaId":"{{cuenta}}"}""");
