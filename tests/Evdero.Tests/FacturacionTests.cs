@@ -260,4 +260,48 @@ public sealed class FacturacionTests
         Assert.Equal(0, (await p.Exito("EnviarComprobantesPendientes")).GetProperty("Fallidos").GetInt32());
         Assert.Equal("Transmitiendo", await EstadoAsync(p, tiquete));
     }
+
+    [Fact]
+    public async Task Cobrar_en_el_POS_emite_el_comprobante_de_la_cuenta_y_la_prefactura_sale_por_la_impresora_de_la_terminal()
+    {
+        await using var servidores = await ServidoresDePrueba.IniciarAsync();
+        await using var p = await ProgramaDePrueba.IniciarAsync();
+        await p.Exito($$"""CrearPrimerPropietario {"TenantId":"{{Tenant}}","Correo":"ana.rojas@example.com","NombreCompleto":"Ana Rojas","Pin":"1234"}""");
+        var sucursal = (await p.Exito("""CrearSucursal {"Nombre":"Central"}""")).GetString();
+        await p.Exito($$"""ActualizarSucursal {"SucursalId":"{{sucursal}}"}""");
+        var caja = (await p.Exito($$"""CrearCaja {"SucursalId":"{{sucursal}}","Nombre":"Caja 1"}""")).GetString();
+        await p.Exito($$"""SeleccionarCaja {"CajaId":"{{caja}}"}""");
+        await p.Exito($$$"""AbrirTurno {"CajaId":"{{{caja}}}","FondoInicialCrc":{"Monto":0,"Moneda":"CRC"},"FondoInicialUsd":{"Monto":0,"Moneda":"USD"}}""");
+        var producto = (await p.Exito("""CrearProducto {"Codigo":"C1","Nombre":"Casado","CodigoCabys":"2391100000100","CodigoTarifaIva":"TarifaGeneral","TasaIva":13,"UnidadMedidaFiscal":"Unid","PrecioBase":{"Monto":5000,"Moneda":"CRC"},"AplicaServicio10":true,"UnidadVenta":"Unidad"}""")).GetString();
+        var cliente = (await p.Exito("""CrearCliente {"Identificacion":{"Tipo":"Juridica","Numero":"3101999999"},"NombreLegal":"Cliente Frecuente S.A.","CorreoElectronico":"cliente@example.com"}""")).GetString();
+
+        // Una caja que no es terminal fiscal cobra sin comprobante.
+        var sinTerminal = (await p.Exito("""AbrirCuenta {"Nombre":"Barra"}""")).GetString();
+        await p.Exito($$"""AgregarLinea {"CuentaId":"{{sinTerminal}}","ProductoVentaId":"{{producto}}","Cantidad":1,"PermitirApilar":true}""");
+        await p.Falla($$"""ImprimirPrefactura {"CuentaId":"{{sinTerminal}}","TerminalId":"{{caja}}"}""", "FACTURACION.TERMINAL_NO_REGISTRADA");
+        await p.Exito($$$"""CobrarCuenta {"CuentaId":"{{{sinTerminal}}}","Pagos":[{"MedioPago":"Efectivo","Monto":{"Monto":6150,"Moneda":"CRC"}}]}""");
+        Assert.Equal(0, (await p.Exito("VerHistorialFacturas {}")).GetArrayLength());
+
+        await p.Exito("""ConfigurarPuntoEmision {"CodigoSucursal":"001","NombreTerminal":"Caja 1"}""");
+        await p.Exito("""EstablecerValor {"Clave":"FISCAL.NUMERO_IDENTIFICACION_EMISOR","ValorSerializado":"3101123456"}""");
+        await p.Exito($$"""RegistrarLlaveCriptografica {"Ambiente":"Pruebas","RutaP12":"{{Llave(p.Carpeta, DateTimeOffset.UtcNow.AddYears(1))}}","Pin":"4321"}""");
+        var puerto = JsonDocument.Parse(await new HttpClient().GetStringAsync(servidores.Url + "/impresora")).RootElement.GetProperty("puerto").GetInt32();
+        await p.Exito($$"""ConfigurarImpresora {"TipoConexion":"Red","DireccionIp":"127.0.0.1","PuertoRed":{{puerto}}}""");
+
+        var cuenta = (await p.Exito("""AbrirCuenta {"Nombre":"Mesa 4"}""")).GetString();
+        await p.Exito($$"""AgregarLinea {"CuentaId":"{{cuenta}}","ProductoVentaId":"{{producto}}","Cantidad":2,"PermitirApilar":true}""");
+        await p.Exito($$"""AsignarCliente {"CuentaId":"{{cuenta}}","ClienteId":"{{cliente}}"}""");
+        await p.Exito($$"""ImprimirPrefactura {"CuentaId":"{{cuenta}}","TerminalId":"{{caja}}"}""");
+        for (var i = 0; i < 40 && Directory.GetFiles(Path.Combine(servidores.Carpeta, "impresora")).Length == 0; i++)
+            await Task.Delay(50); // el sustituto guarda el trabajo cuando se cierra la conexion
+        Assert.Single(Directory.GetFiles(Path.Combine(servidores.Carpeta, "impresora")));
+
+        await p.Exito($$$"""CobrarCuenta {"CuentaId":"{{{cuenta}}}","Pagos":[{"MedioPago":"Tarjeta","Monto":{"Monto":12300,"Moneda":"CRC"}}]}""");
+        var emitido = (await p.Exito("VerHistorialFacturas {}")).EnumerateArray().Single();
+        Assert.Equal("Factura", emitido.GetProperty("TipoComprobante").GetString());
+        Assert.Equal("Cliente Frecuente S.A.", emitido.GetProperty("ReceptorNombre").GetString());
+        Assert.Equal(12300m, emitido.GetProperty("TotalComprobante").GetDecimal()); // 10000 + 13 % + 10 % de servicio
+        Assert.Equal("Firmado", emitido.GetProperty("Estado").GetString());
+        Assert.Equal(emitido.GetProperty("Id").GetString(), (await p.Exito($$"""FacturarCuenta {"CuentaId":"{{cuenta}}"}""")).GetProperty("Id").GetString());
+    }
 }

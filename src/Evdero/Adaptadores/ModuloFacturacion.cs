@@ -17,6 +17,7 @@ public static class ModuloFacturacion
     public static void Registrar(IServiceCollection servicios)
     {
         RegistroFacturacion.Registrar(servicios);
+        FacturacionPuntoDeVenta.Registrar(servicios);
         servicios.AddSingleton<TrabajosFiscalesEnSegundoPlano>();
     }
 
