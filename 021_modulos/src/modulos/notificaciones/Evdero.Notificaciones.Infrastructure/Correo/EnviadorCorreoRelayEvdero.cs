@@ -50,7 +50,7 @@ public sealed partial class EnviadorCorreoRelayEvdero(
 
                     // "inline" para las imágenes intercaladas en el HTML (se refieren por cid:<ContentId>).
                     Disposicion = a.Disposicion
-                        == DisposicionAdjunto.Intercalado ? "inline" : "attachment",
+                        == DisposicionAdjunto.Inline ? "inline" : "attachment",
                     a.ContentId,
                 }),
             }),
