@@ -404,6 +404,7 @@ int sqlite3_crsqlite_init(sqlite3 *db, char **error, const sqlite3_api_routines 
   if (rc == SQLITE_OK) rc = sqlite3_create_function(db, "crsql_commit_alter", 1, SQLITE_UTF8, 0, comoCrr, 0, 0);
   if (rc == SQLITE_OK) rc = sqlite3_create_function(db, "crsql_finalize", 0, SQLITE_UTF8, 0, finalizar, 0, 0);
   if (rc == SQLITE_OK) rc = sqlite3_create_function(db, "crsql_aplicar", 8, SQLITE_UTF8, estado, aplicar, 0, 0);
-  if (rc == SQLITE_OK) rc = sqlite3_exec(db, ESQUEMA, 0, 0, error);
+  /* Una conexion de solo lectura (EF la abre para ver si la base existe) usa el esquema que ya haya. */
+  if (rc == SQLITE_OK && sqlite3_db_readonly(db, "main") != 1) rc = sqlite3_exec(db, ESQUEMA, 0, 0, error);
   return rc;
 }
