@@ -14,6 +14,7 @@ public static class Servidores
         var carpeta = Directory.CreateDirectory(app.Configuration["carpeta"] ?? Path.Combine(Path.GetTempPath(), "evdero-servidores")).FullName;
         app.MapGet("/", () => "Servidores sustitutos de Evdero");
         _ = carpeta;
+        ServidorCorreo.Mapear(app, carpeta);
         return app;
     }
 
