@@ -1,0 +1,195 @@
+using System.Text;
+using System.Text.Json;
+using Evdero.Notificaciones.Application.Puertos;
+using Evdero.SharedKernel;
+using Evdero.SharedKernel.Configuracion;
+using Evdero.SharedKernel.Correo;
+using Evdero.Stubs.Servidores;
+using Microsoft.Extensions.DependencyInjection;
+
+namespace Evdero.Tests;
+
+public sealed class NotificacionesTests
+{
+    private static readonly Ulid Tenant = Ulid.New();
+    private static readonly DateTimeOffset Emision = new(2026, 12, 10, 15, 0, 0, TimeSpan.FromHours(-6));
+    private static readonly byte[] LogoPng = [0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A, 1, 2, 3];
+    private static readonly (string Pdf, string Xml, string Respuesta) Nombres =
+        NombresArchivoComprobante.Componer("Factura Electronica", "Soda La Esquina", Emision);
+
+    /// <summary>El programa con el relay en <c>cuentacentral.json</c> y los documentos de comprobante que da la prueba.</summary>
+    private static async Task<ProgramaDePrueba> Iniciar(ServidoresDePrueba? servidores, Documentos documentos, Action<IServiceCollection>? ajustar = null)
+    {
+        var carpeta = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), $"evdero-prueba-{Guid.NewGuid():N}")).FullName;
+        if (servidores is not null)
+            File.WriteAllText(Path.Combine(carpeta, "cuentacentral.json"), $$"""{"Url":"{{servidores.Url}}"}""");
+        return await ProgramaDePrueba.IniciarAsync(carpeta, s =>
+        {
+            s.AddSingleton<IProveedorDocumentosComprobante>(documentos);
+            s.AddSingleton<IProveedorConfiguracion, ConfiguracionPorDefecto>();
+            ajustar?.Invoke(s);
+        });
+    }
+
+    private static string Encolar(Ulid comprobante, string destinatario = "cliente@correo.cr") =>
+        $"EncolarFacturaPorCorreo " + JsonSerializer.Serialize(new
+        {
+            TenantId = Tenant.ToString(), ComprobanteId = comprobante.ToString(), Destinatario = destinatario,
+            DestinatarioCopia = "soda@correo.cr", Asunto = "Su factura de Soda La Esquina",
+            CuerpoHtml = $"<img src=\"{LogoCorreoComprobante.ReferenciaHtml}\"><p>Adjuntamos su factura.</p>",
+            CuerpoTexto = $"Adjuntamos su factura y la respuesta de Hacienda ({Nombres.Respuesta}).",
+            NombreComercialEmisor = "Soda La Esquina", EtiquetaTipoComprobante = "Factura Electronica", FechaEmision = Emision,
+        });
+
+    private static async Task<(string Estado, string? Error)> Estado(ProgramaDePrueba programa, Ulid comprobante)
+    {
+        var valor = await programa.Exito($$"""ObtenerEstadoNotificacionCorreo {"TenantId":"{{Tenant}}","ComprobanteId":"{{comprobante}}"}""");
+        return (valor.GetProperty("Estado").GetString()!, valor.GetProperty("UltimoError").GetString());
+    }
+
+    private static Task<JsonElement> Procesar(ProgramaDePrueba programa) =>
+        programa.Exito($$"""ProcesarColaNotificaciones {"TenantId":"{{Tenant}}"}""");
+
+    [Fact]
+    public async Task Encolar_es_idempotente_por_comprobante_y_su_estado_se_lee()
+    {
+        var documentos = new Documentos();
+        await using var programa = await Iniciar(null, documentos);
+        var comprobante = Ulid.New();
+        documentos.Agregar(comprobante);
+
+        Assert.False((await programa.Enviar($$"""ObtenerEstadoNotificacionCorreo {"TenantId":"{{Tenant}}","ComprobanteId":"{{comprobante}}"}""")).TryGetProperty("Valor", out _));
+        await programa.Exito(Encolar(comprobante));
+        await programa.Exito(Encolar(comprobante, "otro@correo.cr"));
+        Assert.Equal(("Pendiente", null), await Estado(programa, comprobante));
+        await programa.Falla(Encolar(Ulid.New(), " "), "NOTIFICACIONES.DESTINATARIO_INVALIDO");
+
+        // Sin relay configurado el envio falla y queda para reintentarse.
+        await Procesar(programa);
+        var (estado, error) = await Estado(programa, comprobante);
+        Assert.Equal("EnError", estado);
+        Assert.Contains("cuentacentral.json", error);
+    }
+
+    [Fact]
+    public async Task La_cola_envia_por_el_relay_el_pdf_los_xml_y_el_logo_intercalado()
+    {
+        await using var servidores = await ServidoresDePrueba.IniciarAsync();
+        var documentos = new Documentos();
+        await using var programa = await Iniciar(servidores, documentos, Vincular);
+        var comprobante = Ulid.New();
+        documentos.Agregar(comprobante);
+
+        await programa.Exito(Encolar(comprobante));
+        await Procesar(programa);
+
+        Assert.Equal(("Enviada", null), await Estado(programa, comprobante));
+        var correo = Assert.Single(Directory.GetDirectories(Path.Combine(servidores.Carpeta, "correos")));
+        Assert.Equal("%PDF-1.4 " + comprobante, File.ReadAllText(Path.Combine(correo, Nombres.Pdf)));
+        Assert.Equal("<FacturaElectronica/>", File.ReadAllText(Path.Combine(correo, Nombres.Xml)));
+        Assert.Equal("<MensajeHacienda/>", File.ReadAllText(Path.Combine(correo, Nombres.Respuesta)));
+        Assert.Equal(LogoPng, File.ReadAllBytes(Path.Combine(correo, "logo.png")));
+        var mensaje = File.ReadAllText(Path.Combine(correo, "mensaje.txt"));
+        Assert.Contains("Para: cliente@correo.cr", mensaje);
+        Assert.Contains("Cco: soda@correo.cr", mensaje);
+        Assert.Contains("logo.png (image/png, inline, cid:logo-negocio)", mensaje);
+
+        // Enviada no se vuelve a enviar.
+        await Procesar(programa);
+        Assert.Single(Directory.GetDirectories(Path.Combine(servidores.Carpeta, "correos")));
+    }
+
+    [Fact]
+    public async Task Un_correo_que_el_relay_rechaza_queda_rechazado_con_su_motivo_y_no_se_reintenta()
+    {
+        await using var servidores = await ServidoresDePrueba.IniciarAsync();
+        var documentos = new Documentos();
+        await using var programa = await Iniciar(servidores, documentos, Vincular);
+        var comprobante = Ulid.New();
+        documentos.Agregar(comprobante);
+
+        await programa.Exito(Encolar(comprobante, "cliente-sin-arroba"));
+        await Procesar(programa);
+
+        Assert.Equal(("Rechazada", "El servicio de correo respondió 400."), await Estado(programa, comprobante));
+        Assert.Empty(Directory.GetDirectories(Path.Combine(servidores.Carpeta, "correos")));
+    }
+
+    [Fact]
+    public async Task Sin_token_o_sin_documentos_se_reintenta_despues_del_backoff()
+    {
+        await using var servidores = await ServidoresDePrueba.IniciarAsync();
+        var documentos = new Documentos();
+        var reloj = new RelojDePrueba();
+        var token = new TokenDePrueba();
+        await using var programa = await Iniciar(servidores, documentos, s =>
+        {
+            s.AddSingleton<TimeProvider>(reloj);
+            s.AddSingleton<IProveedorTokenTenant>(token);
+        });
+        var comprobante = Ulid.New();
+
+        await programa.Exito(Encolar(comprobante));
+        await Procesar(programa);
+        Assert.StartsWith("No se pudieron obtener los documentos", (await Estado(programa, comprobante)).Error);
+
+        documentos.Agregar(comprobante);
+        reloj.Avanzar(TimeSpan.FromSeconds(61));
+        await Procesar(programa);
+        Assert.Equal(("EnError", "Esta terminal no está vinculada a una cuenta de EVDERO, así que no puede enviar correo."), await Estado(programa, comprobante));
+
+        // Segundo fallo: espera 2 x 60 s.
+        token.Valor = EmitirToken();
+        reloj.Avanzar(TimeSpan.FromSeconds(100));
+        await Procesar(programa);
+        Assert.Equal("EnError", (await Estado(programa, comprobante)).Estado);
+        reloj.Avanzar(TimeSpan.FromSeconds(21));
+        await Procesar(programa);
+        Assert.Equal("Enviada", (await Estado(programa, comprobante)).Estado);
+    }
+
+    private static void Vincular(IServiceCollection s) => s.AddSingleton<IProveedorTokenTenant>(new TokenDePrueba { Valor = EmitirToken() });
+
+    private static string EmitirToken()
+    {
+        var token = Convert.ToHexString(Guid.NewGuid().ToByteArray());
+        ServidorCorreo.TokensEmitidos[token] = Tenant.ToString();
+        return token;
+    }
+
+    private sealed class TokenDePrueba : IProveedorTokenTenant
+    {
+        public string Valor { get; set; } = "";
+
+        public Task<string> ObtenerAsync(Ulid tenantId, CancellationToken ct) => Task.FromResult(Valor);
+    }
+
+    private sealed class ConfiguracionPorDefecto : IProveedorConfiguracion
+    {
+        public T Obtener<T>(ContextoConfiguracion contexto) where T : class, new() => new();
+    }
+
+    /// <summary>Los documentos de los comprobantes que la prueba agrega; los demas fallan.</summary>
+    public sealed class Documentos : IProveedorDocumentosComprobante
+    {
+        private readonly HashSet<Ulid> _comprobantes = [];
+
+        public void Agregar(Ulid comprobante) => _comprobantes.Add(comprobante);
+
+        public Task<Result<DocumentosComprobante?>> ObtenerAsync(Ulid tenantId, Ulid comprobanteId, CancellationToken ct) =>
+            Task.FromResult(_comprobantes.Contains(comprobanteId)
+                ? Result.Exitoso<DocumentosComprobante?>(new DocumentosComprobante(
+                    Encoding.UTF8.GetBytes("%PDF-1.4 " + comprobanteId), Encoding.UTF8.GetBytes("<FacturaElectronica/>"),
+                    Encoding.UTF8.GetBytes("<MensajeHacienda/>"), LogoPng))
+                : Result.Fallido<DocumentosComprobante?>("FACTURACION.COMPROBANTE_NO_ENCONTRADO", "No existe el comprobante."));
+    }
+
+    private sealed class RelojDePrueba : TimeProvider
+    {
+        private DateTimeOffset _ahora = DateTimeOffset.UtcNow;
+
+        public void Avanzar(TimeSpan lapso) => _ahora += lapso;
+
+        public override DateTimeOffset GetUtcNow() => _ahora;
+    }
+}
