@@ -63,10 +63,12 @@ public static class ServidorCuentaCentral
             // La misma cuenta vuelve siempre al mismo tenant; la primera vez toma el candidato de la instalacion.
             var tenantId = tenantsPorCuenta.GetOrAdd(cuenta,
                 _ => Ulid.TryParse(s.TenantId, out var candidato) ? candidato.ToString() : Ulid.NewUlid().ToString());
+            var token = Convert.ToHexString(RandomNumberGenerator.GetBytes(24));
+            ServidorCorreo.TokensEmitidos[token] = tenantId;
             return Results.Ok(new
             {
                 tenantId,
-                tokenSincronizacion = Convert.ToHexString(RandomNumberGenerator.GetBytes(24)),
+                tokenSincronizacion = token,
                 licenciaActiva = false,
                 licenciaVenceEn = (DateTimeOffset?)null,
             });

@@ -4,7 +4,6 @@ using Evdero.Notificaciones.Application.Puertos;
 using Evdero.SharedKernel;
 using Evdero.SharedKernel.Configuracion;
 using Evdero.SharedKernel.Correo;
-using Evdero.Stubs.Servidores;
 using Microsoft.Extensions.DependencyInjection;
 
 namespace Evdero.Tests;
@@ -76,7 +75,8 @@ public sealed class NotificacionesTests
     {
         await using var servidores = await ServidoresDePrueba.IniciarAsync();
         var documentos = new Documentos();
-        await using var programa = await Iniciar(servidores, documentos, Vincular);
+        await using var programa = await Iniciar(servidores, documentos);
+        await Vincular(programa, servidores);
         var comprobante = Ulid.New();
         documentos.Agregar(comprobante);
 
@@ -104,7 +104,8 @@ public sealed class NotificacionesTests
     {
         await using var servidores = await ServidoresDePrueba.IniciarAsync();
         var documentos = new Documentos();
-        await using var programa = await Iniciar(servidores, documentos, Vincular);
+        await using var programa = await Iniciar(servidores, documentos);
+        await Vincular(programa, servidores);
         var comprobante = Ulid.New();
         documentos.Agregar(comprobante);
 
@@ -121,12 +122,7 @@ public sealed class NotificacionesTests
         await using var servidores = await ServidoresDePrueba.IniciarAsync();
         var documentos = new Documentos();
         var reloj = new RelojDePrueba();
-        var token = new TokenDePrueba();
-        await using var programa = await Iniciar(servidores, documentos, s =>
-        {
-            s.AddSingleton<TimeProvider>(reloj);
-            s.AddSingleton<IProveedorTokenTenant>(token);
-        });
+        await using var programa = await Iniciar(servidores, documentos, s => s.AddSingleton<TimeProvider>(reloj));
         var comprobante = Ulid.New();
 
         await programa.Exito(Encolar(comprobante));
@@ -139,7 +135,7 @@ public sealed class NotificacionesTests
         Assert.Equal(("EnError", "Esta terminal no está vinculada a una cuenta de EVDERO, así que no puede enviar correo."), await Estado(programa, comprobante));
 
         // Segundo fallo: espera 2 x 60 s.
-        token.Valor = EmitirToken();
+        await Vincular(programa, servidores);
         reloj.Avanzar(TimeSpan.FromSeconds(100));
         await Procesar(programa);
         Assert.Equal("EnError", (await Estado(programa, comprobante)).Estado);
@@ -148,20 +144,14 @@ public sealed class NotificacionesTests
         Assert.Equal("Enviada", (await Estado(programa, comprobante)).Estado);
     }
 
-    private static void Vincular(IServiceCollection s) => s.AddSingleton<IProveedorTokenTenant>(new TokenDePrueba { Valor = EmitirToken() });
-
-    private static string EmitirToken()
+    /// <summary>Vincula el tenant a la Cuenta Central por correo: su token de sincronizacion es el que el relay acepta.</summary>
+    private static async Task Vincular(ProgramaDePrueba programa, ServidoresDePrueba servidores)
     {
-        var token = Convert.ToHexString(Guid.NewGuid().ToByteArray());
-        ServidorCorreo.TokensEmitidos[token] = Tenant.ToString();
-        return token;
-    }
-
-    private sealed class TokenDePrueba : IProveedorTokenTenant
-    {
-        public string Valor { get; set; } = "";
-
-        public Task<string> ObtenerAsync(Ulid tenantId, CancellationToken ct) => Task.FromResult(Valor);
+        const string correo = "duena@soda.cr";
+        await programa.Exito($$"""SolicitarCodigoVerificacion {"Correo":"{{correo}}"}""");
+        var codigo = File.ReadAllText(Path.Combine(servidores.Carpeta, "codigos", $"{correo}.txt"));
+        var identidad = await programa.Exito($$"""VerificarIdentidadPorCorreo {"Correo":"{{correo}}","Codigo":"{{codigo}}","TenantIdCandidato":"{{Tenant}}"}""");
+        await programa.Exito($"PersistirCuentaVinculada {{\"Identidad\":{identidad.GetRawText()}}}");
     }
 
     private sealed class ConfiguracionPorDefecto : IProveedorConfiguracion

@@ -24,6 +24,7 @@ public static class ModuloNotificaciones
     public static void Registrar(IServiceCollection servicios)
     {
         servicios.AddLogging();
+        servicios.AddScoped<IProveedorTokenTenant, ProveedorTokenTenantSuscripciones>();
         servicios.AddScoped<IEnviadorCorreo>(sp =>
         {
             var ruta = Path.Combine(sp.GetRequiredService<CarpetaDatos>().Ruta, "cuentacentral.json");
