@@ -17,9 +17,10 @@ public sealed class NotificacionesTests
         NombresArchivoComprobante.Componer("Factura Electronica", "Soda La Esquina", Emision);
 
     /// <summary>El programa con el relay en <c>cuentacentral.json</c> y los documentos de comprobante que da la prueba.</summary>
-    private static async Task<ProgramaDePrueba> Iniciar(ServidoresDePrueba? servidores, Documentos documentos, Action<IServiceCollection>? ajustar = null)
+    private static async Task<ProgramaDePrueba> Iniciar(
+        ServidoresDePrueba? servidores, Documentos documentos, Action<IServiceCollection>? ajustar = null, string? carpeta = null)
     {
-        var carpeta = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), $"evdero-prueba-{Guid.NewGuid():N}")).FullName;
+        carpeta ??= Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), $"evdero-prueba-{Guid.NewGuid():N}")).FullName;
         if (servidores is not null)
             File.WriteAllText(Path.Combine(carpeta, "cuentacentral.json"), $$"""{"Url":"{{servidores.Url}}"}""");
         return await ProgramaDePrueba.IniciarAsync(carpeta, s =>
@@ -142,6 +143,27 @@ public sealed class NotificacionesTests
         reloj.Avanzar(TimeSpan.FromSeconds(21));
         await Procesar(programa);
         Assert.Equal("Enviada", (await Estado(programa, comprobante)).Estado);
+    }
+
+    [Fact]
+    public async Task Al_arrancar_la_cola_se_despacha_sola_en_segundo_plano()
+    {
+        await using var servidores = await ServidoresDePrueba.IniciarAsync();
+        var documentos = new Documentos();
+        var comprobante = Ulid.New();
+        documentos.Agregar(comprobante);
+        string carpeta;
+        await using (var antes = await Iniciar(servidores, documentos))
+        {
+            await Vincular(antes, servidores);
+            await antes.Exito(Encolar(comprobante));
+            carpeta = antes.Carpeta;
+        }
+
+        await using var programa = await Iniciar(servidores, documentos, carpeta: carpeta);
+        for (var i = 0; i < 50 && (await Estado(programa, comprobante)).Estado != "Enviada"; i++)
+            await Task.Delay(200);
+        Assert.Equal(("Enviada", null), await Estado(programa, comprobante));
     }
 
     /// <summary>Vincula el tenant a la Cuenta Central por correo: su token de sincronizacion es el que el relay acepta.</summary>

@@ -73,9 +73,7 @@ public sealed partial class ColaNotificacionesEnSegundoPlano(
                     var intervalo = TimeSpan.FromSeconds(alcance.ServiceProvider.GetRequiredService<IProveedorConfiguracion>()
                         .Obtener<ConfiguracionCorreoSaliente>(new ContextoConfiguracion(tenantId)).IntervaloColaSegundos);
                     var ahora = reloj.GetUtcNow();
-                    if (!_proximoCiclo.TryGetValue(tenantId, out var proximo))
-                        proximo = _proximoCiclo[tenantId] = ahora + intervalo;
-                    if (proximo <= ahora)
+                    if (!_proximoCiclo.TryGetValue(tenantId, out var proximo) || proximo <= ahora)
                     {
                         await alcance.ServiceProvider.GetRequiredService<ProcesarColaNotificacionesHandler>()
                             .Handle(new ProcesarColaNotificacionesCommand(tenantId), ct);
