@@ -53,7 +53,7 @@ public static partial class ServidorCorreo
             if (string.IsNullOrWhiteSpace(correo.Asunto) || string.IsNullOrWhiteSpace(correo.CuerpoHtml))
                 return Rechazo("falta el asunto o el cuerpo");
             foreach (Match referencia in ReferenciaCid().Matches(correo.CuerpoHtml))
-                if (correo.Adjuntos!.All(a => a.ContentId != referencia.Groups[1].Value))
+                if ((correo.Adjuntos ?? []).All(a => a.ContentId != referencia.Groups[1].Value))
                     return Rechazo($"el cuerpo refiere cid:{referencia.Groups[1].Value} y no viene ese adjunto");
             if (archivos.Values.Any(a => a.Length == 0))
                 return Rechazo("adjunto vacio o sin base64 valido");
