@@ -2,7 +2,6 @@ using System.Text;
 using System.Text.Json;
 using Evdero.Notificaciones.Application.Puertos;
 using Evdero.SharedKernel;
-using Evdero.SharedKernel.Configuracion;
 using Evdero.SharedKernel.Correo;
 using Microsoft.Extensions.DependencyInjection;
 
@@ -26,7 +25,6 @@ public sealed class NotificacionesTests
         return await ProgramaDePrueba.IniciarAsync(carpeta, s =>
         {
             s.AddSingleton<IProveedorDocumentosComprobante>(documentos);
-            s.AddSingleton<IProveedorConfiguracion, ConfiguracionPorDefecto>();
             ajustar?.Invoke(s);
         });
     }
@@ -174,11 +172,6 @@ public sealed class NotificacionesTests
         var codigo = File.ReadAllText(Path.Combine(servidores.Carpeta, "codigos", $"{correo}.txt"));
         var identidad = await programa.Exito($$"""VerificarIdentidadPorCorreo {"Correo":"{{correo}}","Codigo":"{{codigo}}","TenantIdCandidato":"{{Tenant}}"}""");
         await programa.Exito($"PersistirCuentaVinculada {{\"Identidad\":{identidad.GetRawText()}}}");
-    }
-
-    private sealed class ConfiguracionPorDefecto : IProveedorConfiguracion
-    {
-        public T Obtener<T>(ContextoConfiguracion contexto) where T : class, new() => new();
     }
 
     /// <summary>Los documentos de los comprobantes que la prueba agrega; los demas fallan.</summary>
