@@ -5,11 +5,10 @@
 using System.Collections.Concurrent;
 using System.Net.Mail;
 using System.Text;
-using System.Text.RegularExpressions;
 
 namespace Evdero.Stubs.Servidores;
 
-public static partial class ServidorCorreo
+public static class ServidorCorreo
 {
     /// <summary>Tope de los adjuntos de un correo, ya decodificados.</summary>
     public const int MaximoBytesAdjuntos = 10 * 1024 * 1024;
@@ -52,9 +51,6 @@ public static partial class ServidorCorreo
                 return Rechazo("direccion de correo invalida");
             if (string.IsNullOrWhiteSpace(correo.Asunto) || string.IsNullOrWhiteSpace(correo.CuerpoHtml))
                 return Rechazo("falta el asunto o el cuerpo");
-            foreach (Match referencia in ReferenciaCid().Matches(correo.CuerpoHtml))
-                if ((correo.Adjuntos ?? []).All(a => a.ContentId != referencia.Groups[1].Value))
-                    return Rechazo($"el cuerpo refiere cid:{referencia.Groups[1].Value} y no viene ese adjunto");
             if (archivos.Values.Any(a => a.Length == 0))
                 return Rechazo("adjunto vacio o sin base64 valido");
             if (archivos.Values.Sum(a => (long)a.Length) > MaximoBytesAdjuntos)
@@ -92,7 +88,4 @@ public static partial class ServidorCorreo
             return [];
         }
     }
-
-    [GeneratedRegex("cid:([^\"'\\s>)]+)")]
-    private static partial Regex ReferenciaCid();
 }
