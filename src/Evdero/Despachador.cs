@@ -14,9 +14,10 @@ public sealed class CatalogoComandos
 {
     public CatalogoComandos(IEnumerable<Type> handlers)
     {
+        // Un handler con varios Handle (p. ej. Inactivar/Reactivar) da un comando por cada peticion.
         foreach (var handler in handlers)
+        foreach (var metodo in handler.GetMethods(BindingFlags.Public | BindingFlags.Instance).Where(m => m.Name == "Handle"))
         {
-            var metodo = handler.GetMethods(BindingFlags.Public | BindingFlags.Instance).First(m => m.Name == "Handle");
             var peticion = metodo.GetParameters().Select(p => p.ParameterType).FirstOrDefault(t => t != typeof(CancellationToken));
             var nombre = peticion is null ? Quitar(handler.Name, "Handler") : Quitar(Quitar(peticion.Name, "Command"), "Query");
             Comandos[nombre] = new ComandoRegistrado(handler, metodo, peticion);
@@ -90,7 +91,7 @@ public sealed class Despachador(IServiceProvider proveedor)
         }
     }
 
-    private static string Responder(object? devuelto)
+    internal static string Responder(object? devuelto)
     {
         if (devuelto is Result { EsFallido: true } resultado)
             return Fallo(resultado.Error!.Codigo, resultado.Error.Mensaje);
@@ -110,6 +111,7 @@ public sealed class Despachador(IServiceProvider proveedor)
         var opciones = new JsonSerializerOptions
         {
             PropertyNameCaseInsensitive = true,
+            IncludeFields = true,
             Encoder = System.Text.Encodings.Web.JavaScriptEncoder.UnsafeRelaxedJsonEscaping,
         };
         opciones.Converters.Add(new JsonStringEnumConverter());

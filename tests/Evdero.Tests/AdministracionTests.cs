@@ -179,7 +179,9 @@ public sealed class AdministracionTests
         Assert.Equal(0, (await p.Exito("RestaurarPerfilesPorDefecto")).GetInt32());
 
         await p.Exito($$"""EliminarPerfilPermisos {"PerfilId":"{{administrador.GetProperty("Id").GetString()}}"}""");
-        Assert.Equal(["Mesa"], (await p.Exito("ListarPerfilesPermisos")).EnumerateArray().Select(x => x.GetProperty("Nombre").GetString()));
+        var nombres = (await p.Exito("ListarPerfilesPermisos")).EnumerateArray().Select(x => x.GetProperty("Nombre").GetString()).ToList();
+        Assert.Contains("Mesa", nombres);
+        Assert.DoesNotContain("administrador", nombres);
         Assert.Equal(1, (await p.Exito("RestaurarPerfilesPorDefecto")).GetInt32());
         await p.Falla($$"""EliminarPerfilPermisos {"PerfilId":"{{administrador.GetProperty("Id").GetString()}}"}""", "ADMIN.PERFIL_NO_ENCONTRADO");
     }

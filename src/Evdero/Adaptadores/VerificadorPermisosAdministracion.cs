@@ -13,6 +13,8 @@ public sealed class VerificadorPermisosAdministracion(
     ServicioAutorizacion autorizacion, IUsuarioRepository usuarios, IContextoSesion sesion)
     : Configuracion.Application.Puertos.IVerificadorPermisos
     , Crm.Application.Puertos.IVerificadorPermisos
+    , Inventario.Application.Puertos.IVerificadorPermisos
+    , Caja.Application.Puertos.IVerificadorPermisos
 {
     public async Task<bool> TienePermisoAsync(Ulid usuarioId, string codigoPermiso, CancellationToken ct) =>
         sesion.TenantId is { } tenantId
