@@ -15,6 +15,7 @@ public sealed class VerificadorPermisosAdministracion(
     , Crm.Application.Puertos.IVerificadorPermisos
     , Inventario.Application.Puertos.IVerificadorPermisos
     , Caja.Application.Puertos.IVerificadorPermisos
+    , PuntoDeVenta.Application.Puertos.IVerificadorPermisos
 {
     public async Task<bool> TienePermisoAsync(Ulid usuarioId, string codigoPermiso, CancellationToken ct) =>
         sesion.TenantId is { } tenantId
