@@ -79,5 +79,12 @@ public static class Modulos
             Registrar: Adaptadores.ModuloFacturacion.Registrar,
             AlIniciar: Adaptadores.ModuloFacturacion.IniciarAsync,
             Configuraciones: [typeof(Evdero.Facturacion.Application.Configuracion.ConfiguracionFiscal)]),
+        new Modulo("Notificaciones", typeof(Notificaciones.Infrastructure.Persistencia.NotificacionesDbContext),
+            [typeof(Notificaciones.Domain.NotificacionSaliente).Assembly,
+             typeof(Notificaciones.Application.Configuracion.ConfiguracionCorreoSaliente).Assembly,
+             typeof(Notificaciones.Infrastructure.Persistencia.NotificacionesDbContext).Assembly],
+            Registrar: Adaptadores.ModuloNotificaciones.Registrar,
+            AlIniciar: Adaptadores.ModuloNotificaciones.IniciarAsync,
+            Configuraciones: [typeof(Notificaciones.Application.Configuracion.ConfiguracionCorreoSaliente)]),
     ];
 }

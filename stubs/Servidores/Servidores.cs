@@ -19,6 +19,7 @@ public static class Servidores
         _ = carpeta;
         ServidorCuentaCentral.Mapear(app, carpeta);
         ServidorContribuyentes.Mapear(app, carpeta);
+        ServidorCorreo.Mapear(app, carpeta);
         return app;
     }
 
