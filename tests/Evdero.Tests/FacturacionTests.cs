@@ -304,4 +304,51 @@ public sealed class FacturacionTests
         Assert.Equal("Firmado", emitido.GetProperty("Estado").GetString());
         Assert.Equal(emitido.GetProperty("Id").GetString(), (await p.Exito($$"""FacturarCuenta {"CuentaId":"{{cuenta}}"}""")).GetProperty("Id").GetString());
     }
+
+    [Fact]
+    public async Task El_correo_de_un_comprobante_aceptado_se_encola_una_vez_y_sin_respuesta_a_tiempo_se_avisa_una_vez()
+    {
+        var (hacienda, url, _) = await IniciarHaciendaAsync();
+        await using var _ = hacienda;
+        await using var p = await IniciarListoParaEmitirAsync();
+        await ApuntarAHaciendaAsync(p, url);
+        var factura = (await p.Exito(CuentaConCliente)).GetProperty("Id").GetString()!;
+        var tiquete = (await p.Exito(Cuenta)).GetProperty("Id").GetString()!;
+        await p.Exito("EnviarComprobantesPendientes");
+
+        Assert.Equal(0, (await p.Exito("AvisarPlazoVencido")).GetProperty("Procesados").GetInt32());
+        await p.Exito("""EstablecerValor {"Clave":"FISCAL.HORAS_PLAZO_VALIDACION","ValorSerializado":"0"}""");
+        Assert.Equal(1, (await p.Exito("AvisarPlazoVencido")).GetProperty("Procesados").GetInt32()); // el tiquete no tiene receptor
+        Assert.Equal(0, (await p.Exito("AvisarPlazoVencido")).GetProperty("Procesados").GetInt32());
+        Assert.Equal("Pendiente", (await p.Exito($$"""ObtenerEstadoNotificacionCorreo {"TenantId":"{{Tenant}}","ComprobanteId":"{{factura}}"}""")).GetProperty("Estado").GetString());
+
+        await p.Exito("ConsultarComprobantesPendientes");
+        await p.Exito("ConsultarComprobantesPendientes");
+        Assert.Equal("Aceptado", await EstadoAsync(p, factura));
+        Assert.Equal("Aceptado", await EstadoAsync(p, tiquete));
+        // Ya se le aviso por el plazo: aceptada, no se le manda otro correo.
+        Assert.Equal(0, (await p.Exito("NotificarComprobantesAceptados")).GetProperty("Procesados").GetInt32());
+    }
+
+    [Fact]
+    public async Task El_correo_de_una_factura_aceptada_lleva_su_pdf_y_sus_xml_y_se_encola_una_sola_vez()
+    {
+        var (hacienda, url, _) = await IniciarHaciendaAsync();
+        await using var _ = hacienda;
+        await using var p = await IniciarListoParaEmitirAsync();
+        await ApuntarAHaciendaAsync(p, url);
+        var factura = (await p.Exito(CuentaConCliente)).GetProperty("Id").GetString()!;
+        await p.Exito("EnviarComprobantesPendientes");
+        await p.Exito("ConsultarComprobantesPendientes");
+        await p.Exito("ConsultarComprobantesPendientes");
+
+        Assert.Equal(1, (await p.Exito("NotificarComprobantesAceptados")).GetProperty("Procesados").GetInt32());
+        Assert.Equal(0, (await p.Exito("NotificarComprobantesAceptados")).GetProperty("Procesados").GetInt32());
+        Assert.Equal("Pendiente", (await p.Exito($$"""ObtenerEstadoNotificacionCorreo {"TenantId":"{{Tenant}}","ComprobanteId":"{{factura}}"}""")).GetProperty("Estado").GetString());
+
+        var documentos = await p.Servicios.CreateScope().ServiceProvider.GetRequiredService<Evdero.Notificaciones.Application.Puertos.IProveedorDocumentosComprobante>()
+            .ObtenerAsync(Ulid.Parse(Tenant), Ulid.Parse(factura), CancellationToken.None);
+        Assert.StartsWith("%PDF", System.Text.Encoding.ASCII.GetString(documentos.Valor!.Pdf, 0, 4));
+        Assert.Contains("<MensajeHacienda", System.Text.Encoding.UTF8.GetString(documentos.Valor.XmlRespuestaHacienda!));
+    }
 }

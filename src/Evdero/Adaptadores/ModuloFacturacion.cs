@@ -10,7 +10,7 @@ namespace Evdero.Adaptadores;
 /// <summary>
 /// Facturacion en el programa: sus registros y, en segundo plano, los trabajos con Hacienda (envio de los
 /// firmados, consulta de los transmitidos) cada <see cref="ConfiguracionFiscal.SegundosEntreTrabajos"/> mientras
-/// hay una sesion abierta; los mismos handlers que los comandos del mismo nombre.
+/// hay una sesion abierta, y el correo de los aceptados y el aviso del plazo vencido; los mismos handlers que los comandos del mismo nombre.
 /// </summary>
 public static class ModuloFacturacion
 {
@@ -50,6 +50,8 @@ public sealed class TrabajosFiscalesEnSegundoPlano(IServiceProvider proveedor, I
                         .Obtener<ConfiguracionFiscal>(new ContextoConfiguracion(tenant, sesion.SucursalId)).SegundosEntreTrabajos;
                     await alcance.ServiceProvider.GetRequiredService<EnviarComprobantesPendientesHandler>().Handle(ct);
                     await alcance.ServiceProvider.GetRequiredService<ConsultarComprobantesPendientesHandler>().Handle(ct);
+                    await alcance.ServiceProvider.GetRequiredService<NotificarComprobantesAceptadosHandler>().Handle(ct);
+                    await alcance.ServiceProvider.GetRequiredService<AvisarPlazoVencidoHandler>().Handle(ct);
                 }
 
                 await Task.Delay(TimeSpan.FromSeconds(Math.Max(1, segundos)), ct);
