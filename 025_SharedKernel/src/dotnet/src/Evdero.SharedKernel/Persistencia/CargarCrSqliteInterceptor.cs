@@ -23,7 +23,7 @@ public sealed class CargarCrSqliteInterceptor : DbConnectionInterceptor
 
     private static void CargarSiHaceFalta(SqliteConnection conexion)
     {
-        if (new SqliteConnectionStringBuilder(conexion.ConnectionString).Mode != SqliteOpenMode.ReadOnly && !ExtensionCrSqlite.YaCargadaEn(conexion))
+        if (!ExtensionCrSqlite.YaCargadaEn(conexion))
         {
             ExtensionCrSqlite.CargarEn(conexion);
         }
