@@ -1,3 +1,5 @@
+using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Text.Json;
 using Evdero.Notificaciones.Application.Puertos;
@@ -11,20 +13,21 @@ public sealed class NotificacionesTests
 {
     private static readonly Ulid Tenant = Ulid.New();
     private static readonly DateTimeOffset Emision = new(2026, 12, 10, 15, 0, 0, TimeSpan.FromHours(-6));
-    private static readonly byte[] LogoPng = [0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A, 1, 2, 3];
+    private static readonly byte[] LogoPng = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAIAAACQd1PeAAAADElEQVR4nGP4z8AAAAMBAQDJ/pLvAAAAAElFTkSuQmCC");
     private static readonly (string Pdf, string Xml, string Respuesta) Nombres =
         NombresArchivoComprobante.Componer("Factura Electronica", "Soda La Esquina", Emision);
 
     /// <summary>El programa con el relay en <c>cuentacentral.json</c> y los documentos de comprobante que da la prueba.</summary>
     private static async Task<ProgramaDePrueba> Iniciar(
-        ServidoresDePrueba? servidores, Documentos documentos, Action<IServiceCollection>? ajustar = null, string? carpeta = null)
+        ServidoresDePrueba? servidores, Documentos? documentos, Action<IServiceCollection>? ajustar = null, string? carpeta = null)
     {
         carpeta ??= Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), $"evdero-prueba-{Guid.NewGuid():N}")).FullName;
         if (servidores is not null)
             File.WriteAllText(Path.Combine(carpeta, "cuentacentral.json"), $$"""{"Url":"{{servidores.Url}}"}""");
         return await ProgramaDePrueba.IniciarAsync(carpeta, s =>
         {
-            s.AddSingleton<IProveedorDocumentosComprobante>(documentos);
+            if (documentos is not null)
+                s.AddSingleton<IProveedorDocumentosComprobante>(documentos);
             ajustar?.Invoke(s);
         });
     }
@@ -47,6 +50,54 @@ public sealed class NotificacionesTests
 
     private static Task<JsonElement> Procesar(ProgramaDePrueba programa) =>
         programa.Exito($$"""ProcesarColaNotificaciones {"TenantId":"{{Tenant}}"}""");
+
+    [Fact]
+    public async Task La_factura_aceptada_por_Hacienda_llega_al_relay_con_su_pdf_sus_dos_xml_y_el_logo_de_la_sucursal()
+    {
+        await using var servidores = await ServidoresDePrueba.IniciarAsync();
+        await using var p = await Iniciar(servidores, null);
+        await Vincular(p, servidores);
+        await p.Exito($$"""CrearPrimerPropietario {"TenantId":"{{Tenant}}","Correo":"duena@soda.cr","NombreCompleto":"Ana Mora","Pin":"4829"}""");
+        var sucursal = (await p.Exito("""CrearSucursal {"Nombre":"Central"}""")).GetString();
+        await p.Exito($$"""ActualizarSucursal {"SucursalId":"{{sucursal}}"}""");
+        await p.Exito($$"""ActualizarLogoSucursal {"SucursalId":"{{sucursal}}","Logo":"{{Convert.ToBase64String(LogoPng)}}"}""");
+        await p.Exito($$"""SeleccionarCaja {"CajaId":"{{(await p.Exito($$$"""CrearCaja {"SucursalId":"{{{sucursal}}}","Nombre":"Caja 1"}""")).GetString()}}"}""");
+        await p.Exito("""ConfigurarPuntoEmision {"CodigoSucursal":"001","NombreTerminal":"Caja 1"}""");
+        foreach (var (clave, valor) in new[] { ("NUMERO_IDENTIFICACION_EMISOR", "3101123456"), ("NOMBRE_LEGAL_EMISOR", "Soda La Esquina"),
+                     ("CORREO_EMISOR", "soda@correo.cr"), ("CODIGO_ACTIVIDAD_EMISOR", "561001"),
+                     ("URL_TOKEN_PRUEBAS", servidores.Url + "/hacienda/token"), ("URL_API_RECEPCION_PRUEBAS", servidores.Url + "/hacienda/recepcion/v1/") })
+            await p.Exito($$"""EstablecerValor {"Clave":"FISCAL.{{clave}}","ValorSerializado":"{{valor}}"}""");
+        await p.Exito("""EstablecerCredencial {"Clave":"FISCAL.USUARIO_ATV_PRUEBAS","ValorEnClaro":"usuario-atv"}""");
+        await p.Exito("""EstablecerCredencial {"Clave":"FISCAL.CONTRASENA_ATV_PRUEBAS","ValorEnClaro":"clave-atv"}""");
+        using (var rsa = RSA.Create(2048))
+        {
+            var ruta = Path.Combine(p.Carpeta, "llave.p12");
+            using var certificado = new CertificateRequest("CN=Soda La Esquina, SERIALNUMBER=CPJ-3101123456", rsa, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1)
+                .CreateSelfSigned(DateTimeOffset.UtcNow.AddDays(-1), DateTimeOffset.UtcNow.AddYears(1));
+            File.WriteAllBytes(ruta, certificado.Export(X509ContentType.Pkcs12, "4321"));
+            await p.Exito($$"""RegistrarLlaveCriptografica {"Ambiente":"Pruebas","RutaP12":"{{ruta}}","Pin":"4321"}""");
+        }
+
+        var factura = Ulid.Parse((await p.Exito("""
+            EmitirComprobante {"CuentaId":"01JD0000000000000000000011","Lineas":[{"CodigoCabys":"6331000000000","Detalle":"Casado","Cantidad":1,"PrecioUnitario":5000}],
+              "Pagos":[{"Medio":"Tarjeta","Monto":5650}],
+              "Receptor":{"NombreLegal":"Cliente Frecuente S.A.","TipoIdentificacion":"Juridica","NumeroIdentificacion":"3101999999","CorreoElectronico":"cliente@correo.cr"}}
+            """)).GetProperty("Id").GetString()!);
+        await p.Exito("EnviarComprobantesPendientes");
+        await p.Exito("ConsultarComprobantesPendientes"); // procesando
+        await p.Exito("ConsultarComprobantesPendientes");
+        await p.Exito("NotificarComprobantesAceptados");
+        await Procesar(p);
+
+        Assert.Equal(("Enviada", null), await Estado(p, factura));
+        var correo = Assert.Single(Directory.GetDirectories(Path.Combine(servidores.Carpeta, "correos")));
+        var (pdf, xml, respuesta) = NombresArchivoComprobante.Componer("Factura Electrónica", "Soda La Esquina", DateTimeOffset.Now);
+        Assert.StartsWith("%PDF", File.ReadAllText(Path.Combine(correo, pdf)));
+        Assert.Contains("<Clave>", File.ReadAllText(Path.Combine(correo, xml)));
+        Assert.Contains("<MensajeHacienda", File.ReadAllText(Path.Combine(correo, respuesta)));
+        Assert.Equal(LogoPng, File.ReadAllBytes(Path.Combine(correo, "logo.png")));
+        Assert.Contains("Cco: soda@correo.cr", File.ReadAllText(Path.Combine(correo, "mensaje.txt")));
+    }
 
     [Fact]
     public async Task Encolar_es_idempotente_por_comprobante_y_su_estado_se_lee()
