@@ -1,4 +1,3 @@
-using System.Text.Json;
 using Evdero.Notificaciones.Application.Configuracion;
 using Evdero.Notificaciones.Application.Features.ProcesarColaNotificaciones;
 using Evdero.Notificaciones.Application.Puertos;
@@ -19,23 +18,15 @@ namespace Evdero.Adaptadores;
 /// </summary>
 public static class ModuloNotificaciones
 {
-    private sealed record ArchivoCuentaCentral(string Url);
-
     public static void Registrar(IServiceCollection servicios)
     {
         servicios.AddLogging();
         servicios.AddScoped<IProveedorTokenTenant, ProveedorTokenTenantSuscripciones>();
         servicios.AddScoped<IEnviadorCorreo>(sp =>
-        {
-            var ruta = Path.Combine(sp.GetRequiredService<CarpetaDatos>().Ruta, "cuentacentral.json");
-            if (!File.Exists(ruta))
-                return new EnviadorCorreoSinConfigurar();
-            var archivo = JsonSerializer.Deserialize<ArchivoCuentaCentral>(File.ReadAllText(ruta), Despachador.Json)!;
-            return new EnviadorCorreoRelayEvdero(
-                new HttpClient { BaseAddress = new Uri(archivo.Url) },
-                sp.GetRequiredService<IProveedorTokenTenant>(),
-                sp.GetRequiredService<ILogger<EnviadorCorreoRelayEvdero>>());
-        });
+            ProveedoresSuscripciones.ClienteCuentaCentral(sp) is { } http
+                ? new EnviadorCorreoRelayEvdero(
+                    http, sp.GetRequiredService<IProveedorTokenTenant>(), sp.GetRequiredService<ILogger<EnviadorCorreoRelayEvdero>>())
+                : new EnviadorCorreoSinConfigurar());
         servicios.AddSingleton<ColaNotificacionesEnSegundoPlano>();
     }
 

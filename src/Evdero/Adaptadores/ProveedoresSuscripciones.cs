@@ -30,7 +30,8 @@ public static class ProveedoresSuscripciones
             ClienteCuentaCentral(sp) is { } http ? new ProveedorVerificacionCorreoHttp(http) : new ProveedorVerificacionCorreoSinConfigurar());
     }
 
-    private static HttpClient? ClienteCuentaCentral(IServiceProvider sp)
+    /// <summary>Un cliente HTTP con la direccion de <c>cuentacentral.json</c>, o <c>null</c> si el archivo no esta.</summary>
+    internal static HttpClient? ClienteCuentaCentral(IServiceProvider sp)
     {
         var ruta = Path.Combine(sp.GetRequiredService<CarpetaDatos>().Ruta, "cuentacentral.json");
         if (!File.Exists(ruta))
