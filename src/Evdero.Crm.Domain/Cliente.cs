@@ -34,7 +34,7 @@ public sealed class Cliente : EntidadBase
         Ulid tenantId, IdentificacionTributaria identificacion, string nombreLegal, string? nombreComercial,
         string? telefono, string? correoElectronico, UbicacionFiscal? ubicacion, string? notas)
     {
-        if (string.IsNullOrWhiteSpace(identificacion.Numero) || identificacion.Numero.Trim().Length > 20)
+        if (string.IsNullOrWhiteSpace(identificacion?.Numero) || identificacion.Numero.Trim().Length > 20)
             return Result.Fallido<Cliente>("CRM.IDENTIFICACION_INVALIDA", "La identificación es obligatoria y tiene a lo sumo 20 caracteres.");
 
         var cliente = new Cliente

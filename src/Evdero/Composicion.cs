@@ -27,6 +27,7 @@ public static class Composicion
         servicios.AddSingleton(TimeProvider.System);
         servicios.AddSingleton<CargarCrSqliteInterceptor>();
         servicios.AddSingleton<SellosAuditoriaInterceptor>();
+        servicios.AddSingleton<CerrojoTrabajos>();
 
         var ensamblados = Modulos.Todos.SelectMany(m => m.Ensamblados).Append(typeof(Composicion).Assembly).Distinct().ToArray();
         var tipos = ensamblados.SelectMany(a => a.GetTypes()).Where(t => t is { IsClass: true, IsAbstract: false, IsGenericTypeDefinition: false }).ToArray();

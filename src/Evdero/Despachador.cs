@@ -33,6 +33,26 @@ public sealed class CatalogoComandos
 public sealed record ComandoRegistrado(Type Handler, MethodInfo Metodo, Type? Peticion);
 
 /// <summary>
+/// Un trabajo a la vez: el despachador y los trabajos en segundo plano lo toman alrededor de cada handler, para que
+/// un comando escrito y una pasada en segundo plano no tomen el mismo trabajo al mismo tiempo.
+/// </summary>
+public sealed class CerrojoTrabajos() : SemaphoreSlim(1, 1)
+{
+    public async Task EjecutarAsync(Func<Task> trabajo, CancellationToken ct)
+    {
+        await WaitAsync(ct);
+        try
+        {
+            await trabajo();
+        }
+        finally
+        {
+            Release();
+        }
+    }
+}
+
+/// <summary>
 /// Lee una linea <c>&lt;Nombre&gt; &lt;json&gt;</c>, llama al handler en un alcance nuevo y devuelve su
 /// <see cref="Result"/> como una linea JSON.
 /// </summary>
@@ -68,6 +88,8 @@ public sealed class Despachador(IServiceProvider proveedor)
             }
         }
 
+        var cerrojo = proveedor.GetRequiredService<CerrojoTrabajos>();
+        await cerrojo.WaitAsync(ct);
         using var alcance = proveedor.CreateScope();
         try
         {
@@ -95,6 +117,10 @@ public sealed class Despachador(IServiceProvider proveedor)
         {
             var causa = ex is TargetInvocationException { InnerException: { } interna } ? interna : ex;
             return Fallo("PROGRAMA.ERROR", $"{causa.GetType().Name}: {causa.Message}");
+        }
+        finally
+        {
+            cerrojo.Release();
         }
     }
 

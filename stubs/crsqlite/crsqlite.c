@@ -388,6 +388,17 @@ static void aplicar(sqlite3_context *ctx, int argc, sqlite3_value **argv) {
   sqlite3_result_null(ctx);
 }
 
+/* La base ya tiene el esquema de ESQUEMA: su ultimo objeto, el disparador de crsql_changes, existe. */
+static int preparada(sqlite3 *db) {
+  sqlite3_stmt *st;
+  int hay = 0;
+  if (sqlite3_prepare_v2(db, "SELECT 1 FROM sqlite_master WHERE type = 'trigger' AND name = 'crsql_changes_insertar'", -1, &st, 0) == SQLITE_OK) {
+    hay = sqlite3_step(st) == SQLITE_ROW;
+    sqlite3_finalize(st);
+  }
+  return hay;
+}
+
 #ifdef _WIN32
 __declspec(dllexport)
 #endif
@@ -404,7 +415,8 @@ int sqlite3_crsqlite_init(sqlite3 *db, char **error, const sqlite3_api_routines 
   if (rc == SQLITE_OK) rc = sqlite3_create_function(db, "crsql_commit_alter", 1, SQLITE_UTF8, 0, comoCrr, 0, 0);
   if (rc == SQLITE_OK) rc = sqlite3_create_function(db, "crsql_finalize", 0, SQLITE_UTF8, 0, finalizar, 0, 0);
   if (rc == SQLITE_OK) rc = sqlite3_create_function(db, "crsql_aplicar", 8, SQLITE_UTF8, estado, aplicar, 0, 0);
-  /* Una conexion de solo lectura (EF la abre para ver si la base existe) usa el esquema que ya haya. */
-  if (rc == SQLITE_OK && sqlite3_db_readonly(db, "main") != 1) rc = sqlite3_exec(db, ESQUEMA, 0, 0, error);
+  /* Una conexion de solo lectura (EF la abre para ver si la base existe) usa el esquema que ya haya; una base ya
+     preparada no se escribe, para que abrir una conexion mientras otra escribe no falle con "database is locked". */
+  if (rc == SQLITE_OK && sqlite3_db_readonly(db, "main") != 1 && !preparada(db)) rc = sqlite3_exec(db, ESQUEMA, 0, 0, error);
   return rc;
 }

@@ -22,6 +22,8 @@ public sealed class CrmTests
 
         var id = (await programa.Exito($"CrearCliente {Cliente}")).GetString();
         await programa.Falla($"CrearCliente {Cliente}", "CRM.IDENTIFICACION_DUPLICADA");
+        await programa.Falla("""CrearCliente {"Identificacion":{"Tipo":"Fisica"},"NombreLegal":"Ana"}""", "CRM.IDENTIFICACION_INVALIDA");
+        await programa.Falla("""CrearCliente {"NombreLegal":"Sin identificacion"}""", "CRM.IDENTIFICACION_INVALIDA");
 
         await programa.Exito($$"""ActualizarCliente {"ClienteId":"{{id}}","NombreLegal":"Soda La Esquina Sociedad Anonima","NombreComercial":null,"Telefono":"88889999","CorreoElectronico":null,"Ubicacion":null,"Notas":"Paga a 30 dias"}""");
         await programa.Falla($$"""ActualizarCliente {"ClienteId":"{{id}}","NombreLegal":" ","Ubicacion":null}""", "CRM.NOMBRE_INVALIDO");

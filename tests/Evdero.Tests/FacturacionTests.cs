@@ -243,6 +243,26 @@ public sealed class FacturacionTests
     }
 
     [Fact]
+    public async Task Una_nota_que_quedo_sin_firmar_por_falta_de_llave_se_firma_con_su_numero_y_se_envia_cuando_la_llave_esta()
+    {
+        var (hacienda, url, carpeta) = await IniciarHaciendaAsync();
+        await using var _ = hacienda;
+        await using var p = await IniciarListoParaEmitirAsync();
+        await ApuntarAHaciendaAsync(p, url);
+        var factura = (await p.Exito(CuentaConCliente)).GetProperty("Id").GetString()!;
+        await p.Exito("""EstablecerValor {"Clave":"FISCAL.AMBIENTE_HACIENDA","ValorSerializado":"Produccion"}""");
+        await p.Falla($$"""EmitirNota {"ComprobanteId":"{{factura}}","TipoNota":"NotaCredito","Codigo":"AnulaDocumento","Razon":"Devolucion"}""",
+            "FACTURACION.SIN_LLAVE_CRIPTOGRAFICA");
+        var nota = (await p.Exito("VerHistorialFacturas {}")).EnumerateArray().Single(c => c.GetProperty("TipoComprobante").GetString() == "NotaCredito");
+        Assert.Equal("Generado", nota.GetProperty("Estado").GetString());
+
+        await p.Exito("""EstablecerValor {"Clave":"FISCAL.AMBIENTE_HACIENDA","ValorSerializado":"Pruebas"}""");
+        await p.Exito("EnviarComprobantesPendientes");
+        Assert.Equal("Transmitiendo", await EstadoAsync(p, nota.GetProperty("Id").GetString()!));
+        Assert.True(File.Exists(Path.Combine(carpeta, "hacienda", nota.GetProperty("ClaveNumerica").GetString() + ".xml")));
+    }
+
+    [Fact]
     public async Task Sin_Hacienda_el_envio_cuenta_un_intento_y_se_reintenta_cuando_vence_su_espera()
     {
         var (hacienda, url, _) = await IniciarHaciendaAsync();

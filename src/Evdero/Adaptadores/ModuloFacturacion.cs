@@ -28,7 +28,7 @@ public static class ModuloFacturacion
     }
 }
 
-public sealed class TrabajosFiscalesEnSegundoPlano(IServiceProvider proveedor, IContextoSesion sesion) : IDisposable
+public sealed class TrabajosFiscalesEnSegundoPlano(IServiceProvider proveedor, IContextoSesion sesion, CerrojoTrabajos cerrojo) : IDisposable
 {
     private readonly CancellationTokenSource _detener = new();
 
@@ -48,10 +48,10 @@ public sealed class TrabajosFiscalesEnSegundoPlano(IServiceProvider proveedor, I
                     using var alcance = proveedor.CreateScope();
                     segundos = alcance.ServiceProvider.GetRequiredService<IProveedorConfiguracion>()
                         .Obtener<ConfiguracionFiscal>(new ContextoConfiguracion(tenant, sesion.SucursalId)).SegundosEntreTrabajos;
-                    await alcance.ServiceProvider.GetRequiredService<EnviarComprobantesPendientesHandler>().Handle(ct);
-                    await alcance.ServiceProvider.GetRequiredService<ConsultarComprobantesPendientesHandler>().Handle(ct);
-                    await alcance.ServiceProvider.GetRequiredService<NotificarComprobantesAceptadosHandler>().Handle(ct);
-                    await alcance.ServiceProvider.GetRequiredService<AvisarPlazoVencidoHandler>().Handle(ct);
+                    await cerrojo.EjecutarAsync(() => alcance.ServiceProvider.GetRequiredService<EnviarComprobantesPendientesHandler>().Handle(ct), ct);
+                    await cerrojo.EjecutarAsync(() => alcance.ServiceProvider.GetRequiredService<ConsultarComprobantesPendientesHandler>().Handle(ct), ct);
+                    await cerrojo.EjecutarAsync(() => alcance.ServiceProvider.GetRequiredService<NotificarComprobantesAceptadosHandler>().Handle(ct), ct);
+                    await cerrojo.EjecutarAsync(() => alcance.ServiceProvider.GetRequiredService<AvisarPlazoVencidoHandler>().Handle(ct), ct);
                 }
 
                 await Task.Delay(TimeSpan.FromSeconds(Math.Max(1, segundos)), ct);

@@ -42,7 +42,7 @@ public static class ModuloNotificaciones
 /// con el mismo handler que el comando <c>ProcesarColaNotificaciones</c>. Se detiene al cerrarse el programa.
 /// </summary>
 public sealed partial class ColaNotificacionesEnSegundoPlano(
-    IServiceProvider proveedor, TimeProvider reloj, ILogger<ColaNotificacionesEnSegundoPlano> log) : IDisposable
+    IServiceProvider proveedor, TimeProvider reloj, CerrojoTrabajos cerrojo, ILogger<ColaNotificacionesEnSegundoPlano> log) : IDisposable
 {
     private readonly CancellationTokenSource _detener = new();
     private readonly Dictionary<Ulid, DateTimeOffset> _proximoCiclo = [];
@@ -66,8 +66,8 @@ public sealed partial class ColaNotificacionesEnSegundoPlano(
                     var ahora = reloj.GetUtcNow();
                     if (!_proximoCiclo.TryGetValue(tenantId, out var proximo) || proximo <= ahora)
                     {
-                        await alcance.ServiceProvider.GetRequiredService<ProcesarColaNotificacionesHandler>()
-                            .Handle(new ProcesarColaNotificacionesCommand(tenantId), ct);
+                        await cerrojo.EjecutarAsync(() => alcance.ServiceProvider.GetRequiredService<ProcesarColaNotificacionesHandler>()
+                            .Handle(new ProcesarColaNotificacionesCommand(tenantId), ct), ct);
                         proximo = _proximoCiclo[tenantId] = ahora + intervalo;
                     }
 

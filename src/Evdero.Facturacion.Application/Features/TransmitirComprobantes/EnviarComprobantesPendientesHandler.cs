@@ -1,4 +1,5 @@
 using Evdero.Facturacion.Application.Configuracion;
+using Evdero.Facturacion.Application.Features.EmitirComprobante;
 using Evdero.Facturacion.Application.Puertos;
 using Evdero.Facturacion.Domain;
 using Evdero.Facturacion.Domain.Repositorios;
@@ -12,11 +13,13 @@ namespace Evdero.Facturacion.Application.Features.TransmitirComprobantes;
 public sealed record PasadaFiscalDto(int Procesados, int Fallidos);
 
 /// <summary>
-/// Trabajo de envío: transmite a Hacienda los comprobantes firmados (los más viejos primero) y los que fallaron
-/// antes, cuando ya se cumplió su espera (que se duplica con cada intento). Una falla cuenta un intento.
+/// Trabajo de envío: firma los que quedaron generados sin firmar (el que aún no se puede firmar queda así), luego
+/// transmite a Hacienda los comprobantes firmados (los más viejos primero) y los que fallaron antes, cuando ya se
+/// cumplió su espera (que se duplica con cada intento). Una falla cuenta un intento.
 /// </summary>
 public sealed class EnviarComprobantesPendientesHandler(
     IComprobanteElectronicoRepository comprobantes,
+    FirmaComprobante firma,
     IXmlComprobanteFirmadoRepository xmls,
     IProveedorFiscal proveedor,
     IProveedorConfiguracion configuracion,
@@ -29,6 +32,9 @@ public sealed class EnviarComprobantesPendientesHandler(
     {
         if (!sesion.HaySesionActiva || sesion.TenantId is not { } tenant)
             return Result.Exitoso(new PasadaFiscalDto(0, 0));
+
+        foreach (var generado in await comprobantes.ListarPendientesDeFirmaAsync(tenant, Lote, ct))
+            await firma.FirmarAsync(generado, ct);
 
         var cfg = configuracion.Obtener<ConfiguracionFiscal>(new ContextoConfiguracion(tenant, sesion.SucursalId));
         var ahora = reloj.GetUtcNow();

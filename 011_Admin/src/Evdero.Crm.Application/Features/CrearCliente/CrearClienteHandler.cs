@@ -20,7 +20,7 @@ public sealed class CrearClienteHandler(GuardiaCrm guardia, IClienteRepository c
         if (tenant.EsFallido)
             return Result.Fallido<Ulid>(tenant.Error!);
 
-        if (await clientes.ExisteIdentificacionAsync(tenant.Valor, comando.Identificacion, ct))
+        if (comando.Identificacion?.Numero is not null && await clientes.ExisteIdentificacionAsync(tenant.Valor, comando.Identificacion, ct))
             return Result.Fallido<Ulid>("CRM.IDENTIFICACION_DUPLICADA", "Ya existe un cliente con esa identificación.");
 
         var cliente = Cliente.Crear(tenant.Valor, comando.Identificacion, comando.NombreLegal, comando.NombreComercial,
