@@ -62,7 +62,8 @@ public static class ValidadorValorSerializado
         {
             using var documento = System.Text.Json.JsonDocument.Parse(valorSerializado);
 
-            if (!documento.RootElement.TryGetProperty("monto", out var montoElemento)
+            if (documento.RootElement.ValueKind != System.Text.Json.JsonValueKind.Object
+                || !documento.RootElement.TryGetProperty("monto", out var montoElemento)
                 || montoElemento.ValueKind != System.Text.Json.JsonValueKind.Number
                 || !montoElemento.TryGetDecimal(out var monto)
                 || !documento.RootElement.TryGetProperty("moneda", out var monedaElemento)
