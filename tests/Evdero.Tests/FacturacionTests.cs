@@ -142,6 +142,7 @@ public sealed class FacturacionTests
 
         var xml = (await p.Exito($$"""DescargarXmlFirmado {"ComprobanteId":"{{tiquete.GetProperty("Id").GetString()}}"}""")).GetString()!;
         Assert.True(FirmaVerifica(xml));
+        Assert.DoesNotContain("nil=", File.ReadAllText(xml));
         Assert.Equal("TiqueteElectronico", Cargar(xml).DocumentElement!.LocalName);
         Assert.Equal(9350m, decimal.Parse(Texto(xml, "TotalVentaNeta"), System.Globalization.CultureInfo.InvariantCulture));
         Assert.Equal(11515.5m, decimal.Parse(Texto(xml, "TotalComprobante"), System.Globalization.CultureInfo.InvariantCulture));
@@ -151,6 +152,7 @@ public sealed class FacturacionTests
         Assert.Equal("00100001010000000001", factura.GetProperty("NumeroConsecutivo").GetString());
         var xmlFactura = (await p.Exito($$"""DescargarXmlFirmado {"ComprobanteId":"{{factura.GetProperty("Id").GetString()}}"}""")).GetString()!;
         Assert.True(FirmaVerifica(xmlFactura));
+        Assert.DoesNotContain("nil=", File.ReadAllText(xmlFactura));
         Assert.Equal("Cliente Frecuente S.A.", Cargar(xmlFactura).GetElementsByTagName("Receptor")[0]!["Nombre"]!.InnerText);
     }
 
@@ -168,10 +170,12 @@ public sealed class FacturacionTests
         Assert.Equal(3390m, nota.GetProperty("TotalComprobante").GetDecimal());
         var xmlNota = (await p.Exito($$"""DescargarXmlFirmado {"ComprobanteId":"{{nota.GetProperty("Id").GetString()}}"}""")).GetString()!;
         Assert.True(FirmaVerifica(xmlNota));
+        Assert.DoesNotContain("nil=", File.ReadAllText(xmlNota));
         Assert.Contains((await p.Exito($$"""VerComprobante {"ComprobanteId":"{{factura}}"}""")).GetProperty("ClaveNumerica").GetString()!, File.ReadAllText(xmlNota));
         // Quedan 5650 - 3390 = 2260: anular la factura entera ya no cabe.
         await p.Falla($$"""EmitirNota {"ComprobanteId":"{{factura}}","TipoNota":"NotaCredito","Codigo":"AnulaDocumento","Razon":"Devolucion"}""", "FACTURACION.NOTA_EXCEDE_SALDO");
-        await p.Exito($$"""EmitirNota {"ComprobanteId":"{{factura}}","TipoNota":"NotaDebito","Codigo":"CorrigeMonto","Razon":"Faltaba un refresco","Lineas":[{"CodigoCabys":"2399000000000","Detalle":"Refresco","Cantidad":1,"PrecioUnitario":1000}]}""");
+        var debito = await p.Exito($$"""EmitirNota {"ComprobanteId":"{{factura}}","TipoNota":"NotaDebito","Codigo":"CorrigeMonto","Razon":"Faltaba un refresco","Lineas":[{"CodigoCabys":"2399000000000","Detalle":"Refresco","Cantidad":1,"PrecioUnitario":1000}]}""");
+        Assert.DoesNotContain("nil=", File.ReadAllText((await p.Exito($$"""DescargarXmlFirmado {"ComprobanteId":"{{debito.GetProperty("Id").GetString()}}"}""")).GetString()!));
 
         var historial = await p.Exito("VerHistorialFacturas {}");
         Assert.Equal(4, historial.GetArrayLength());

@@ -39,7 +39,7 @@ namespace Evdero.Facturacion.Infrastructure.XmlFiscal.Generado.NotaCredito
         [System.Xml.Serialization.XmlElementAttribute("Ubicacion")]
         public UbicacionType Ubicacion { get; set; }
         
-        [System.Xml.Serialization.XmlElementAttribute("Telefono", IsNullable=true)]
+        [System.Xml.Serialization.XmlElementAttribute("Telefono")]
         public TelefonoType Telefono { get; set; }
         
         [System.Xml.Serialization.XmlElementAttribute("CorreoElectronico")]

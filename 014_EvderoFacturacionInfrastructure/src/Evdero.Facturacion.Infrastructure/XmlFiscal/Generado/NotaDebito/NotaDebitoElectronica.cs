@@ -62,7 +62,7 @@ public class EmisorType {
     }
 
     /// <remarks/>
-    [XmlElement("Telefono", IsNullable=true)]
+    [XmlElement("Telefono")]
     public TelefonoType Telefono {
         get;
         set;

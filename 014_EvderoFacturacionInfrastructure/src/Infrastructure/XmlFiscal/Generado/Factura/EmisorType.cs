@@ -46,7 +46,7 @@ public class EmisorType
     public UbicacionType Ubicacion { get; set; }
 
     /// <remarks/>
-    [global::System.Xml.Serialization.XmlElementAttribute("Telefono", IsNullable=true)]
+    [global::System.Xml.Serialization.XmlElementAttribute("Telefono")]
     public TelefonoType Telefono { get; set; }
 
     /// <remarks/>
