@@ -144,10 +144,13 @@ public sealed class PuntoEmisionFiscalRepository : IPuntoEmisionFiscalRepository
                     await _db.SaveChangesAsync(ct);
                     return resultado.Valor;
                 }
-                catch (DbUpdateConcurrencyException)
+                catch (DbUpdateConcurrencyException ex)
                 {
                     if (intento == IntentosMaximosConcurrencia - 1)
                         throw;
+
+                    foreach (var entrada in ex.Entries)
+                        await entrada.ReloadAsync(ct);
                 }
             }
             else
