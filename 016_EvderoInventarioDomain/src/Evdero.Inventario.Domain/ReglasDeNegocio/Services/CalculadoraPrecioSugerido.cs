@@ -34,7 +34,7 @@ public static class CalculadoraPrecioSugerido
     {
         // Precio Menú (UC-51 / FE-HU-P-008): lo que paga el cliente, con IVA, sin descuento.
         // Se redondea a 2 decimales en el último paso (igual que el resto de montos visibles).
-        var precioBase = PrecioBaseSinRedondear(costoDirecto, costoIndirecto, margenGanancia, tasaIva);
+        var precioBase = PrecioBaseSinRedondear(costoDirecto, costoIndirecto, margenGanancia, 0m);
         return precioBase is null ? null : Math.Round(precioBase.Value * (1m + tasaIva / 100m), 2);
     }
 }
