@@ -359,6 +359,10 @@ public sealed class Cuenta : EntidadBase, IAuditable
     /// </summary>
     public Result MoverLineaHacia(LineaCuenta linea, Cuenta destino)
     {
+        if (!EstaAbierta || !destino.EstaAbierta)
+        {
+            return Result.Fallido(CodigoCuentaNoAbierta(), MensajeCuentaNoAbierta());
+        }
         if (!_lineas.Contains(linea))
         {
             return Result.Fallido(
