@@ -147,4 +147,25 @@ public sealed class RespaldoTests
         Assert.Equal("RESTAURAR.ESQUEMA_MAS_NUEVO", restaurado.Error?.Codigo);
         Assert.Equal(siteId, (byte[])Consultar(datos, "SELECT crsql_site_id();")!);
     }
+
+    [Fact]
+    public async Task Restaurar_que_falla_a_medio_instalar_devuelve_la_base_anterior_a_su_lugar()
+    {
+        var (datos, destino) = (Carpeta("datos"), Carpeta("respaldos"));
+        await ConPropietario(datos, new ConfiguracionRespaldo());
+        var imagenes = Path.Combine(datos, "imagenes");
+        Directory.CreateDirectory(imagenes);
+        File.WriteAllText(Path.Combine(imagenes, "logo.png"), "png");
+        var paquete = EmpaquetadorRespaldo.Empaquetar(new SolicitudRespaldo(Path.Combine(datos, "evdero.db"), imagenes,
+            destino, Tenant, null, "TERM", DateTimeOffset.UtcNow, EsquemaReplicado.Version)).Valor!;
+        var siteId = (byte[])Consultar(datos, "SELECT crsql_site_id();")!;
+        // Un archivo donde va la carpeta imagenes/: la imagen no se puede instalar despues de la base.
+        Directory.Delete(imagenes, true);
+        File.WriteAllText(imagenes, "");
+
+        var restaurado = Respaldos.Restaurar(paquete, datos);
+
+        Assert.Equal("RESTAURAR.FALLO_DE_ARCHIVOS", restaurado.Error?.Codigo);
+        Assert.Equal(siteId, (byte[])Consultar(datos, "SELECT crsql_site_id();")!);
+    }
 }

@@ -129,6 +129,7 @@ public static class RestauradorRespaldo
         var carpetaApartada = CrearCarpetaApartada(carpetaDatosCompleta, marca);
         apartada = carpetaApartada;
         var apartados = new List<ArchivoDeCuenta>();
+        var instalados = new List<ArchivoDeCuenta>();
         try
         {
             foreach (var sustituido in sustituidos)
@@ -142,10 +143,15 @@ public static class RestauradorRespaldo
             foreach (var archivo in archivos.Where(a => a.RutaTrabajo is not null))
             {
                 InstalarArchivo(archivo);
+                instalados.Add(archivo);
             }
         }
         catch (Exception)
         {
+            foreach (var instalado in instalados)
+            {
+                IntentarRecuperarArchivo(instalado.RutaViva, instalado.RutaTrabajo!);
+            }
             RecuperarLoQueSePueda(carpetaApartada, apartados, ref apartada);
             throw;
         }
