@@ -56,7 +56,7 @@ public sealed class TrabajosFiscalesEnSegundoPlano(IServiceProvider proveedor, I
 
                 await Task.Delay(TimeSpan.FromSeconds(Math.Max(1, segundos)), ct);
             }
-            catch (OperationCanceledException)
+            catch (OperationCanceledException) when (ct.IsCancellationRequested)
             {
                 return;
             }
