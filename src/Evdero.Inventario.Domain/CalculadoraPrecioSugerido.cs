@@ -1,11 +1,11 @@
 namespace Evdero.Inventario.Domain;
 
 /// <summary>
-/// US-1 / S3 — fórmula pura de Precio Base sugerido (Diseño §3.6.4):
+/// Fórmula pura de Precio Base sugerido:
 /// <code>PrecioBase = (CostoDirecto + CostoIndirecto) × (1 + %Impuesto/100) / (1 - Margen/100)</code>.
 /// Función estática sin estado: no toca BD ni consume servicios externos, suficiente para
 /// invocarse síncronamente desde el formulario. El resultado se redondea a 2 decimales como
-/// cualquier monto monetario (US-1.2).
+/// cualquier monto monetario.
 /// </summary>
 public static class CalculadoraPrecioSugerido
 {
@@ -32,7 +32,7 @@ public static class CalculadoraPrecioSugerido
 
     public static decimal? PrecioMenuSugerido(decimal costoDirecto, decimal costoIndirecto, decimal margenGanancia, decimal tasaIva)
     {
-        // Precio Menú (UC-51 / FE-HU-P-008): lo que paga el cliente, con IVA, sin descuento.
+        // Precio Menú: lo que paga el cliente, con IVA, sin descuento.
         // Se redondea a 2 decimales en el último paso (igual que el resto de montos visibles).
         var precioBase = PrecioBaseSinRedondear(costoDirecto, costoIndirecto, margenGanancia, 0m);
         return precioBase is null ? null : Math.Round(precioBase.Value * (1m + tasaIva / 100m), 2);

@@ -4,7 +4,7 @@ using Evdero.SharedKernel;
 namespace Evdero.Inventario.Domain;
 
 /// <summary>
-/// US-1 / S1 — taxonomía específica de inventario (Diseño HU-P-001 §1): etiqueta de
+/// Taxonomía específica de inventario: etiqueta de
 /// clasificación comercial por tenant (Bebidas, Snacks, Limpieza…) que vive en la tabla
 /// <c>categories_products</c> de la extensión de Inventario, diferente del Catalog del
 /// Onboarding ("categoría = universo del negocio").

@@ -4,8 +4,7 @@ using Evdero.SharedKernel;
 namespace Evdero.Inventario.Domain;
 
 /// <summary>
-/// Componente de un producto SIMPLE usado como pieza de armado de otro padre combo/preparado
-/// (UC-51 / FE-HU-P-008 §1.7).
+/// Componente de un producto SIMPLE usado como pieza de armado de otro padre combo/preparado.
 /// </summary>
 public sealed class ComponenteCombo : EntidadBase
 {

@@ -4,7 +4,7 @@ using Evdero.SharedKernel;
 namespace Evdero.Inventario.Domain;
 
 /// <summary>
-/// HU-P-001 US-2 ACF-7 — impuesto adicional declarado (ISC 08, redondeos 09-12) de un producto.
+/// Impuesto adicional declarado (ISC 08, redondeos 09-12) de un producto.
 /// </summary>
 public sealed class ImpuestoAdicionalProducto : EntidadBase
 {

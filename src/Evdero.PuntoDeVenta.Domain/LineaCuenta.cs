@@ -4,10 +4,10 @@ using Evdero.SharedKernel;
 namespace Evdero.PuntoDeVenta.Domain;
 
 /// <summary>
-/// Cada ítem que el mesero agrega a una cuenta (OPE-8). El producto se *copia* a
+/// Cada ítem que el mesero agrega a una cuenta. El producto se *copia* a
 /// la línea cuando se crea —nombre, precio base, cantidad—: un cambio posterior
-/// en el catálogo no altera una línea ya tomada. Sin precio calculado persistido
-/// (RN-7): el subtotal y el precio con descuento/servicio se calculan al vuelo.
+/// en el catálogo no altera una línea ya tomada. Sin precio calculado persistido:
+/// el subtotal y el precio con descuento/servicio se calculan al vuelo.
 /// </summary>
 public sealed class LineaCuenta : EntidadBase, IAuditable
 {
@@ -16,10 +16,10 @@ public sealed class LineaCuenta : EntidadBase, IAuditable
     public Ulid TenantId { get; private set; }
     public Ulid SucursalId { get; private set; }
 
-    /// <summary>De qué cuenta es la línea. Cambia solo por un movimiento entre cuentas (OPE-18).</summary>
+    /// <summary>De qué cuenta es la línea. Cambia solo por un movimiento entre cuentas.</summary>
     public Ulid CuentaId { get; private set; }
 
-    /// <summary>La hoja del catálogo de la que se copió (M-28/OPE-6).</summary>
+    /// <summary>La hoja del catálogo de la que se copió.</summary>
     public Ulid ProductoVentaId { get; private set; }
 
     public string NombreProducto { get; private set; }
@@ -137,8 +137,8 @@ public sealed class LineaCuenta : EntidadBase, IAuditable
     }
 
     /// <summary>
-    /// Renombra la línea (OPE-15 · personalizar ítem). Afecta solo la línea: el
-    /// producto del catálogo no se toca (RN-6, se copia al crearse). No se
+    /// Renombra la línea (personalizar ítem). Afecta solo la línea: el
+    /// producto del catálogo no se toca (se copia al crearse). No se
     /// guarda el nombre original.
     /// </summary>
     public Result CambiarNombre(string nuevoNombre)
@@ -152,7 +152,7 @@ public sealed class LineaCuenta : EntidadBase, IAuditable
     }
 
     /// <summary>
-    /// Corrige el precio base de la línea (OPE-15 · personalizar ítem) — p. ej. un
+    /// Corrige el precio base de la línea (personalizar ítem) — p. ej. un
     /// postre a precio especial, o corregir un monto mal calculado por el mesero.
     /// Toca solo la línea; el precio del catálogo no se muta.
     /// </summary>
@@ -167,7 +167,7 @@ public sealed class LineaCuenta : EntidadBase, IAuditable
     }
 
     /// <summary>
-    /// Descuento de *esta* línea (OPE-14 · nivel línea). Porcentual o de monto
+    /// Descuento de *esta* línea (nivel línea). Porcentual o de monto
     /// fijo — excluyentes. Pasar ambos es un error.
     /// </summary>
     public Result DefinirDescuento(decimal? porcentaje, Dinero? monto)
@@ -186,7 +186,7 @@ public sealed class LineaCuenta : EntidadBase, IAuditable
     }
 
     /// <summary>
-    /// Excepción de servicio de *esta* línea (OPE-14, mezcla gravado/exento):
+    /// Excepción de servicio de *esta* línea (mezcla gravado/exento):
     /// <c>true</c> le aplica el servicio; <c>false</c> lo exonera; <c>null</c>
     /// vuelve a respetar el flag de la clase.
     /// </summary>
@@ -199,7 +199,7 @@ public sealed class LineaCuenta : EntidadBase, IAuditable
     }
 
     /// <summary>
-    /// Anulación por ítem (OPE-16): baja lógica de la línea (RN-24), nunca la
+    /// Anulación por ítem: baja lógica de la línea, nunca la
     /// borra.
     /// </summary>
     public Result Anular()
@@ -210,10 +210,10 @@ public sealed class LineaCuenta : EntidadBase, IAuditable
         return Result.Exitoso();
     }
 
-    // --- Movimiento entre cuentas (OPE-18) ---
+    // --- Movimiento entre cuentas ---
 
     /// <summary>
-    /// Mueve la línea a <paramref name="cuentaDestinoId"/> (OPE-18): el origen
+    /// Mueve la línea a <paramref name="cuentaDestinoId"/>: el origen
     /// se queda sin ella, el destino la recibe.
     /// </summary>
     internal void ReasignarA(Ulid cuentaDestinoId) => CuentaId = cuentaDestinoId;

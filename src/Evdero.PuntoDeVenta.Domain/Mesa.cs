@@ -4,9 +4,9 @@ using Evdero.SharedKernel;
 namespace Evdero.PuntoDeVenta.Domain;
 
 /// <summary>
-/// Mesa de una sucursal (OPE-4).
+/// Mesa de una sucursal.
 ///
-/// <para><b>Plano (OPE-21/OPE-22):</b> las coordenadas (<c>PosicionX</c>/<c>PosicionY</c>)
+/// <para><b>Plano:</b> las coordenadas (<c>PosicionX</c>/<c>PosicionY</c>)
 /// son <i>nullable</i> sin default — una mesa creada arranca sin coordenadas, „por
 /// acomodar", hasta que se mueve en el plano.</para>
 /// </summary>
@@ -27,7 +27,7 @@ public sealed class Mesa : EntidadBase, IAuditable
     public double? PosicionY { get; private set; }
 
     /// <summary>
-    /// Distribución predeterminada (OPE-21): la posición que se fijó con
+    /// Distribución predeterminada: la posición que se fijó con
     /// <see cref="FijarDistribucionPredeterminada"/>. <c>null</c> mientras no
     /// se ha fijado ninguna.
     /// </summary>
@@ -71,7 +71,7 @@ public sealed class Mesa : EntidadBase, IAuditable
     }
 
     /// <summary>
-    /// Congela la posición actual como la distribución predeterminada de esta mesa (OPE-21).
+    /// Congela la posición actual como la distribución predeterminada de esta mesa.
     /// Copia siempre <i>ambas</i> coordenadas a la vez.
     /// </summary>
     public void FijarDistribucionPredeterminada()
@@ -81,7 +81,7 @@ public sealed class Mesa : EntidadBase, IAuditable
     }
 
     /// <summary>
-    /// Vuelve la mesa a su distribución predeterminada (OPE-21), copiando ambas
+    /// Vuelve la mesa a su distribución predeterminada, copiando ambas
     /// coordenadas a la vez. Devuelve <c>false</c> sin tocar nada si la mesa no
     /// tiene predeterminada guardada.
     /// </summary>

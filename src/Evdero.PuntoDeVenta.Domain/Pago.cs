@@ -4,7 +4,7 @@ using Evdero.SharedKernel;
 namespace Evdero.PuntoDeVenta.Domain;
 
 /// <summary>
-/// Un cobro registrado sobre la cuenta (OPE-12). Guarda tanto el monto en
+/// Un cobro registrado sobre la cuenta. Guarda tanto el monto en
 /// moneda original como su equivalente en moneda principal.
 /// </summary>
 public sealed class Pago : EntidadBase
@@ -13,7 +13,7 @@ public sealed class Pago : EntidadBase
     public Ulid SucursalId { get; private set; }
     public Ulid CuentaId { get; private set; }
 
-    /// <summary>El turno de caja abierto al registrarse el cobro (OPE-12).</summary>
+    /// <summary>El turno de caja abierto al registrarse el cobro.</summary>
     public Ulid TurnoCajaId { get; private set; }
 
     public MedioPago MedioPago { get; private set; }

@@ -30,7 +30,7 @@ public sealed class ContextoSesionActual : IGestorContextoSesion, IContextoSesio
             _usuarioId = usuarioId;
             _tenantId = tenantId;
             _sucursalId = sucursalId;
-            _cajaId = null; // La caja se fija recién al cobrar, después de abrir sesión (RF13)
+            _cajaId = null; // La caja se fija recién al cobrar, después de abrir sesión
         }
     }
 

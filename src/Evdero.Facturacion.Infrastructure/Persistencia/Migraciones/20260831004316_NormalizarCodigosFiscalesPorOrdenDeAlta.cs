@@ -7,14 +7,14 @@ using Microsoft.EntityFrameworkCore.Migrations;
 namespace Evdero.Facturacion.Infrastructure.Persistencia.Migraciones
 {
     /// <summary>
-    /// (KAI-249) Renumera los códigos de sucursal y terminal existentes para
+    /// Renumera los códigos de sucursal y terminal existentes para
     /// que el orden lexicográfico de las claves numéricas coincida con el
     /// orden de alta (cuando el código cruza un límite de potencia de diez,
     /// por ejemplo '002','099','100','101', el segundo entraba después del
     /// tercero y se rechazaba por duplicado).
     ///
     /// No depende de las columnas `CreadoEn`/`CreadaEn` (que siguen sin
-    /// persistirse — ver KAI-248): se apoya en el orden de los Id, que
+    /// persistirse): se apoya en el orden de los Id, que
     /// crecen con cada alta y, dentro de cada tabla, ordenan las filas
     /// por fecha de alta en la práctica.
     ///

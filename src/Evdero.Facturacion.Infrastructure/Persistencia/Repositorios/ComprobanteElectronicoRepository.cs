@@ -103,7 +103,7 @@ public sealed class ComprobanteElectronicoRepository(FacturacionDbContext db) : 
     }
 
     // Los includes viven en el repositorio y no se repiten en cada handler: los dependientes se
-    // guardan por su navegación de colección desde esta entidad (decisión §11)
+    // guardan por su navegación de colección desde esta entidad
     private static IQueryable<ComprobanteElectronico> ConIncludes(IQueryable<ComprobanteElectronico> consulta)
         => consulta
             .Include(c => c.Lineas)
@@ -112,7 +112,7 @@ public sealed class ComprobanteElectronicoRepository(FacturacionDbContext db) : 
 
     public async Task<IReadOnlyList<ComprobanteElectronico>> ListarPendientesDeFirmaAsync(Ulid tenantId, int limite, CancellationToken ct)
     {
-        // Vencidos primero (§7.8): el que lleva más tiempo sin firmar sale antes.
+        // Vencidos primero: el que lleva más tiempo sin firmar sale antes.
         return await ConIncludes(db.ComprobantesElectronicos)
             .Where(c => c.TenantId == tenantId && c.Estado == EstadoComprobante.Generado)
             .OrderBy(c => c.CreadoEn)
@@ -123,7 +123,7 @@ public sealed class ComprobanteElectronicoRepository(FacturacionDbContext db) : 
     public async Task<IReadOnlyList<ComprobanteElectronico>> ListarPendientesDeEnvioAsync(
         Ulid tenantId, DateTimeOffset ahora, TimeSpan backoffBase, TimeSpan backoffMaximo, int limite, CancellationToken ct)
     {
-        // Vencidos primero (§7.8); si sobra cupo, se completan con los que están en resolución
+        // Vencidos primero; si sobra cupo, se completan con los que están en resolución
         // cuya espera de reintento ya se cumplió.
         var pendientes = await ConIncludes(db.ComprobantesElectronicos)
             .Where(c => c.TenantId == tenantId && c.Estado == EstadoComprobante.Firmado)
@@ -155,7 +155,7 @@ public sealed class ComprobanteElectronicoRepository(FacturacionDbContext db) : 
 
     public async Task<IReadOnlyList<ComprobanteElectronico>> ListarPendientesDeConsultaAsync(Ulid tenantId, int limite, CancellationToken ct)
     {
-        // La consulta a Hacienda no lleva backoff (§7.8): se toman los transmitidos más antiguos.
+        // La consulta a Hacienda no lleva backoff: se toman los transmitidos más antiguos.
         return await ConIncludes(db.ComprobantesElectronicos)
             .Where(c => c.TenantId == tenantId && c.Estado == EstadoComprobante.Transmitiendo)
             .OrderBy(c => c.CreadoEn)

@@ -6,7 +6,7 @@ using Evdero.SharedKernel;
 namespace Evdero.Inventario.Application.Features.ListarProductosVendibles;
 
 /// <summary>
-/// Orquesta la lectura (QUERY) del listado de productos vendibles para el POS (HU33).
+/// Orquesta la lectura (QUERY) del listado de productos vendibles para el POS.
 /// </summary>
 /// <param name="guardia">Autorización multi-tenant.</param>
 /// <param name="productos">Repositorio de escritura/lectura de productos.</param>

@@ -5,7 +5,7 @@ using Evdero.SharedKernel;
 namespace Evdero.Inventario.Application.Features.MoverSubcategoria;
 
 /// <summary>
-/// Orquesta el intercambio de orden de una subcategoría con su vecina (HU27).
+/// Orquesta el intercambio de orden de una subcategoría con su vecina.
 /// </summary>
 /// <param name="guardia">Autorización multi-tenant.</param>
 /// <param name="subcategorias">Repositorio de escritura de subcategorías.</param>

@@ -6,12 +6,12 @@ using Evdero.SharedKernel;
 
 /// <summary>Handler del comando AgregarLinea: autoriza (POS.AGREGAR_ITEM), trae la cuenta propia
 /// del operador (borde de confianza, SAST) y la línea del catálogo ya resuelta, agrega al agregado
-/// y guarda (RFC 0010).</summary>
+/// y guarda.</summary>
 namespace Evdero.PuntoDeVenta.Application.Features.AgregarLinea;
 
 /// <summary>Agrega una línea de catálogo a una cuenta abierta. Conserva identidad: el catálogo
 /// (fiscalidad de la línea) y el operador-cajero vienen de las mismas fuentes autorizadas —PIN y
-/// catálogo— y nunca dl parámetro del comando (OWASP API1, regla del dueño 2026-06-18).
+/// catálogo— y nunca del parámetro del comando (OWASP API1).
 /// El control de qué cuentas puede tocar este operador —no sólo la sucursal sino además
 /// si la cuenta es suya— es de la query del repo, no del agregado.</summary>
 public sealed class AgregarLineaHandler

@@ -8,7 +8,7 @@ namespace Evdero.PuntoDeVenta.Application.Features.AnularCuenta;
 /// <summary>
 /// Handler de anulación de cuenta: autorización por PIN, lectura de la cuenta
 /// propia del operador (SAST borde-de-confianza), delegación al agregado.
-/// Las subcuentas permanecen abiertas (decisión del dueño 2026-06-17, RFC 0010).
+/// Las subcuentas permanecen abiertas.
 /// </summary>
 public sealed class AnularCuentaHandler
 {

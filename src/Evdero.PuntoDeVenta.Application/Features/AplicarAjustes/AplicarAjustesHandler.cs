@@ -8,7 +8,7 @@ namespace Evdero.PuntoDeVenta.Application.Features.AplicarAjustes;
 
 /// <summary>
 /// Handler de los cuatro ajustes de cuenta (global o por línea): descuento y servicio 10%.
-/// Autoriza con PIN (P7 del RFC 0010: un cajero mover el descuento no debe ser
+/// Autoriza con PIN (un cajero mover el descuento no debe ser
 /// indetectable), aplica la operación del agregado y guarda.
 /// </summary>
 public sealed class AplicarAjustesHandler

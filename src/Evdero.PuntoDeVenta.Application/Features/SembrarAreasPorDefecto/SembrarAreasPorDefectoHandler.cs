@@ -8,7 +8,7 @@ public sealed class SembrarAreasPorDefectoHandler(ISalonRepository salon)
 {
     public async Task<Result> Handle(SembrarAreasPorDefectoCommand comando, CancellationToken ct)
     {
-        // Idempotente: si la sucursal ya tiene áreas, no siembra de nuevo (P-04).
+        // Idempotente: si la sucursal ya tiene áreas, no siembra de nuevo.
         var existentes = await salon.ListarAreasAsync(comando.TenantId, comando.SucursalId, ct);
         if (existentes.Count > 0)
             return Result.Exitoso();

@@ -6,7 +6,7 @@ using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Metadata.Builders;
 
 /// <summary>
-/// Mapeo de <see cref="Cuenta"/> a tabla <c>Cuentas</c> (KB 56.2 + F1 KB 57.1).
+/// Mapeo de <see cref="Cuenta"/> a tabla <c>Cuentas</c>.
 /// Agregado raíz: contiene <see cref="Cuenta.Lineas"/>; el borrado de la cuenta queda restringido
 /// mientras tenga líneas. ID ULID del cliente.
 /// </summary>

@@ -6,7 +6,7 @@ using Evdero.SharedKernel;
 using Microsoft.EntityFrameworkCore;
 
 /// <summary>
-/// Mapeo de <see cref="LineaCuenta"/> a tabla <c>LineasCuenta</c> (KB 56.2).
+/// Mapeo de <see cref="LineaCuenta"/> a tabla <c>LineasCuenta</c>.
 /// Snapshot fiscal completo por línea + desglose de impuestos adicionales por línea.
 /// </summary>
 public sealed class LineaCuentaConfiguration : IEntityTypeConfiguration<LineaCuenta>
@@ -79,7 +79,7 @@ public sealed class LineaCuentaConfiguration : IEntityTypeConfiguration<LineaCue
 
 /// <summary>
 /// Mapeo de <see cref="ImpuestoAdicionalLineaCuenta"/> a tabla
-/// <c>ImpuestosAdicionalesLineaCuenta</c> (KB 56.2).
+/// <c>ImpuestosAdicionalesLineaCuenta</c>.
 /// </summary>
 public sealed class ImpuestoAdicionalLineaCuentaConfiguration
     : IEntityTypeConfiguration<ImpuestoAdicionalLineaCuenta>

@@ -6,7 +6,7 @@ using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Metadata.Builders;
 
 /// <summary>
-/// Mapeo de <see cref="Pago"/> a tabla <c>Pagos</c> (KB 56.2).
+/// Mapeo de <see cref="Pago"/> a tabla <c>Pagos</c>.
 /// </summary>
 public sealed class PagoConfiguration : IEntityTypeConfiguration<Pago>
 {
