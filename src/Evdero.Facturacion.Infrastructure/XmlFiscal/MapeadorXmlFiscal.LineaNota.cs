@@ -37,7 +37,7 @@ public static partial class MapeadorXmlFiscal
         {
             dynamic descuento = new TDescuento();
             descuento.MontoDescuento = linea.MontoDescuento.Monto;
-            descuento.CodigoDescuento = ParseXmlEnum<TCodigoDescuento>(CodigoFiscalMedioPagoOtros);
+            descuento.CodigoDescuento = ParseXmlEnum<TCodigoDescuento>(CodigoFiscalDescuentoOtros);
             descuento.CodigoDescuentoOtro = linea.NaturalezaDescuento;
             descuento.NaturalezaDescuento = linea.NaturalezaDescuento;
             d.Descuento.Add(descuento);

@@ -17,6 +17,9 @@ public static partial class MapeadorXmlFiscal
     // Código fiscal del medio de pago "Otros".
     internal const string CodigoFiscalMedioPagoOtros = "99";
 
+    // Código fiscal del descuento "Otros".
+    internal const string CodigoFiscalDescuentoOtros = "99";
+
     private static TEnum ParseXmlEnum<TEnum>(string codigoFiscal) where TEnum : struct, Enum
     {
         // Cada miembro del enum puede cargar un XmlEnumAttribute con el valor real del catálogo del XSD;

@@ -56,9 +56,9 @@ public static partial class MapeadorXmlFiscal
             return null;
         }
 
-        const string tipoDocDespachoAduana = "06";
+        const string tipoDocImpuestoServicio10 = "06";
         TOtrosCargos xml = new();
-        ((dynamic)xml).TipoDocumentoOc = ParseXmlEnum<TTipoDocumentoOc>(tipoDocDespachoAduana);
+        ((dynamic)xml).TipoDocumentoOc = ParseXmlEnum<TTipoDocumentoOc>(tipoDocImpuestoServicio10);
         ((dynamic)xml).Detalle = "Impuesto de servicio 10%";
         ((dynamic)xml).MontoCargo = montoServicio10;
         return (TOtrosCargos)(dynamic)xml;
