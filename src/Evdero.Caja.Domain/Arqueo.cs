@@ -1,5 +1,4 @@
 using Evdero.SharedKernel;
-using ULID = ByteAether.Ulid.Ulid;
 
 namespace Evdero.Caja.Domain;
 
@@ -34,9 +33,9 @@ public sealed class ArqueoDenominacion : EntidadBase
 /// </summary>
 public sealed class ArqueoCaja : EntidadBase
 {
-    public ULID TenantId { get; private set; }
-    public ULID SucursalId { get; private set; }
-    public ULID TurnoCajaId { get; private set; }
+    public Ulid TenantId { get; private set; }
+    public Ulid SucursalId { get; private set; }
+    public Ulid TurnoCajaId { get; private set; }
     public ModoConteo ModoConteo { get; private set; }
 
     public Dinero EfectivoContadoCrc { get; private set; }
@@ -46,12 +45,12 @@ public sealed class ArqueoCaja : EntidadBase
     public Dinero DiferenciaCrc { get; private set; }
     public Dinero DiferenciaUsd { get; private set; }
 
-    public ULID UsuarioArqueoId { get; private set; }
+    public Ulid UsuarioArqueoId { get; private set; }
 
     /// <summary>
     /// Cajero solo ⇒ null; con supervisor presente ⇒ no null.
     /// </summary>
-    public ULID? UsuarioAutorizaId { get; private set; }
+    public Ulid? UsuarioAutorizaId { get; private set; }
 
     public DateTimeOffset Fecha { get; private set; }
 
@@ -59,9 +58,9 @@ public sealed class ArqueoCaja : EntidadBase
     public IReadOnlyCollection<ArqueoDenominacion> Denominaciones => _denominaciones.AsReadOnly();
 
     private ArqueoCaja(
-        ULID tenantId, ULID sucursalId, ULID turnoCajaId, ModoConteo modoConteo,
+        Ulid tenantId, Ulid sucursalId, Ulid turnoCajaId, ModoConteo modoConteo,
         Dinero contadoCrc, Dinero contadoUsd, Dinero esperadoCrc, Dinero esperadoUsd,
-        ULID usuarioArqueoId, ULID? usuarioAutorizaId, DateTimeOffset fecha)
+        Ulid usuarioArqueoId, Ulid? usuarioAutorizaId, DateTimeOffset fecha)
     {
         TenantId = tenantId;
         SucursalId = sucursalId;
@@ -83,17 +82,17 @@ public sealed class ArqueoCaja : EntidadBase
     private ArqueoCaja() { }
 
     public static Result<ArqueoCaja> Crear(
-        ULID tenantId,
-        ULID sucursalId,
-        ULID turnoCajaId,
+        Ulid tenantId,
+        Ulid sucursalId,
+        Ulid turnoCajaId,
         ModoConteo modoConteo,
         Dinero contadoCrc,
         Dinero contadoUsd,
         Dinero esperadoCrc,
         Dinero esperadoUsd,
         IReadOnlyCollection<(Moneda Moneda, decimal Valor, int Cantidad)> denominaciones,
-        ULID usuarioArqueoId,
-        ULID? usuarioAutorizaId,
+        Ulid usuarioArqueoId,
+        Ulid? usuarioAutorizaId,
         DateTimeOffset fecha)
     {
         if (contadoCrc.Moneda != Moneda.CRC || esperadoCrc.Moneda != Moneda.CRC ||

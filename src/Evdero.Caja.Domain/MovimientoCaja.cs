@@ -1,5 +1,4 @@
 using Evdero.SharedKernel;
-using ULID = ByteAether.Ulid.Ulid;
 
 namespace Evdero.Caja.Domain;
 
@@ -10,14 +9,14 @@ namespace Evdero.Caja.Domain;
 /// </summary>
 public sealed class MovimientoCaja : EntidadBase
 {
-    public ULID TenantId { get; private set; }
-    public ULID SucursalId { get; private set; }
-    public ULID TurnoCajaId { get; private set; }
+    public Ulid TenantId { get; private set; }
+    public Ulid SucursalId { get; private set; }
+    public Ulid TurnoCajaId { get; private set; }
     public TipoMovimientoCaja Tipo { get; private set; }
     public Dinero Monto { get; private set; }
     public string? Motivo { get; private set; }
-    public ULID UsuarioId { get; private set; }
-    public ULID? UsuarioAutorizaId { get; private set; }
+    public Ulid UsuarioId { get; private set; }
+    public Ulid? UsuarioAutorizaId { get; private set; }
 
     /// <summary>
     /// Ruta del comprobante de gasto asociado al movimiento, si lo hay.
@@ -32,9 +31,9 @@ public sealed class MovimientoCaja : EntidadBase
     public bool EsEntrada => Tipo == TipoMovimientoCaja.Entrada;
 
     private MovimientoCaja(
-        ULID tenantId, ULID sucursalId, ULID turnoCajaId,
+        Ulid tenantId, Ulid sucursalId, Ulid turnoCajaId,
         TipoMovimientoCaja tipo, Dinero monto, string? motivo,
-        ULID usuarioId, ULID? usuarioAutorizaId, string? comprobanteGastoPath, DateTimeOffset fecha)
+        Ulid usuarioId, Ulid? usuarioAutorizaId, string? comprobanteGastoPath, DateTimeOffset fecha)
     {
         TenantId = tenantId;
         SucursalId = sucursalId;
@@ -51,14 +50,14 @@ public sealed class MovimientoCaja : EntidadBase
     private MovimientoCaja() { Motivo = null; }
 
     public static Result<MovimientoCaja> Crear(
-        ULID tenantId,
-        ULID sucursalId,
-        ULID turnoCajaId,
+        Ulid tenantId,
+        Ulid sucursalId,
+        Ulid turnoCajaId,
         TipoMovimientoCaja tipo,
         Dinero monto,
         string? motivo,
-        ULID usuarioId,
-        ULID? usuarioAutorizaId,
+        Ulid usuarioId,
+        Ulid? usuarioAutorizaId,
         string? comprobanteGastoPath,
         DateTimeOffset fecha)
     {

@@ -1,5 +1,4 @@
 using Evdero.SharedKernel;
-using ULID = ByteAether.Ulid.Ulid;
 
 namespace Evdero.Caja.Domain;
 
@@ -10,20 +9,20 @@ namespace Evdero.Caja.Domain;
 /// </summary>
 public sealed class PasivoServicio10 : EntidadBase
 {
-    public ULID TenantId { get; private set; }
-    public ULID SucursalId { get; private set; }
-    public ULID TurnoCajaId { get; private set; }
-    public ULID CuentaId { get; private set; }
+    public Ulid TenantId { get; private set; }
+    public Ulid SucursalId { get; private set; }
+    public Ulid TurnoCajaId { get; private set; }
+    public Ulid CuentaId { get; private set; }
     public BolsaServicio10 Bolsa { get; private set; }
     public Dinero Monto { get; private set; }
     public DateTimeOffset FechaDevengo { get; private set; }
     public DateTimeOffset FechaLimiteLiquidacion { get; private set; }
     public EstadoPasivo10 Estado { get; private set; }
     public DateTimeOffset? FechaLiquidacion { get; private set; }
-    public ULID? LiquidadoPorUsuarioId { get; private set; }
+    public Ulid? LiquidadoPorUsuarioId { get; private set; }
 
     private PasivoServicio10(
-        ULID tenantId, ULID sucursalId, ULID turnoCajaId, ULID cuentaId,
+        Ulid tenantId, Ulid sucursalId, Ulid turnoCajaId, Ulid cuentaId,
         BolsaServicio10 bolsa, Dinero monto,
         DateTimeOffset fechaDevengo, DateTimeOffset fechaLimiteLiquidacion)
     {
@@ -41,7 +40,7 @@ public sealed class PasivoServicio10 : EntidadBase
     private PasivoServicio10() { }
 
     public static Result<PasivoServicio10> Crear(
-        ULID tenantId, ULID sucursalId, ULID turnoCajaId, ULID cuentaId,
+        Ulid tenantId, Ulid sucursalId, Ulid turnoCajaId, Ulid cuentaId,
         BolsaServicio10 bolsa, Dinero monto,
         DateTimeOffset fechaDevengo, DateTimeOffset fechaLimiteLiquidacion)
     {
@@ -58,7 +57,7 @@ public sealed class PasivoServicio10 : EntidadBase
     /// Liquida el pasivo. La regla de negocio vive en el agregado: solo
     /// un pasivo pendiente puede liquidarse.
     /// </summary>
-    public Result Liquidar(ULID usuarioId, DateTimeOffset ahora)
+    public Result Liquidar(Ulid usuarioId, DateTimeOffset ahora)
     {
         if (Estado != EstadoPasivo10.Pendiente)
             return Result.Fallido(
