@@ -54,7 +54,7 @@ public sealed class FacturarCuentaHandler(
 
         var cobrados = (await pagos.ObtenerPorCuentaAsync(tenant, cuenta.Id, ct))
             .Where(p => p.Estado == EstadoPago.Activo)
-            .Select(p => new PagoEmision((MedioPagoFacturacion)(int)p.MedioPago, p.MontoEquivalente.Monto))
+            .Select(p => new PagoEmision((MedioPagoFacturacion)p.MedioPago, p.MontoEquivalente.Monto))
             .ToList();
 
         ReceptorEmision? receptor = null;

@@ -86,9 +86,7 @@ public sealed class PuntoEmisionFiscalRepository : IPuntoEmisionFiscalRepository
         Ulid tenantId,
         CancellationToken ct)
     {
-        var terminales = _db.Set<TerminalFiscal>();
-        
-        var resultado = await terminales
+        return await _db.Set<TerminalFiscal>()
             .Where(t => _db.PuntosEmisionFiscal.Any(p => 
                 p.Id == t.PuntoEmisionFiscalId && 
                 p.TenantId == tenantId))
@@ -97,8 +95,6 @@ public sealed class PuntoEmisionFiscalRepository : IPuntoEmisionFiscalRepository
                 t.Nombre,
                 t.NombreEquipo))
             .ToListAsync(ct);
-
-        return resultado;
     }
 
     public Task AgregarAsync(PuntoEmisionFiscal puntoEmisionFiscal, CancellationToken ct)

@@ -28,12 +28,11 @@ public sealed class CategoriaProductoRepository : ICategoriaProductoRepository
 
     public async Task<IReadOnlyList<CategoriaProducto>> ListarAsync(Ulid tenantId, CancellationToken ct)
     {
-        var lista = await _db.Categorias
+        return await _db.Categorias
             .Where(c => c.TenantId == tenantId)
             .OrderBy(c => c.Orden)
             .ThenBy(c => c.Nombre)
             .ToListAsync(ct);
-        return lista;
     }
 
     public Task<CategoriaProducto?> ObtenerVecinoAsync(

@@ -28,13 +28,12 @@ public sealed class SubcategoriaProductoRepository : ISubcategoriaProductoReposi
 
     public async Task<IReadOnlyList<SubcategoriaProducto>> ListarAsync(Ulid tenantId, CancellationToken ct)
     {
-        var lista = await _db.Subcategorias
+        return await _db.Subcategorias
             .Where(s => s.TenantId == tenantId)
             .OrderBy(s => s.CategoriaId)
             .ThenBy(s => s.Orden)
             .ThenBy(s => s.Nombre)
             .ToListAsync(ct);
-        return lista;
     }
 
     public Task<SubcategoriaProducto?> ObtenerVecinoAsync(
