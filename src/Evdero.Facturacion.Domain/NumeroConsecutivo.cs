@@ -12,7 +12,7 @@ public sealed record NumeroConsecutivo(string Valor)
     {
         if (consecutivo is < 1 or > ConsecutivoFiscal.ConsecutivoMaximo)
         {
-            return Result.Fallido<NumeroConsecutivo>("FACTURACION.CONSECUTIVO_INVALIDO", "El consecutivo debe estar entre 1 y 9999999999.");
+            return Result.Fallido<NumeroConsecutivo>("FACTURACION.CONSECUTIVO_INVALIDO", $"El consecutivo debe estar entre 1 y {ConsecutivoFiscal.ConsecutivoMaximo}.");
         }
 
         return Result.Exitoso(new NumeroConsecutivo(

@@ -49,10 +49,10 @@ public sealed class NotificacionSaliente : EntidadBase, IAuditable
     {
         if (string.IsNullOrWhiteSpace(destinatario) || destinatario.Length > LargoMaximoCorreo)
             return Result.Fallido<NotificacionSaliente>(
-                "NOTIFICACIONES.DESTINATARIO_INVALIDO", "El correo del destinatario es obligatorio (máximo 160 caracteres).");
+                "NOTIFICACIONES.DESTINATARIO_INVALIDO", $"El correo del destinatario es obligatorio (máximo {LargoMaximoCorreo} caracteres).");
         if (string.IsNullOrWhiteSpace(asunto) || asunto.Length > LargoMaximoAsunto)
             return Result.Fallido<NotificacionSaliente>(
-                "NOTIFICACIONES.ASUNTO_INVALIDO", "El asunto es obligatorio (máximo 200 caracteres).");
+                "NOTIFICACIONES.ASUNTO_INVALIDO", $"El asunto es obligatorio (máximo {LargoMaximoAsunto} caracteres).");
         if (string.IsNullOrWhiteSpace(cuerpoHtml))
             return Result.Fallido<NotificacionSaliente>(
                 "NOTIFICACIONES.CUERPO_VACIO", "El cuerpo del correo es obligatorio.");

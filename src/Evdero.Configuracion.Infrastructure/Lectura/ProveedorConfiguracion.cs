@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Linq;
+using Evdero.Configuracion.Application;
 using Evdero.Configuracion.Application.Servicios;
 using Evdero.Configuracion.Domain;
 using Evdero.Configuracion.Infrastructure.Persistencia;
@@ -84,7 +85,7 @@ public sealed class ProveedorConfiguracion : IProveedorConfiguracion
 
     private PlantillaPais? ResolverPlantillaVigente(ConfiguracionDbContext db, ByteAether.Ulid.Ulid tenantId)
     {
-        var definicionPais = db.Definiciones.AsNoTracking().FirstOrDefault(d => d.Clave == "GLOBAL.PAIS");
+        var definicionPais = db.Definiciones.AsNoTracking().FirstOrDefault(d => d.Clave == ClavesConfiguracion.Pais);
         if (definicionPais is null)
             return null;
 

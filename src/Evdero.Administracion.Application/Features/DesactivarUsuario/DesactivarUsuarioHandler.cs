@@ -31,7 +31,7 @@ public sealed class DesactivarUsuarioHandler(
             return Result.Fallido("ADMIN.JERARQUIA_INSUFICIENTE",
                 "Solo se puede gestionar a usuarios de nivel de autoridad inferior.");
 
-        if (objetivo.NivelAutoridad == 1
+        if (objetivo.NivelAutoridad == NivelAutoridad.PropietarioLicencia
             && await usuarios.ContarPropietariosActivosAsync(tenantId, ct) <= 1)
             return Result.Fallido("ADMIN.ULTIMO_PROPIETARIO",
                 "No se puede desactivar al último propietario activo: la licencia quedaría sin dueño operativo.");

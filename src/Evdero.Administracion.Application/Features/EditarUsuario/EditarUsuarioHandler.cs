@@ -40,7 +40,7 @@ public sealed class EditarUsuarioHandler(
         // licencia queda sin dueño operativo. Se consulta antes de cambiar el estado.
         var bajandoUltimoPropietario = objetivo.Estado == EstadoUsuario.Activo
             && comando.EstadoSeleccionado != EstadoUsuario.Activo
-            && objetivo.NivelAutoridad == 1
+            && objetivo.NivelAutoridad == NivelAutoridad.PropietarioLicencia
             && await usuarios.ContarPropietariosActivosAsync(sesion.TenantId!.Value, ct) <= 1;
 
         if (bajandoUltimoPropietario)

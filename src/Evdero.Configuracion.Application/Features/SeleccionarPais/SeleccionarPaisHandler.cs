@@ -49,7 +49,7 @@ public sealed class SeleccionarPaisHandler
                 $"No existe una plantilla-país vigente para '{codigoPais}'.");
 
         // 1) Fijar el valor de GLOBAL.PAIS, actualizando el existente si lo hay.
-        var definicionPais = await definiciones.ObtenerPorClaveAsync("GLOBAL.PAIS", ct);
+        var definicionPais = await definiciones.ObtenerPorClaveAsync(ClavesConfiguracion.Pais, ct);
         if (definicionPais is null)
             return Result.Fallido<ResumenAplicacionPlantilla>("CONFIG.OPCION_NO_ENCONTRADA",
                 "La opción 'GLOBAL.PAIS' no está sembrada - registrar las definiciones del módulo primero.");
@@ -64,7 +64,7 @@ public sealed class SeleccionarPaisHandler
         if (paisAnterior != codigoPais)
         {
             await registros.AgregarAsync(RegistroCambioConfiguracion.Crear(
-                tenantId, "GLOBAL.PAIS", paisAnterior, codigoPais,
+                tenantId, ClavesConfiguracion.Pais, paisAnterior, codigoPais,
                 fueOverrideDeLey: false, usuarioId, ahora), ct);
         }
 

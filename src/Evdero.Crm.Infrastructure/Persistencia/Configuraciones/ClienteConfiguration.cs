@@ -38,7 +38,7 @@ public sealed class ClienteConfiguration : IEntityTypeConfiguration<Cliente>
             ub.Ignore(u => u.OtrasSenas);
         });
 
-        builder.Property(c => c.NombreLegal).HasMaxLength(160).IsRequired();
+        builder.Property(c => c.NombreLegal).HasMaxLength(Cliente.LargoMaximoNombre).IsRequired();
         builder.Property(c => c.NombreComercial).HasMaxLength(160);
         builder.Property(c => c.Telefono).HasMaxLength(20);
         builder.Property(c => c.CorreoElectronico).HasMaxLength(160);

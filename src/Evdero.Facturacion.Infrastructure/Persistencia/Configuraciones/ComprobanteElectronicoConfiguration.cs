@@ -33,7 +33,7 @@ public sealed class ComprobanteElectronicoConfiguration : IEntityTypeConfigurati
         builder.Property(c => c.ClaveNumerica)
             .HasConversion(v => v.Valor, v => new ClaveNumerica(v))
             .HasColumnName("ClaveNumerica")
-            .HasMaxLength(50)
+            .HasMaxLength(ClaveNumerica.Longitud)
             .IsRequired()
             .HasDefaultValueSql("''");
 

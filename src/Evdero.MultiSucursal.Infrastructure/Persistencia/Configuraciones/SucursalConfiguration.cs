@@ -14,7 +14,7 @@ public sealed class SucursalConfiguration : IEntityTypeConfiguration<Sucursal>
     {
         builder.ToTable("Sucursales");
         builder.HasKey(s => s.Id);
-        builder.Property(s => s.Nombre).HasMaxLength(160).IsRequired();
+        builder.Property(s => s.Nombre).HasMaxLength(Sucursal.LongitudMaximaNombre).IsRequired();
 
         builder.Property(s => s.TenantId)
             .HasDefaultValueSql("X'00000000000000000000000000000000'");

@@ -12,14 +12,14 @@ public sealed class NotificacionSalienteConfiguration : IEntityTypeConfiguration
         builder.ToTable("NotificacionesSalientes");
         builder.HasKey(n => n.Id);
 
-        builder.Property(n => n.Destinatario).HasMaxLength(160).IsRequired();
-        builder.Property(n => n.DestinatarioCopia).HasMaxLength(160);
-        builder.Property(n => n.Asunto).HasMaxLength(200).IsRequired();
+        builder.Property(n => n.Destinatario).HasMaxLength(NotificacionSaliente.LargoMaximoCorreo).IsRequired();
+        builder.Property(n => n.DestinatarioCopia).HasMaxLength(NotificacionSaliente.LargoMaximoCorreo);
+        builder.Property(n => n.Asunto).HasMaxLength(NotificacionSaliente.LargoMaximoAsunto).IsRequired();
         builder.Property(n => n.CuerpoHtml).IsRequired();
         builder.Property(n => n.CuerpoTexto);
         builder.Property(n => n.NombreComercialEmisor).HasMaxLength(160);
         builder.Property(n => n.EtiquetaTipoComprobante).HasMaxLength(40);
-        builder.Property(n => n.UltimoError).HasMaxLength(1000);
+        builder.Property(n => n.UltimoError).HasMaxLength(NotificacionSaliente.LargoMaximoError);
 
         builder.HasIndex(n => new { n.TenantId, n.ComprobanteId });
         builder.HasIndex(n => new { n.TenantId, n.Estado });

@@ -11,7 +11,7 @@ public sealed class CuentaVinculadaConfiguration : IEntityTypeConfiguration<Cuen
         builder.ToTable("CuentasVinculadas");
         builder.HasKey(c => c.Id);
 
-        builder.Property(c => c.Correo).HasMaxLength(320).IsRequired();
+        builder.Property(c => c.Correo).HasMaxLength(CuentaVinculada.LargoMaximoCorreo).IsRequired();
         builder.Property(c => c.NombreCuenta).HasMaxLength(160).IsRequired();
         builder.Property(c => c.IdGoogle).HasMaxLength(80);
         builder.Property(c => c.Metodo).HasConversion<string>().HasMaxLength(20);
