@@ -21,8 +21,8 @@ public sealed class CajaTests
     private string Abrir(decimal crc, decimal usd = 0) =>
         $$"""AbrirTurno {"CajaId":"{{_caja}}","FondoInicialCrc":{{Crc(crc)}},"FondoInicialUsd":{{Usd(usd)}}}""";
 
-    private static string Cerrar(string turno, decimal contadoCrc, decimal siguienteCrc = 0) =>
-        $$"""CerrarTurno {"TurnoCajaId":"{{turno}}","EfectivoContadoCrc":{{Crc(contadoCrc)}},"EfectivoContadoUsd":{{Usd(0)}},"FondoSiguienteTurnoCrc":{{Crc(siguienteCrc)}},"FondoSiguienteTurnoUsd":{{Usd(0)}}}""";
+    private static string Cerrar(string turno, decimal contadoCrc, decimal siguienteCrc = 0, string? autoriza = null) =>
+        $$"""CerrarTurno {"TurnoCajaId":"{{turno}}","EfectivoContadoCrc":{{Crc(contadoCrc)}},"EfectivoContadoUsd":{{Usd(0)}},"FondoSiguienteTurnoCrc":{{Crc(siguienteCrc)}},"FondoSiguienteTurnoUsd":{{Usd(0)}}{{(autoriza is null ? "" : $",\"UsuarioAutorizaId\":\"{autoriza}\"")}}}""";
 
     private static string Movimiento(string turno, string tipo, decimal crc, string? autoriza = null) =>
         $$"""RegistrarMovimiento {"TurnoCajaId":"{{turno}}","Tipo":"{{tipo}}","Monto":{{Crc(crc)}},"Motivo":"Prueba"{{(autoriza is null ? "" : $",\"UsuarioAutorizaId\":\"{autoriza}\"")}}}""";
@@ -109,6 +109,10 @@ public sealed class CajaTests
 
         await p.Exito(Cerrar(turno, 15000));
         await p.Falla(Movimiento(turno, "Salida", 100), "CAJA.TURNO_YA_CERRADO");
+
+        var norte = (await p.Exito("""CrearSucursal {"Nombre":"Norte"}""")).GetString()!;
+        await p.Exito($$"""ActualizarSucursal {"SucursalId":"{{norte}}"}""");
+        await p.Falla($$"""ListarMovimientos {"TurnoCajaId":"{{turno}}"}""", "CAJA.RECURSO_AJENO");
     }
 
     [Fact]
@@ -173,7 +177,8 @@ public sealed class CajaTests
         Assert.True(d.GetProperty("TieneMontos").GetBoolean());
         await p.Falla($$"""ObtenerDesgloseCierre {"TurnoCajaId":"{{Cuenta}}"}""", "CAJA.TURNO_NO_ENCONTRADO");
 
-        var cierre = await p.Exito(Cerrar(turno, 31500));
+        await p.Falla(Cerrar(turno, 31500), "CAJA.REQUIERE_AUTORIZACION");
+        var cierre = await p.Exito(Cerrar(turno, 31500, autoriza: supervisora));
         Assert.Equal(-500m, Monto(cierre.GetProperty("DiferenciaCrc")));
         var arqueo = await EnBase(p, db => db.Arqueos.SingleAsync());
         Assert.Equal((ModoConteo.Ciego, 32000m), (arqueo.ModoConteo, arqueo.EfectivoEsperadoCrc.Monto));

@@ -54,7 +54,6 @@ public sealed class CerrarTurnoHandler
     public async Task<Result<TurnoCerradoEvento>> Handle(CerrarTurnoCommand comando, CancellationToken ct)
     {
         // La guardia de caja autoriza al operador para cerrar el turno.
-        _ = _verificadorPermisos;
         Result<OperadorCaja> operador = await _guardia.AutorizarAsync("CAJA.CERRAR_TURNO", ct);
         if (operador.EsFallido)
         {
@@ -103,6 +102,22 @@ public sealed class CerrarTurnoHandler
                     > configuracionCaja.UmbralDiferenciaArqueo.Monto
                 : diferenciaUsd != 0m); // Sin tipo de cambio, cualquier diferencia en USD
                                         // requiere autorización.
+
+        if (requiereAutorizacion)
+        {
+            if (comando.UsuarioAutorizaId is null)
+            {
+                return Result.Fallido<TurnoCerradoEvento>(
+                    "CAJA.REQUIERE_AUTORIZACION",
+                    "La diferencia del arqueo supera el umbral: requiere autorización de un supervisor.");
+            }
+
+            if (!await _verificadorPermisos.TienePermisoAsync(comando.UsuarioAutorizaId.Value, "CAJA.AUTORIZAR_MOVIMIENTO", ct))
+            {
+                return Result.Fallido<TurnoCerradoEvento>(
+                    "CAJA.AUTORIZADOR_SIN_PERMISO", "Quien autoriza no tiene el permiso CAJA.AUTORIZAR_MOVIMIENTO.");
+            }
+        }
 
         DateTimeOffset ahora = _reloj.GetUtcNow();
 
