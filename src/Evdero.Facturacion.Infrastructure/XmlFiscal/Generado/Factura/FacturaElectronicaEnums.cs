@@ -381,10 +381,10 @@ public enum FacturaElectronicaDetalleServicioLineaDetalleDetalleSurtidoLineaDeta
     [System.Xml.Serialization.XmlEnumAttribute("rad/s²")]
     RadS_,
 
-    [System.ComponentModel.DescriptionAttribute("Segundo")]
+    [System.ComponentModel.DescriptionAttribute("siemens")]
     S,
 
-    [System.ComponentModel.DescriptionAttribute("siemens")]
+    [System.ComponentModel.DescriptionAttribute("Segundo")]
     [System.Xml.Serialization.XmlEnumAttribute("s")]
     S1,
 
@@ -403,11 +403,11 @@ public enum FacturaElectronicaDetalleServicioLineaDetalleDetalleSurtidoLineaDeta
     [System.ComponentModel.DescriptionAttribute("sievert")]
     Sv,
 
-    [System.ComponentModel.DescriptionAttribute("tesla")]
+    [System.ComponentModel.DescriptionAttribute("tonelada")]
     [System.Xml.Serialization.XmlEnumAttribute("t")]
     T,
 
-    [System.ComponentModel.DescriptionAttribute("tonelada")]
+    [System.ComponentModel.DescriptionAttribute("tesla")]
     [System.Xml.Serialization.XmlEnumAttribute("T")]
     T1,
 

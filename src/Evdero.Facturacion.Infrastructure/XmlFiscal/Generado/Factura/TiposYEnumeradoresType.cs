@@ -289,11 +289,11 @@ namespace Evdero.Facturacion.Infrastructure.XmlFiscal.Generado.Factura {
         [Description("radián por segundo cuadrado")]
         RadS_,
 
-        [Description("Segundo")]
+        [Description("siemens")]
         S,
 
         [System.Xml.Serialization.XmlEnumAttribute("s")]
-        [Description("siemens")]
+        [Description("Segundo")]
         S1,
 
         [Description("Servicios Profesionales")]
@@ -312,11 +312,11 @@ namespace Evdero.Facturacion.Infrastructure.XmlFiscal.Generado.Factura {
         Sv,
 
         [System.Xml.Serialization.XmlEnumAttribute("t")]
-        [Description("tesla")]
+        [Description("tonelada")]
         T,
 
         [System.Xml.Serialization.XmlEnumAttribute("T")]
-        [Description("tonelada")]
+        [Description("tesla")]
         T1,
 
         [Description("unidad de masa atómica unificada")]

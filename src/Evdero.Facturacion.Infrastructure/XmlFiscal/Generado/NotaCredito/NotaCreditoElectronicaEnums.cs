@@ -639,11 +639,11 @@ namespace Evdero.Facturacion.Infrastructure.XmlFiscal.Generado.NotaCredito
         RadS_,
 
         /// <remarks />
-        [System.ComponentModel.DescriptionAttribute("Segundo")]
+        [System.ComponentModel.DescriptionAttribute("siemens")]
         S,
 
         /// <remarks />
-        [System.ComponentModel.DescriptionAttribute("siemens")]
+        [System.ComponentModel.DescriptionAttribute("Segundo")]
         [System.Xml.Serialization.XmlEnumAttribute("s")]
         S1,
 
@@ -668,12 +668,12 @@ namespace Evdero.Facturacion.Infrastructure.XmlFiscal.Generado.NotaCredito
         Sv,
 
         /// <remarks />
-        [System.ComponentModel.DescriptionAttribute("tesla")]
+        [System.ComponentModel.DescriptionAttribute("tonelada")]
         [System.Xml.Serialization.XmlEnumAttribute("t")]
         T,
 
         /// <remarks />
-        [System.ComponentModel.DescriptionAttribute("tonelada")]
+        [System.ComponentModel.DescriptionAttribute("tesla")]
         [System.Xml.Serialization.XmlEnumAttribute("T")]
         T1,
 

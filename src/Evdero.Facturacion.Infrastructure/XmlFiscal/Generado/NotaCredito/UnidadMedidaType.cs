@@ -528,16 +528,16 @@ namespace Evdero.Facturacion.Infrastructure.XmlFiscal.Generado.NotaCredito {
         RadS_,
         
         /// <summary>
-        /// Segundo
+        /// siemens
         /// </summary>
-        [System.ComponentModel.DescriptionAttribute("Segundo")]
+        [System.ComponentModel.DescriptionAttribute("siemens")]
         S,
         
         /// <summary>
-        /// siemens
+        /// Segundo
         /// </summary>
         [System.Xml.Serialization.XmlEnumAttribute("s")]
-        [System.ComponentModel.DescriptionAttribute("siemens")]
+        [System.ComponentModel.DescriptionAttribute("Segundo")]
         S1,
         
         /// <summary>
@@ -571,17 +571,17 @@ namespace Evdero.Facturacion.Infrastructure.XmlFiscal.Generado.NotaCredito {
         Sv,
         
         /// <summary>
-        /// tesla
+        /// tonelada
         /// </summary>
         [System.Xml.Serialization.XmlEnumAttribute("t")]
-        [System.ComponentModel.DescriptionAttribute("tesla")]
+        [System.ComponentModel.DescriptionAttribute("tonelada")]
         T,
         
         /// <summary>
-        /// tonelada
+        /// tesla
         /// </summary>
         [System.Xml.Serialization.XmlEnumAttribute("T")]
-        [System.ComponentModel.DescriptionAttribute("tonelada")]
+        [System.ComponentModel.DescriptionAttribute("tesla")]
         T1,
         
         /// <summary>

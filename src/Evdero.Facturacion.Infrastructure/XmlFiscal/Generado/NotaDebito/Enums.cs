@@ -642,10 +642,10 @@ namespace Evdero.Facturacion.Infrastructure.XmlFiscal.Generado.NotaDebito {
         [System.Xml.Serialization.XmlEnumAttribute("rad/s²")]
         RadS_,
         
-        [System.ComponentModel.DescriptionAttribute("Segundo")]
+        [System.ComponentModel.DescriptionAttribute("siemens")]
         S,
         
-        [System.ComponentModel.DescriptionAttribute("siemens")]
+        [System.ComponentModel.DescriptionAttribute("Segundo")]
         [System.Xml.Serialization.XmlEnumAttribute("s")]
         S1,
         
@@ -664,11 +664,11 @@ namespace Evdero.Facturacion.Infrastructure.XmlFiscal.Generado.NotaDebito {
         [System.ComponentModel.DescriptionAttribute("sievert")]
         Sv,
         
-        [System.ComponentModel.DescriptionAttribute("tesla")]
+        [System.ComponentModel.DescriptionAttribute("tonelada")]
         [System.Xml.Serialization.XmlEnumAttribute("t")]
         T,
         
-        [System.ComponentModel.DescriptionAttribute("tonelada")]
+        [System.ComponentModel.DescriptionAttribute("tesla")]
         [System.Xml.Serialization.XmlEnumAttribute("T")]
         T1,
         

@@ -584,10 +584,10 @@ namespace Evdero.Facturacion.Infrastructure.XmlFiscal.Generado.Tiquete
         [System.Xml.Serialization.XmlEnumAttribute("rad/s²")]
         RadS_,
 
-        [System.ComponentModel.DescriptionAttribute("Segundo")]
+        [System.ComponentModel.DescriptionAttribute("siemens")]
         S,
 
-        [System.ComponentModel.DescriptionAttribute("siemens")]
+        [System.ComponentModel.DescriptionAttribute("Segundo")]
         [System.Xml.Serialization.XmlEnumAttribute("s")]
         S1,
 
@@ -606,11 +606,11 @@ namespace Evdero.Facturacion.Infrastructure.XmlFiscal.Generado.Tiquete
         [System.ComponentModel.DescriptionAttribute("sievert")]
         Sv,
 
-        [System.ComponentModel.DescriptionAttribute("tesla")]
+        [System.ComponentModel.DescriptionAttribute("tonelada")]
         [System.Xml.Serialization.XmlEnumAttribute("t")]
         T,
 
-        [System.ComponentModel.DescriptionAttribute("tonelada")]
+        [System.ComponentModel.DescriptionAttribute("tesla")]
         [System.Xml.Serialization.XmlEnumAttribute("T")]
         T1,
 
