@@ -156,6 +156,10 @@ public sealed class CajaTests
         Assert.Equal(1, (await p.Exito($$"""RevertirCobro {"TenantId":"{{Tenant}}","CuentaId":"{{Cuenta}}"}""")).GetInt32());
         var cierre = await p.Exito(Cerrar(turno, 50000));
         Assert.Equal(0m, Monto(cierre.GetProperty("SaldoServicio10Tarjeta")));
+
+        var norte = (await p.Exito("""CrearSucursal {"Nombre":"Norte"}""")).GetString()!;
+        await p.Exito($$"""ActualizarSucursal {"SucursalId":"{{norte}}"}""");
+        await p.Falla($$"""LiquidarServicio10 {"TurnoCajaId":"{{turno}}","Bolsa":"Tarjeta"}""", "CAJA.RECURSO_AJENO");
     }
 
     [Fact]

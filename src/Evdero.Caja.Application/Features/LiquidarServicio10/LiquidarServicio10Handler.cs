@@ -40,6 +40,8 @@ public sealed class LiquidarServicio10Handler
 
         foreach (var pasivo in pasivos)
         {
+            if (pasivo.SucursalId != operador.SucursalId) return Result.Fallido<ResumenLiquidacion>(CajaErrores.RecursoAjeno);
+
             // Solo se liquidan los Devengados de la bolsa pedida.
             if (pasivo.Estado != EstadoPasivo10.Pendiente || pasivo.Bolsa != comando.Bolsa)
                 continue;
