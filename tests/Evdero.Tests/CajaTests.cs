@@ -22,10 +22,12 @@ public sealed class CajaTests
         $$"""AbrirTurno {"CajaId":"{{_caja}}","FondoInicialCrc":{{Crc(crc)}},"FondoInicialUsd":{{Usd(usd)}}}""";
 
     private static string Cerrar(string turno, decimal contadoCrc, decimal siguienteCrc = 0, string? autoriza = null) =>
-        $$"""CerrarTurno {"TurnoCajaId":"{{turno}}","EfectivoContadoCrc":{{Crc(contadoCrc)}},"EfectivoContadoUsd":{{Usd(0)}},"FondoSiguienteTurnoCrc":{{Crc(siguienteCrc)}},"FondoSiguienteTurnoUsd":{{Usd(0)}}{{(autoriza is null ? "" : $",\"UsuarioAutorizaId\":\"{autoriza}\"")}}}""";
+        $$"""CerrarTurno {"TurnoCajaId":"{{turno}}","EfectivoContadoCrc":{{Crc(contadoCrc)}},"EfectivoContadoUsd":{{Usd(0)}},"FondoSiguienteTurnoCrc":{{Crc(siguienteCrc)}},"FondoSiguienteTurnoUsd":{{Usd(0)}}{{Autoriza(autoriza)}}}""";
+
+    private static string Autoriza(string? usuario) => usuario is null ? "" : $",\"UsuarioAutorizaId\":\"{usuario}\"";
 
     private static string Movimiento(string turno, string tipo, decimal crc, string? autoriza = null) =>
-        $$"""RegistrarMovimiento {"TurnoCajaId":"{{turno}}","Tipo":"{{tipo}}","Monto":{{Crc(crc)}},"Motivo":"Prueba"{{(autoriza is null ? "" : $",\"UsuarioAutorizaId\":\"{autoriza}\"")}}}""";
+        $$"""RegistrarMovimiento {"TurnoCajaId":"{{turno}}","Tipo":"{{tipo}}","Monto":{{Crc(crc)}},"Motivo":"Prueba"{{Autoriza(autoriza)}}}""";
 
     private string Sinpe(string referencia, decimal monto, string telefono = "88887777") =>
         $$"""RegistrarSinpeEntrante {"TenantId":"{{Tenant}}","SucursalId":"{{_sucursal}}","Monto":{{monto}},"Telefono":"{{telefono}}","ReferenciaProveedor":"{{referencia}}","TextoCrudo":"Recibio {{monto}}","FechaRecibido":"2026-12-10T18:00:00Z"}""";
